@@ -1,0 +1,16 @@
+using Excepcion = Excepciones.AD.Comunicacion.Excepcion;
+
+using AD.Clases.Datos;
+using AD.Clases.Comun;
+
+namespace AD.Clases.Comunicacion
+{
+   /// <summary>
+   /// Supplies the ordering text used when building a query.
+   /// </summary>
+   internal interface IOrdenQuery
+   {
+      string Orden { get; }
+
+   }
+}

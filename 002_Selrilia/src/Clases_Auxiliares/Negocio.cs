@@ -1,0 +1,9 @@
+namespace Selrilia.Clases_Auxiliares
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    class Negocio
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Selrilia.Interface
+{
+    /// <summary>
+    /// A child window that can delete the selected record.
+    /// </summary>
+    interface itfBorrar
+    {
+        void Borrar();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Selrilia.Interface
+{
+    /// <summary>
+    /// A child window that can print.
+    /// </summary>
+    interface itfImprimible
+    {
+        void Imprimir();
+    }
+}

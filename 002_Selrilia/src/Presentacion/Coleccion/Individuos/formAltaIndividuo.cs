@@ -1,0 +1,441 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+
+using Selrilia.Negocio;
+using Selrilia.Tablas;
+using Selrilia.Clases;
+using Excepciones;
+using Selrilia.Clases.Filtros;
+using ComboItem = Selrilia.Clases.ComboItem;
+using ItemLista = Selrilia.Clases.ItemsLista;
+using Selrilia.Clases.Donacion_entregas;
+
+namespace Selrilia.Presentacion.Coleccion.Individuos
+{
+    public partial class formAltaIndividuo : Form, Interface.itfHijoMdi
+    {
+        /// <summary>
+        /// If the animal has no ID yet, it is saved first so the document has a record to hang
+        /// from. The new ID is then found again by species, enclosure and ring. It is only taken
+        /// when exactly one animal matches, so zero or several matches leave the ID as it was.
+        /// </summary>
+        private void btnAddDocumentacion_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Documento documento;
+                if (individuo == null || individuo.ID <= 0)
+                {
+                    // If saving fails, nothing is attached and the document dialog is never
+                    // opened.
+                    if (GuardarParaDoc())
+                    {
+                        FiltroIndividuos filtro = new FiltroIndividuos();
+                        filtro.BuscarEspecie(especie.ID);
+                        filtro.BuscarRecinto(this.aviario.ID);
+                        // An exact main ring takes priority. Only when it is blank does the search
+                        // fall back to the second ring and the microchip.
+                        if (txbAnilla.Text.Trim() != string.Empty)
+                        {
+                            filtro.BuscarAnillaExacta(txbAnilla.Text);
+                        }
+                        else
+                        {
+                            if (txbAnilla2.Text.Trim() != null)
+                            {
+                                filtro.BuscarAnilla(txbAnilla2.Text);
+                            }
+                            if (txbMicrochip.Text.Trim() != null)
+                            {
+                                filtro.BuscarMicrochip(txbMicrochip.Text.Trim());
+                            }
+                        }
+                        Selrilia.Clases.IndividuoLista listaIndividuos = negocio_individuos.Listar(filtro, UsuarioActivo.IDColeccionActiva.Value);
+                        if (listaIndividuos.Count == 1)
+                            individuo.ID = listaIndividuos[0].ID;
+                    }
+                    else return;
+                }
+                Clases.DocumentoLista listaDocumento = new Clases.DocumentoLista();
+                documento = new Clases.Documento();
+                // The empty document is passed to the dialog and filled there, so the same object
+                // is what gets added to the list afterwards.
+                Selrilia.Presentacion.Documentacion.formGuardarDocumentacion gd = new Selrilia.Presentacion.Documentacion.formGuardarDocumentacion(individuo.ID, documento);
+
+
+                DialogResult resultado = gd.ShowDialog();
+                // The record is saved again whether the dialog was accepted or cancelled.
+                GuardarParaDoc();
+                // The document reaches the grid only when the dialog returns OK.
+                if (resultado == DialogResult.OK)
+                {
+                    individuo.ListaDocumentos.Add(documento);
+                    CargarGridDocumentacion();
+                }
+
+            }
+            catch (Excepciones.ExcepcionBdD x)
+            {
+
+                frmMensajeError e_err = new frmMensajeError("Error", "", x);
+                e_err.ShowDialog();
+            }
+            catch (ExcepcionDatoIncorrecto x)
+            {
+
+                frmMensajeError e_err = new frmMensajeError("Error", "", x);
+                e_err.ShowDialog();
+            }
+            catch (Exception x)
+            {
+                frmMensajeError e_err = new frmMensajeError("Error", "", x);
+                e_err.ShowDialog();
+            }
+        }
+        /// <summary>
+        /// Choosing the father's enclosure requires the genus box to be filled; otherwise only an
+        /// error box is shown.
+        /// </summary>
+        private void btnBuscaAviarioPadre_Click(object sender, EventArgs e)
+        {
+
+            try
+            {
+                string aviso_sin_especie = RecursosLocales.GetString("zzzFaltaEspecie");
+                string caption = RecursosLocales.GetString("zzzFaltaEspecieCabecera");
+
+                if (txbGenero.Text != string.Empty)
+                {
+                    Selrilia.Clases.Recinto recinto = new Selrilia.Clases.Recinto();
+
+                    // The dialog fills the passed recinto in place. AviarioPadre changes only on
+                    // OK, so a cancel keeps the earlier choice.
+                    Aviarios.formMostrarRecintos frmMR = new Aviarios.formMostrarRecintos(recinto);
+
+                    if (frmMR.ShowDialog() == DialogResult.OK)
+                    {
+                        AviarioPadre = recinto;
+                        txbAviarioPadre.Text = AviarioPadre.Nombre;
+                    }
+                }
+                else
+                {
+                    System.Windows.Forms.MessageBox.Show(aviso_sin_especie, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Excepciones.ExcepcionBdD x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (ExcepcionDatoIncorrecto x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (Exception x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+        }
+
+
+        /// <summary>
+        /// Same rules as the father's enclosure: the genus box must be filled, and aviarioMadre
+        /// changes only when the dialog returns OK.
+        /// </summary>
+        private void btnBuscaAviarioMadre_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string aviso_sin_especie = RecursosLocales.GetString("zzzFaltaEspecie");
+                string caption = RecursosLocales.GetString("zzzFaltaEspecieCabecera");
+
+                if (txbGenero.Text != string.Empty)
+                {
+                    Selrilia.Clases.Recinto recinto = new Selrilia.Clases.Recinto();
+
+                    Aviarios.formMostrarRecintos frmMR = new Aviarios.formMostrarRecintos(recinto);
+
+                    if (frmMR.ShowDialog() == DialogResult.OK)
+                    {
+                        aviarioMadre = recinto;
+                        txbAviarioMadre.Text = aviarioMadre.Nombre;
+                    }
+                }
+                else
+                {
+                    System.Windows.Forms.MessageBox.Show(aviso_sin_especie, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Excepciones.ExcepcionBdD x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (ExcepcionDatoIncorrecto x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (Exception x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+        }
+
+
+        /// <summary>
+        /// Looking for a mate is refused for an animal of unknown sex, or for one whose selected
+        /// state has an ID other than 1.
+        /// </summary>
+        private void btnBuscarEmparejamiento_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string titulo_accion_denegada = string.Empty;
+                string mensaje_accion_denegada = string.Empty;
+
+                if (rbDesconocido.Checked)
+                {
+                    titulo_accion_denegada = RecursosLocales.GetString("zzzAccionDenegada");
+                    mensaje_accion_denegada = RecursosLocales.GetString("zzzFaltaSexo");
+                    MessageBox.Show("No se puede buscar pareja para un individuo con sexo desconocido", "Accion denegada", MessageBoxButtons.OK);
+                    return;
+                }
+
+                // The state is read by the combo's selected index into listaEstados, so both must
+                // keep the same order.
+                if (listaEstados[cmbEstado.SelectedIndex].ID != 1)
+                {
+                    titulo_accion_denegada = RecursosLocales.GetString("zzzAccionDenegada");
+                    mensaje_accion_denegada = RecursosLocales.GetString("zzzNoPresente");
+                    MessageBox.Show("No se puede buscar pareja para un individuo que no este presente", "Accion denegada", MessageBoxButtons.OK);
+                    return;
+                }
+
+                Individuo.ETipoSexo sexo;
+
+                // Any sex that is not male is treated as female here, because unknown was already
+                // rejected above.
+                if (rbMacho.Checked)
+                {
+                    sexo = Clases.Individuo.ETipoSexo.Macho;
+                }
+                else
+                {
+                    sexo = Clases.Individuo.ETipoSexo.Hembra;
+
+                }
+                // The dialog works on a copy of the pairings, so a cancel leaves
+                // individuo.ListaEmparejamientos untouched.
+                EmparejamientoLista lista = new Clases.EmparejamientoLista();
+                foreach (Emparejamiento est in (EmparejamientoLista)individuo.ListaEmparejamientos)
+                {
+                    Emparejamiento emp;
+                    emp = new Emparejamiento();
+                    emp.ID = est.ID;
+                    emp.DatosPareja.ID = est.DatosPareja.ID;
+                    emp.DatosPareja.Texto = est.DatosPareja.Texto;
+                    emp.FechaFin = est.FechaFin;
+                    emp.FechaInicio = est.FechaInicio;
+                    lista.Add(emp);
+                }
+                formEmparejamiento frm = new formEmparejamiento(lista, sexo, especie, aviario,(individuo).ID);
+                // On OK the edited copy replaces the list. The text box shows the partner of the
+                // last entry, or is cleared when the list ends up empty.
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    if (lista.Count > 0)
+                    {
+                        individuo.ListaEmparejamientos = lista;
+                        txbEmparejamiento.Text = individuo.ListaEmparejamientos[individuo.ListaEmparejamientos.Count - 1].DatosPareja.Texto;
+                    }
+                    else
+                        if (lista.Count == 0)
+                        {
+                            txbEmparejamiento.Text = string.Empty;
+                            individuo.ListaEmparejamientos = lista;
+                        }
+                }
+            }
+            catch (Excepciones.ExcepcionBdD x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (ExcepcionDatoIncorrecto x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (Exception x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+        }
+        /// <summary>
+        /// The form closes with OK only when Guardar reports success; a false result keeps it open
+        /// for correction.
+        /// </summary>
+        private void btnGuardar_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (Guardar())
+                {
+                    DialogResult = DialogResult.OK;
+                    this.Close();
+                }
+            }
+            catch (Excepciones.ExcepcionBdD x)
+            {
+
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (ExcepcionDatoIncorrecto x)
+            {
+
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+            catch (Exception x)
+            {
+                frmMensajeError em_err = new frmMensajeError("Error", "", x);
+                em_err.ShowDialog();
+            }
+        }
+        /// <summary>
+        /// The withdrawal group and its date follow the checkbox, while the remit date stays
+        /// enabled in every case.
+        /// </summary>
+        private void comprobar()
+        {
+            gbBaja.Enabled = chBaja.Checked;
+            dtFechBaja.Enabled = chBaja.Checked;
+            dtFechRemiteBaja.Enabled = true;
+            ComprobarTipoBaja();
+        }
+
+        /// <summary>
+        /// Columns are mapped by position, so the designer's column order must match these five
+        /// property names.
+        /// </summary>
+        private void cargarGridEnfermedades()
+        {
+            try
+            {
+                gridEnfermedades.AutoGenerateColumns = false;
+
+                // An empty or null list leaves the grid unbound, so rows from an earlier binding
+                // stay visible.
+                if (individuo.ListaEnfermedades != null && individuo.ListaEnfermedades.Count > 0)
+                {
+                    // The data source is cleared first so that rebinding the same list object
+                    // refreshes the rows.
+                    gridEnfermedades.DataSource = null;
+                    gridEnfermedades.DataSource = individuo.ListaEnfermedades;
+                    gridEnfermedades.Columns[0].DataPropertyName = "NombreEnfermedad";
+                    gridEnfermedades.Columns[1].DataPropertyName = "FechaInicio";
+                    gridEnfermedades.Columns[2].DataPropertyName = "FechaFin";
+                    gridEnfermedades.Columns[3].DataPropertyName = "Tratamiento";
+                    gridEnfermedades.Columns[4].DataPropertyName = "Resolucion";
+                    gridEnfermedades.AutoGenerateColumns = false;
+                    ComprobarBotonborrarEnfemedad();
+
+                }
+            }
+            catch (Exception x)
+            {
+
+                throw x;
+            }
+        }
+        /// <summary>
+        /// Rebinds only when there are follow-ups; an empty list leaves the grid as it was.
+        /// </summary>
+        private void cargarGridSeguimiento()
+        {
+            try
+            {
+                if (individuo.ListaSeguimientos != null && individuo.ListaSeguimientos.Count > 0)
+                {
+                    gridSeguimiento.DataSource = null;
+                    gridSeguimiento.AutoGenerateColumns = false;
+                    gridSeguimiento.DataSource = individuo.ListaSeguimientos;
+                    // The first column ends up 150 wide, because the later assignment overrides
+                    // this 80.
+                    gridSeguimiento.Columns[0].Width = 80;
+                    gridSeguimiento.Columns[1].Width = 600;
+
+                    gridSeguimiento.Columns[0].DataPropertyName = "Fecha";
+                    gridSeguimiento.Columns[1].DataPropertyName = "Datos";
+                    gridSeguimiento.Columns[0].Width = 150;
+
+                }
+            }
+            catch (Exception x)
+            {
+                throw x;
+            }
+        }
+
+        /// <summary>
+        /// Unlike the other grids, this one is always rebound, even when the document list is
+        /// empty. Columns are mapped by position.
+        /// </summary>
+        private void CargarGridDocumentacion()
+        {
+            try
+            {
+                gridDocumentacion.AutoGenerateColumns = false;
+                gridDocumentacion.DataSource = null;
+                gridDocumentacion.DataSource = individuo.ListaDocumentos;
+                gridDocumentacion.Columns[0].DataPropertyName = "Nombre";
+                gridDocumentacion.Columns[1].DataPropertyName = "Texto";
+                gridDocumentacion.Columns[2].DataPropertyName = "Remitido";
+                gridDocumentacion.Columns[3].DataPropertyName = "FechaRemitido";
+                gridDocumentacion.AutoGenerateColumns = false;
+            }
+            catch (Exception x)
+            {
+
+                throw x;
+            }
+
+        }
+
+        #region Itf-ItfHijoMdi Miembros
+        /// <summary>
+        /// While this form is active, only Save is enabled on the parent MDI toolbar. Nothing is
+        /// set when there is no menu.
+        /// </summary>
+        public void comprobarIconos()
+        {
+            try
+            {
+                if (menu != null)
+                {
+                    menu.Items["toolImprimir"].Enabled = false;
+                    menu.Items["toolNuevo"].Enabled = false;
+                    menu.Items["toolGuardar"].Enabled = true;
+                    menu.Items["toolEditar"].Enabled = false;
+                    menu.Items["toolBorrar"].Enabled = false;
+                }
+
+            }
+            catch (Exception exc)
+            {
+                frmMensajeError x = new frmMensajeError("Error", "", exc);
+                x.ShowDialog();
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Selrilia.Clases.Util;
+
+namespace Selrilia.Clases
+{
+    /// <summary>
+    /// Bindable list of pairings. It can be searched either by the pairing's own ID or by the
+    /// partner's ID.
+    /// </summary>
+    [Serializable]
+    public class EmparejamientoLista : BindingList<Emparejamiento>
+    {
+        // Para guardar que la lista ha sido ordenada
+        private Boolean bolOrdenado;
+
+
+        #region Sorting
+        /// <summary>
+        /// Ordena la lista con el par indicado - https://msdn.microsoft.com/en-us/library/system.componentmodel.bindinglist.applysortcore%28v=vs.100%29.aspx
+        /// </summary>
+        /// <param name="_pdDescriptor">Tipo de datos por los que ordenar</param>
+        /// <param name="_lsdDireccion">Ascendente o descendente</param>
+        protected override void ApplySortCore(PropertyDescriptor _pdDescriptor, ListSortDirection _lsdDireccion)
+        {
+            if ( Items is List<Emparejamiento> lstDatos )
+            {
+                // Sorts on a single property only, with no tie-break field.
+                Comparador<Emparejamiento> sd = new Comparador<Emparejamiento>( _pdDescriptor, _lsdDireccion );
+
+                lstDatos.Sort( sd );
+                bolOrdenado = true;
+            }
+            else
+            {
+                bolOrdenado = false;
+            }
+        }
+
+        /// <summary>
+        /// Elimina el ordenado de la lista - https://msdn.microsoft.com/en-us/library/system.componentmodel.bindinglist.removesortcore%28v=vs.100%29.aspx
+        /// </summary>
+        protected override void RemoveSortCore()
+        {
+            // Only clears the flag. The items stay in their current order.
+            bolOrdenado = false;
+        }
+
+        /// <summary>
+        /// Busca un individuo en la lista https://msdn.microsoft.com/es-es/library/system.componentmodel.bindinglist.findcore%28v=vs.100%29.aspx
+        /// </summary>
+        /// <param name="_prop"></param>
+        /// <param name="_key"></param>
+        /// <returns></returns>
+        protected override int FindCore(PropertyDescriptor _prop, object _key)
+        {
+            // The search is chosen by the type that declares the descriptor, not by the property
+            // name.
+            switch (_prop.ComponentType.Name)
+            {
+                // A descriptor taken from Emparejamiento reads its value from the pairing itself.
+                // The key must be a boxed Int32.
+                case "Emparejamiento":
+                    foreach (Emparejamiento empDatos in this)
+                    {
+                        Int32 intID = (Int32)(_prop.GetValue( empDatos));
+                        Int32 intBuscado = (Int32)_key;
+                        if (intID == intBuscado)
+                        {
+                            return this.IndexOf(empDatos);
+                        }
+                    }
+                    break;
+                // A descriptor taken from Item reads its value from the partner's data,
+                // DatosPareja, so a null partner cannot be read here.
+                case "Item":
+                    foreach (Emparejamiento empDatos in this)
+                    {
+                        Int32 intID = (Int32)(_prop.GetValue(empDatos.DatosPareja));
+                        Int32 intBuscado = (Int32)_key;
+                        if (intID == intBuscado)
+                        {
+                            return this.IndexOf(empDatos);
+                        }
+                    }
+                    break;
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// Returns the position of the pairing with this ID, or -1 if there is none.
+        /// </summary>
+        public int BuscarID(int _ID)
+        {
+            // Busca el objeto del tipo 
+            PropertyDescriptor pdID = TypeDescriptor.GetProperties(typeof(Emparejamiento))["ID"];
+            return FindCore(pdID, _ID);
+        }
+
+        /// <summary>
+        /// Returns the position of the first pairing whose partner has this ID, or -1 if there is
+        /// none.
+        /// </summary>
+        public int BuscarPareja(int _ID)
+        {
+            // Busca el objeto del tipo 
+            PropertyDescriptor pdID = TypeDescriptor.GetProperties(typeof(Item))["ID"];
+            return FindCore(pdID, _ID);
+        }
+        #region Propiedades
+
+        /// <summary>
+        /// Actualiza el valor de SupportSorting
+        /// </summary>
+        protected override bool SupportsSortingCore
+        {
+            get
+            {
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Actualiza el valor de Issorted
+        /// </summary>
+        protected override bool IsSortedCore
+        {
+            get
+            {
+                return bolOrdenado;
+            }
+        }
+        /// <summary>
+        /// Actualiza el valor de BuscarSupport
+        /// </summary>
+        protected override bool SupportsSearchingCore
+        {
+            get
+            {
+                return true;
+            }
+        }
+        #endregion
+        #endregion
+    }
+}

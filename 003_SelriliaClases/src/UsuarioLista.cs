@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Selrilia.Clases.Util;
+
+namespace Selrilia.Clases
+{
+    /// <summary>
+    /// Sortable and searchable by ID, like the other lists here.
+    /// </summary>
+    [Serializable]
+    public class UsuarioLista : BindingList<Usuario>
+    {
+        bool bolOrdenado = false;
+
+        /// <summary>
+        /// Permite ordenar la lista por el criterio indicado PERO con AddBindingYa.
+        /// </summary>
+        /// <param name="_pdDescriptor"></param>
+        /// <param name="_lsdDireccion"></param>
+        protected override void ApplySortCore(PropertyDescriptor _pdDescriptor, ListSortDirection _lsdDireccion)
+        {
+            // The sort needs a List backing store.
+            List<Usuario> items = this.Items as List<Usuario>;
+            if (items != null)
+            {
+                var PropertyComparer = new Comparador<Usuario>(_pdDescriptor, _lsdDireccion);
+                // Sorted in place without notifying bound controls.
+                items.Sort(PropertyComparer);
+                bolOrdenado = true;
+                return;
+            }
+            else
+                bolOrdenado = false;
+        }
+
+        /// <summary>
+        /// Permite resaltar el hecho de que la lista ya NO está ordenada.
+        /// </summary>
+        protected override void RemoveSortCore()
+        {
+            bolOrdenado = false;
+        }
+
+        /// <summary>
+        /// Permite buscar sobre este tipo de objeto.
+        /// </summary>
+        /// <param name="_prop"></param>
+        /// <param name="_key"></param>
+        /// <returns></returns>
+        protected override int FindCore(PropertyDescriptor _prop, object _key)
+        {
+            // Only "ID" is searchable.
+            switch (_prop.Name)
+            {
+                case "ID":
+                    {
+                        int intEncontrado;
+                        foreach (Usuario item in this)
+                        {
+                            // Both the property and the key must be int.
+                            intEncontrado = (int)_prop.GetValue(item);
+                            if (intEncontrado == (int)_key)
+                            {
+                                // Returns the first match.
+                                return this.IndexOf(item);
+                            }
+                        }
+                    } break;
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// Busca identificadores
+        /// </summary>
+        /// <param name="_ID"></param>
+        /// <returns></returns>
+        public int BuscarID(int _ID)
+        {
+            // Returns -1 when the ID is missing.
+            return this.FindCore(TypeDescriptor.GetProperties(typeof(Usuario))["ID"], _ID);
+        }
+
+        protected override bool SupportsSortingCore
+        {
+            get
+            {
+                return true;
+            }
+        }
+        protected override bool IsSortedCore
+        {
+            get
+            {
+                return bolOrdenado;
+            }
+        }
+        protected override bool SupportsSearchingCore
+        {
+            get
+            {
+                return true;
+            }
+        }
+    }
+}
