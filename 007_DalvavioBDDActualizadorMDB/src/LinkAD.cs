@@ -54,11 +54,11 @@ namespace Dalvavio.BDD.ActualizadorMDB
                 {
                     // The link is built once and reused, so a repeated call with a different
                     // connection string keeps the first one.
-                    this.ConnBDD = new EnlaceBDD(strADONET, strCadenaConexion, EnlaceBDD.TipoBD.MsAccess);
+                    this.ConnBDD = new EnlaceBDD(strADONET, strCadenaConexion, EnlaceBDD.TipoBD.ACCESS);
                 }
 
                 //comprobamos el estado de BDD
-                if (this.ConnBDD.Estado == EnlaceBDD.EstadoEnlBDD.BDDesconectada)
+                if (this.ConnBDD.Estado == System.Data.ConnectionState.Closed)
                 {
                     //conectamos con BDD
                     this.ConnBDD.Conectar();

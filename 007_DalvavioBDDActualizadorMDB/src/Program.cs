@@ -68,6 +68,10 @@ namespace Dalvavio.BDD.ActualizadorMDB
                 //Ejecutamos cada sentencia del script en la base de datos
                 foreach (string strSentencia in objProgram.ArraySentencias)
                 {
+                    // Whitespace-only pieces (such as the one after a trailing pipe) hold no
+                    // statement and are skipped.
+                    if (string.IsNullOrWhiteSpace(strSentencia)) continue;
+
                     // Statements run one by one with no transaction; a failure leaves earlier ones
                     // applied and stops the rest.
                     objProgram.linkAD.ConnBDD.Ejecutar(strSentencia);
@@ -104,8 +108,7 @@ namespace Dalvavio.BDD.ActualizadorMDB
                 return this.scriptSQL;
             }
             // Splitting on '|' keeps empty and whitespace-only pieces, such as the one after a
-            // trailing pipe, and a pipe inside a string literal also splits; every piece is passed
-            // to Ejecutar.
+            // trailing pipe (Main skips them), and a pipe inside a string literal also splits.
             set
             {
                 //Guarda el script

@@ -642,7 +642,7 @@ namespace AD
                     ComandoBD.Parameters.Add(parm.ObtenerParameter());
 
                 //Si hay una transacción abierta, se asocia al comando
-                if (TransaccionBD != null)
+                if (TransaccionBD != null && TransaccionBD.Connection != null)
                     ComandoBD.Transaction = TransaccionBD;
             }
 
@@ -671,7 +671,7 @@ namespace AD
                 ComandoBD.CommandTimeout = _timeOut;
 
                 //Si hay una transacción abierta, se asocia al comando
-                if (TransaccionBD != null)
+                if (TransaccionBD != null && TransaccionBD.Connection != null)
                     ComandoBD.Transaction = TransaccionBD;
             }
 
@@ -724,7 +724,7 @@ namespace AD
                     ComandoBD.Parameters.Add(parm.ObtenerParameter());
 
                 //Si hay una transacción abierta, se asocia al comando
-                if (TransaccionBD != null)
+                if (TransaccionBD != null && TransaccionBD.Connection != null)
                     ComandoBD.Transaction = TransaccionBD;
             }
 
@@ -755,7 +755,7 @@ namespace AD
                     ComandoBD.Parameters.Add(parm.ObtenerParameter());
 
                 //Si hay una transacción abierta, se asocia al comando
-                if (TransaccionBD != null)
+                if (TransaccionBD != null && TransaccionBD.Connection != null)
                     ComandoBD.Transaction = TransaccionBD;
             }
 
@@ -1786,6 +1786,12 @@ namespace AD
             }
 
             /// <summary>
+            /// Ejecuta una consulta SELECT sin ordenaciones.
+            /// </summary>
+            public DbDataReader Select(string _entidad, List<ElementoQueryBase> _listaElementos, List<FiltroQueryBase> _listaFiltros)
+                => Select(_entidad, _listaElementos, _listaFiltros, null);
+
+            /// <summary>
             /// Ejecuta una consulta SELECT.
             /// </summary>
             /// <param name="_entidad">Entidad a consultar en el FROM, terminado en un espacio.</param>
@@ -2398,6 +2404,12 @@ namespace AD
                 // Null when nothing matched.
                 return bFoto;
             }
+
+            /// <summary>
+            /// Ejecuta una consulta SELECT sin filtros que devuelva un valor cadena.
+            /// </summary>
+            public string SelectCampo(string _entidad, List<ElementoQueryBase> _listaElementos)
+                => SelectCampo(_entidad, _listaElementos, null);
 
             /// <summary>
             /// Ejecuta una consulta SELECT que devuelva un valor cadena.

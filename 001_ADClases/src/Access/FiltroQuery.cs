@@ -1,5 +1,5 @@
 using AD.Clases.Comunicacion;
-using AD.Excepciones;
+using Excepciones;
 
 namespace AD.Clases.Access
 {

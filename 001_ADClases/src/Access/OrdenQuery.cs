@@ -1,4 +1,4 @@
-using AD.Excepciones;
+using Excepciones;
 
 namespace AD.Clases.Access
 {

@@ -1,5 +1,5 @@
 using System;
-using AD.Excepciones;
+using Excepciones;
 
 namespace AD.Clases.Access
 {

@@ -1,6 +1,3 @@
-using Excepcion = Excepciones.AD.Comunicacion.Excepcion;
-
-using AD.Clases.Datos;
 using AD.Clases.Comun;
 
 namespace AD.Clases.Comunicacion
