@@ -20,7 +20,15 @@ namespace Selrilia.Clases
             Chipeado=4,
             Baja=5,
             Cesion=6,
-            Puesta=7
+            Puesta=7,
+            // Comunicado de huevos (ComunicadosHuevos)
+            Xhuevos=8,
+            // Otros nombres del mismo tipo
+            puesta=Puesta,
+            nacimiento=Nacimiento,
+            altaExterno=AltaOrigenExterno,
+            anillado=Anillado,
+            baja=Baja
         }
 
         // Propiedades de entorno
@@ -122,6 +130,7 @@ namespace Selrilia.Clases
             listaRemitir.Add(ETipoRemitir.Baja);
             listaRemitir.Add(ETipoRemitir.Cesion);
             listaRemitir.Add(ETipoRemitir.Puesta);
+            listaRemitir.Add(ETipoRemitir.Xhuevos);
         }
     }
 }

@@ -4,7 +4,7 @@ namespace Selrilia.Clases
 {
     /// <summary>
     /// Egg with full parent and clutch records attached, built from a plain Huevo through the
-    /// implicit conversion below.
+    /// Convertir method below.
     /// </summary>
     public class HuevoCompleto : Huevo
     {
@@ -113,7 +113,7 @@ namespace Selrilia.Clases
         /// Returns null for a null Huevo. Lists and parent items are shared with the source by
         /// reference, not copied.
         /// </summary>
-        public static implicit operator HuevoCompleto(Huevo _datosBase)
+        public static HuevoCompleto Convertir(Huevo _datosBase)
         {
             if(_datosBase == null)
             {

@@ -13,7 +13,12 @@ namespace Selrilia.Clases
         public enum ETipoEspecimen
         {
             CRIA = 0,
-            EJEMPLAR = 1
+            EJEMPLAR = 1,
+            // Otros nombres del mismo tipo
+            Recien_nacido = CRIA,
+            CRIADO = CRIA,
+            Ejemplar = EJEMPLAR,
+            EJEMPLAR_VIVO = EJEMPLAR
         }
 
 
@@ -24,7 +29,12 @@ namespace Selrilia.Clases
             /// <summary>
             /// Unknown sex is 9, not 2. Stored values depend on these numbers.
             /// </summary>
-            DESCONOCIDO = 9
+            DESCONOCIDO = 9,
+            // Otros nombres del mismo sexo
+            Macho = MACHO,
+            Hembra = HEMBRA,
+            Desconocido = DESCONOCIDO,
+            NoDetectado = DESCONOCIDO
         }
         #endregion
 

@@ -105,7 +105,7 @@ namespace Selrilia.Clases
         /// <summary>
         /// Turns a plain bird into a full one. A null input gives null rather than an empty object.
         /// </summary>
-        public static implicit operator IndividuoCompleto(Individuo _datosBase)
+        public static IndividuoCompleto Convertir(Individuo _datosBase)
         {
             if ( _datosBase == null )
             {

@@ -41,5 +41,23 @@ namespace Selrilia.Clases.Comunicacion
         ERR901,
         ERR902,
         ERR999,
+        Incorrecto,
+        NoEditable,
+        DatoNoLocalizado,
+        DatoExistente,
+        ErrorEnDatos,
+        IDInvalido,
+        NoLicenciaLocal,
+        LicenciaCaducada,
+        NoComunicacionServidor,
+        LicenciaNoValida,
+        Error,
+        // Otros nombres del mismo resultado (van al final: no desplazan los números)
+        OK = OK0000,
+        Ok = OK0000,
+        Correcto = OK0000,
+        ClaseCorrecta = OK0000,
+        RES_OK = OK0000,
+        RES_INEXISTE = IDInvalido,
     }
 }

@@ -4,7 +4,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
 
-using Selrilia.Clases.Excepciones;
+using Excepciones;
 
 namespace Selrilia.Clases.Comunicacion.Actualizador
 {

@@ -5,7 +5,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 
-using Selrilia.Clases.Excepciones;
+using Excepciones;
 
 namespace Selrilia.Clases.Comunicacion.Emails
 {
