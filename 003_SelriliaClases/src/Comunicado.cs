@@ -22,13 +22,7 @@ namespace Selrilia.Clases
             Cesion=6,
             Puesta=7,
             // Comunicado de huevos (ComunicadosHuevos)
-            Xhuevos=8,
-            // Otros nombres del mismo tipo
-            puesta=Puesta,
-            nacimiento=Nacimiento,
-            altaExterno=AltaOrigenExterno,
-            anillado=Anillado,
-            baja=Baja
+            Xhuevos=8
         }
 
         // Propiedades de entorno

@@ -39,23 +39,23 @@ namespace Selrilia.Presentacion.Comunicacion
                     // For an enum, GetHashCode returns its underlying integer value, so each
                     // checked box passes one type code. With no box checked, BuscarTipo is never
                     // called.
-                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.puesta.GetHashCode());
+                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.Puesta.GetHashCode());
                 }
                 if (chNacimiento.Checked)
                 {
-                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.nacimiento.GetHashCode());
+                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.Nacimiento.GetHashCode());
                 }
                 if (chAltaExterno.Checked)
                 {
-                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.altaExterno.GetHashCode());
+                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.AltaOrigenExterno.GetHashCode());
                 }
                 if (chAnillado.Checked)
                 {
-                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.anillado.GetHashCode());
+                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.Anillado.GetHashCode());
                 }
                 if (chBaja.Checked)
                 {
-                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.baja.GetHashCode());
+                    filtroComunicado.BuscarTipo(Comunicado.ETipoRemitir.Baja.GetHashCode());
                 }
 
                 // Requires an active collection: reading Value on an empty nullable throws
