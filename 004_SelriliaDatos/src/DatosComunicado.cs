@@ -149,7 +149,7 @@ namespace Selrilia.Datos
                         // The type conditions are wrapped in parentheses so that the OR between
                         // types doesn't escape the AND with IDColeccion. For types 1 and 2, the
                         // filter reads IDColeccion = x AND (Tipo = 1 OR Tipo = 2).
-                        _listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.Parentesis)));
+                        _listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
                         foreach (var item in _filtros.Tipo)
                         {
                             // The first type goes in with a null operator because it directly
@@ -158,7 +158,7 @@ namespace Selrilia.Datos
                             // Every type after the first is joined with OR.
                             _operador = "OR";
                         }
-                        _listaFiltros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.ParentesisCierre)));
+                        _listaFiltros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
                     }
                     if (_filtros.PorFecha)
                     {
@@ -187,7 +187,7 @@ namespace Selrilia.Datos
                 List<OrdenQueryBase> _listaOrdenaciones = new List<OrdenQueryBase>();
                 // Results come back ordered by Fecha.
                 _listaOrdenaciones.Add(new OrdenQuery("Fecha", true));
-                return Listar_Generico("Comunicados", _listaFiltros, _listaOrdenaciones);
+                return Listar_Generico("V_Comunicados", _listaFiltros, _listaOrdenaciones);
 
             }
             catch (DatosExcepcion eDatos)

@@ -12,7 +12,7 @@ namespace Selrilia.Datos
     /// Data access for the individual birds of a collection, read from the V_Individuos view
     /// through the Listar_Generico helper of the base class.
     /// </summary>
-    public sealed class DatosIndividuos : Selrilia.Datos.Comun.DatosComun
+    public sealed partial class DatosIndividuos : Selrilia.Datos.Comun.DatosComun
     {
 
         /// <summary>
@@ -39,19 +39,19 @@ namespace Selrilia.Datos
                         // entry carries the "AND", and the first inner entry has no operator, so
                         // the OR stays inside the parentheses and cannot widen the collection
                         // condition.
-                        listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisAbre)));
+                        listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
                         listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery("Anilla", " LIKE ", "%" + _filtros.Anilla + "%")));
                         listaFiltros.Add(new FiltroQuery("OR", new ElementoQuery("Anilla2", " LIKE ", "%" + _filtros.Anilla + "%")));
-                        listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisCierra)));
+                        listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_CERRAR)));
                     }
                     if (_filtros.PorAnillaExacta)
                     {
                         // Same grouping as the partial ring search, but with an equality test on
                         // Anilla or Anilla2.
-                        listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisAbre)));
+                        listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
                         listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery("Anilla", _filtros.AnillaExacta)));
                         listaFiltros.Add(new FiltroQuery("OR", new ElementoQuery("Anilla2", _filtros.AnillaExacta)));
-                        listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisCierra)));
+                        listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_CERRAR)));
                     }
                     if (_filtros.PorBaja)
                     {
@@ -68,14 +68,14 @@ namespace Selrilia.Datos
                         // ids 3, 7 and 9 that gives ( IDEspecie=3 OR IDEspecie=7 OR IDEspecie=9 ).
                         // An empty IDEspecie adds only the two parentheses, with nothing between
                         // them.
-                        listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisAbre)));
+                        listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
                         string operadorEspecie = null;
                         foreach (var idEspecie in _filtros.IDEspecie)
                         {
                             listaFiltros.Add(new FiltroQuery(operadorEspecie, new ElementoQuery("IDEspecie", idEspecie)));
                             operadorEspecie = "OR";
                         }
-                        listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisCierra)));
+                        listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_CERRAR)));
                     }
                     if (_filtros.PorSubespecie)
                     {
@@ -257,10 +257,10 @@ namespace Selrilia.Datos
                         {
                             if (_filtros.RemitidoAnillado.Value == true)
                             {
-                                listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisAbre)));
+                                listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
                                 listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery("RemitidoAnillado", _filtros.RemitidoAnillado)));
                                 listaFiltros.Add(new FiltroQuery("OR", new ElementoQuery("Identificador", " IS NOT ", (string)null)));
-                                listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisCierra)));
+                                listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_CERRAR)));
                             }
                             else
                             {
@@ -282,11 +282,11 @@ namespace Selrilia.Datos
                             // not with RemitidoAnilladoAltaExterno.
                             if (_filtros.RemitidoAnilladoAltaExterno.Value == true)
                             {
-                                listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisAbre)));
+                                listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
                                 listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery("RemitidoAnillado", _filtros.RemitidoAnilladoAltaExterno)));
                                 listaFiltros.Add(new FiltroQuery("OR", new ElementoQuery("Identificador", " IS NOT ", (string)null)));
                                 listaFiltros.Add(new FiltroQuery("OR", new ElementoQuery("RemitidoAltaEjemplarExterno", _filtros.RemitidoAnilladoAltaExterno)));
-                                listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisCierra)));
+                                listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_CERRAR)));
                             }
                             else
                             {
@@ -374,10 +374,10 @@ namespace Selrilia.Datos
                         // or below 1, and as removed only when IDBaja is non-null and above 0.
                         if (_filtros.EstaDeBaja.Value == false)
                         {
-                            listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisAbre)));
+                            listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
                             listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery("IDBaja", (int?)null)));
                             listaFiltros.Add(new FiltroQuery("OR", new ElementoQuery("IDBaja", "<", (Int16)1)));
-                            listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.ParentesisCierra)));
+                            listaFiltros.Add(new FiltroQuery(operador, new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_CERRAR)));
                         }
                         else
                         {

@@ -27,32 +27,32 @@ namespace Selrilia.Datos
 
               // This block keeps a bird with no FechaBaja, or one whose FechaBaja is on or after
               // _fechaInicio. A bird removed the day before the range starts is left out.
-              filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciS)));
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciS)));
+              filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
               filtros.Add(new FiltroQuery(null, new ElementoQuery("FechaBaja", (DateTime?)null)));
               filtros.Add(new FiltroQuery("OR", new ElementoQuery("FechaBaja", ">=", _fechaInicio)));
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciN)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
 
               // This block decides how arrival is tested. With no FechaEntrada, the birth date
               // must be on or before _fechaFin. With a FechaEntrada, that date must be on or
               // before _fechaFin. For example, a bird born inside the range with no entry date is
               // listed, and a bird that entered after _fechaFin is not.
-              filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciS)));
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciS)));
+              filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
               filtros.Add(new FiltroQuery(null, new ElementoQuery("FechaEntrada", (DateTime?)null)));
               filtros.Add(new FiltroQuery("AND", new ElementoQuery("FechaNacimiento", "<=", _fechaFin)));
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciN)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
 
-              filtros.Add(new FiltroQuery("OR", new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciS)));
+              filtros.Add(new FiltroQuery("OR", new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
               filtros.Add(new FiltroQuery(null, new ElementoQuery("FechaEntrada", "<>", (DateTime?)null)));
               filtros.Add(new FiltroQuery("AND", new ElementoQuery("FechaEntrada", "<=", _fechaFin)));
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciN)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
               // This pareciN and the one after it close the pareciS elements opened above. The
               // list holds five pareciS and five pareciN, and the counts should stay equal when
               // conditions are added or removed.
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciN)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
 
-              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.pareciN)));
+              filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
 
               List<OrdenQueryBase> orden = new List<OrdenQueryBase>();
               orden.Add(new OrdenQuery("FechaNacimiento", true));

@@ -4,7 +4,7 @@ using System.Runtime.Remoting;
 using System.Collections.Generic;
 using Selrilia.Datos.Comun;
 using Selrilia.Clases;
-using Selrilia.Excepciones;
+using Excepciones;
 using AD.Clases.Access;
 using AD.Clases;
 using System.Data.OleDb;
@@ -249,7 +249,7 @@ namespace Selrilia.Datos
 				}
 				else if (datosOriginales.DatosOrigen != null && datosOriginales.DatosOrigen.ID > 0)
 				{
-					EliminarDestino(datosOriginales.DatosOrigen.ID);
+					EliminarOrigen(datosOriginales.DatosOrigen.ID);
 				}
 
 				//Emparejamientos
@@ -327,7 +327,7 @@ namespace Selrilia.Datos
 
 				if (listaIndividuos != null && listaIndividuos.Count > 0)
 				{
-					datos = listaIndividuos[0];
+					datos = IndividuoCompleto.Convertir(listaIndividuos[0]);
 				}
 
 
@@ -374,7 +374,7 @@ namespace Selrilia.Datos
 
 				if (listaIndividuos != null && listaIndividuos.Count > 0)
 				{
-					datos = listaIndividuos[0];
+					datos = IndividuoCompleto.Convertir(listaIndividuos[0]);
 				}
 
 

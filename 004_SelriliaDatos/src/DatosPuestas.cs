@@ -137,10 +137,9 @@ namespace Selrilia.Datos
                 Clases.Destino result = null;
                 try
                 {
-                    string[] campos = { "ID", "IDIndividuo", "Nombre", "Direccion", "CodigoPostal", "Ciudad", "Region", "IDPais", "Pais", "FechaSalida", "Cites", "Observaciones" };
-                    // The view is filtered by IDIndividuo, while GuardarDestino stores the egg ID
-                    // in the IDHuevo column.
-                    filtros.Add(new FiltroQuery(null, new ElementoQuery("IDIndividuo", _IDIndividuo)));
+                    string[] campos = { "ID", "IDHuevo", "Nombre", "Direccion", "CodigoPostal", "Ciudad", "Region", "IDPais", "Pais", "FechaSalida", "Cites", "Observaciones" };
+                    // GuardarDestino stores the egg ID in the IDHuevo column.
+                    filtros.Add(new FiltroQuery(null, new ElementoQuery("IDHuevo", _IDIndividuo)));
                     lector = ConnBDD.Select("V_HuevosDestino", Util.SerializarCampos(campos), filtros, null);
                     // Only the first matching row is read. When there is no row, the method
                     // returns null and GuardarHuevo skips saving a destination.
@@ -560,7 +559,7 @@ namespace Selrilia.Datos
                             // the whole group is ANDed with the earlier filters. For IDs 3 and 7
                             // the group reads AND ( IDEspecie = 3 OR IDEspecie = 7 ). An empty
                             // IDEspecie list adds only the two parenthesis elements.
-                            filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.ValorInicioParentesis)));
+                            filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
                             foreach (int Id in _filtros.IDEspecie)
                             {
                                 // sep is null for the first ID, so the first term in the group
@@ -570,7 +569,7 @@ namespace Selrilia.Datos
                             }
                             // The closing parenthesis has a null connector so that nothing comes
                             // between the last term and the ")".
-                            filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.ValorFinParentesis)));
+                            filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
                         }
                         if (_filtros.PorSubespecie)
                         {
@@ -1087,7 +1086,7 @@ namespace Selrilia.Datos
                             // The species group works the same way as in Listar. The IDs are ORed
                             // inside one parenthesis pair, and that pair is ANDed with the other
                             // filters.
-                            filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.ValorInicioParentesis)));
+                            filtros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_ABRIR)));
                             foreach (int Id in _filtros.IDEspecie)
                             {
                                 // The first species term has no connector, and every following
@@ -1095,7 +1094,7 @@ namespace Selrilia.Datos
                                 filtros.Add(new FiltroQuery(sep, new ElementoQuery("IDEspecie", Id)));
                                 sep = "OR";
                             }
-                            filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.ValorFinParentesis)));
+                            filtros.Add(new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR)));
                         }
                         if (_filtros.PorSubespecie)
                         {
@@ -1553,7 +1552,7 @@ namespace Selrilia.Datos
                     {
                         // The HuevoLista entry is assigned to HuevoCompleto. The origin,
                         // destination and full parents are then filled in below.
-                        result = listaResultados[0];
+                        result = Clases.HuevoCompleto.Convertir(listaResultados[0]);
                     }
                     if (result != null)
                     {

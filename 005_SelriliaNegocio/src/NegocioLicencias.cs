@@ -222,7 +222,7 @@ namespace Selrilia.Negocio
 
                 switch (_respuesta.CodigoRespusta)
                 {
-                    case SWSelrilia.EResultados.OK:
+                    case SWSelrilia.ECodigoRespusta.OK:
                         if (_respuesta.CodigoUsuario == DatosLicencia.CodigoUsuario)
                         {
                             if (Rijndael.Descifrar(_respuesta.Mensaje) == _mensaje)

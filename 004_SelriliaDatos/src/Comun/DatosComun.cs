@@ -87,9 +87,10 @@ namespace Selrilia.Datos.Comun
             {
                 //  Obtenemos el directorio de la DLL en ejecución                
                 string dirDLL = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
-                // CodeBase is a URI, so GetDirectoryName leaves a "file:\" prefix that must be
-                // removed before the path goes into the connection string.
-                dirDLL = dirDLL.Replace(@"file:\", "");
+                // CodeBase is a URI, so GetDirectoryName leaves a "file:\" prefix (Windows) or a
+                // "file:" prefix (Linux) that must be removed before the path goes into the
+                // connection string.
+                dirDLL = dirDLL.Replace(@"file:\", "").Replace("file:", "");
 
                 // Configuracion                
                 strADOProvider = ConfigurationManager.AppSettings[IConfig.PROVEEDOR].ToString();
@@ -106,11 +107,13 @@ namespace Selrilia.Datos.Comun
                 {
                     // The provider and connection string built above are only used the first time;
                     // once ConnBDD exists, changed settings have no effect until it is replaced.
-                    ConnBDD = new EnlaceBDD(strADOProvider, strConexionBD, EnlaceBDD.TipoBD.Access);
+                    ConnBDD = new EnlaceBDD(strADOProvider, strConexionBD, EnlaceBDD.TipoBD.ACCESS);
+                    // Las funciones de Access que usa la SQL dada (StrComp) se dan a SQLite.
+                    Mono.Data.Sqlite.SqliteFunction.RegisterFunction(typeof(StrComp));
                 }
 
                 // Conectar a la BDD si no lo está ya
-                if (ConnBDD.Estado == EnlaceBDD.EstadoConexion.Desconectado)
+                if (ConnBDD.Estado == System.Data.ConnectionState.Closed)
                 {
                     // A connection already open by another instance is left as it is and not
                     // reopened.
@@ -142,7 +145,7 @@ namespace Selrilia.Datos.Comun
                 // Configuracion
                 strADOProvider = ConfigurationManager.AppSettings[IConfig.PROVEEDOR].ToString();
 
-                EnlaceAux = new EnlaceBDD(strADOProvider, _cadenaConexion, EnlaceBDD.TipoBD.Access);
+                EnlaceAux = new EnlaceBDD(strADOProvider, _cadenaConexion, EnlaceBDD.TipoBD.ACCESS);
 
                 EnlaceAux.Conectar();
 
