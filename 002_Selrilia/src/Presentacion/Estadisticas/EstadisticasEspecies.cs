@@ -78,8 +78,8 @@ namespace Selrilia.Presentacion.Estadisticas
             mydato.Valor = (listaApCites7.Count * 100f) / miLista.Count;
             myLista.Add(mydato);
             morrisGraf.ValoresDonut = myLista;
-            morrisGraf.tipoGrafica = WinMorrisGrafica.TiposGrafica.DONUT;
-            morrisGraf.ModificadorDonut = WinMorrisGrafica.Modificador.pOrCiento;
+            morrisGraf.tipoGrafica = WinMorrisGrafica.TiposGrafica.Donut;
+            morrisGraf.ModificadorDonut = WinMorrisGrafica.Modificador.Porcentaje;
             morrisGraf.dibujaGrrafica();
         }
     }

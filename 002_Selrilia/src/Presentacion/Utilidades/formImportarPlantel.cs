@@ -4,7 +4,8 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using System.Data.OleDb;
+using System.IO;
+using ExcelDataReader;
 using Selrilia.Negocio;
 using Selrilia.Clases;
 using Selrilia.Clases.Filtros;
@@ -16,10 +17,9 @@ namespace Selrilia.Presentacion.Utilidades
     public partial class formImportarPlantel : Form
     {
         /// <summary>
-        /// Created by CrearConexion each time a file is read.
+        /// Filled by CrearConexion each time a file is read.
         /// </summary>
-        private OleDbCommand cmd = null;
-        private OleDbConnection oledb = null;
+        private DataTable hoja = null;
 
         private NegocioEspecies negocio_especies = new NegocioEspecies();
         private NegocioRecintos negocio_recintos = new NegocioRecintos();
@@ -463,7 +463,7 @@ namespace Selrilia.Presentacion.Utilidades
         private clsImportadorLista leer()
         {
             // We only read the first sheet in the file.
-            OleDbDataReader xlsReader = null;
+            DataTableReader xlsReader = null;
             try
             {
                 CrearConexion();
@@ -482,8 +482,7 @@ namespace Selrilia.Presentacion.Utilidades
                 // The range starts at row 2, so row 1 of the sheet named Hoja1 is never read;
                 // other sheets are ignored. Because the connection uses HDR=NO, row 2 is data and
                 // columns go by position, for example 0 = A, 25 = Z, 26 = AA, 48 = AW.
-                cmd.CommandText = cmd.CommandText = "select * from [Hoja1$A2:AZ]";
-                xlsReader = cmd.ExecuteReader();
+                xlsReader = hoja.CreateDataReader();
             }
             catch (Exception)
             {
@@ -657,23 +656,40 @@ namespace Selrilia.Presentacion.Utilidades
             return lista_individuos;
         }
 
+        /// <summary>
+        /// Lee el libro con ExcelDataReader en lugar del proveedor ACE OLEDB, como hacía la consulta
+        /// "select * from [Hoja1$A2:AZ]" con HDR=NO: solo la hoja Hoja1, desde la fila 2, columnas
+        /// A a AZ por posición, y las celdas vacías como DBNull.
+        /// </summary>
         private void CrearConexion()
         {
-            string connectionString = ConectionString(OpfDialog.FileName);
-            oledb = new OleDbConnection(connectionString);
-            oledb.Open();
-            cmd = new OleDbCommand();
-            cmd.Connection = oledb;
+            hoja = new DataTable();
+            for (int i = 0; i < 52; i++)
+            {
+                hoja.Columns.Add("C" + i, typeof(object));
+            }
+            using (FileStream archivo = File.Open(OpfDialog.FileName, FileMode.Open, FileAccess.Read))
+            using (IExcelDataReader libro = ExcelReaderFactory.CreateReader(archivo))
+            {
+                while (libro.Name != "Hoja1")
+                {
+                    if (!libro.NextResult())
+                    {
+                        throw new InvalidDataException("Hoja1");
+                    }
+                }
+                libro.Read();
+                while (libro.Read())
+                {
+                    DataRow fila = hoja.NewRow();
+                    for (int i = 0; i < Math.Min(libro.FieldCount, 52); i++)
+                    {
+                        fila[i] = libro.GetValue(i) ?? DBNull.Value;
+                    }
+                    hoja.Rows.Add(fila);
+                }
+            }
         }
-
-        private string ConectionString(string ruta)
-        {
-            // HDR=NO makes the provider treat the first row of the queried range as data rather
-            // than as column names. The ACE 12.0 OLE DB provider must be installed on the machine
-            // for Open to succeed.
-            return "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + ruta + ";Extended Properties=\"Excel 8.0;HDR=NO\"";
-        }
-
 
         private void btnCancelar_Click(object sender, EventArgs e)
         {

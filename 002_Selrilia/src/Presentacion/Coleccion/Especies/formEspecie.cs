@@ -8,7 +8,6 @@ using Selrilia.Clases.IU;
 using Selrilia.Clases;
 using Selrilia.Clases.Comunicacion;
 using Selrilia.Presentacion;
-using Selrilia.Clases.Presentacion;
 using Selrilia.Negocio;
 using Selrilia.Interface;
 

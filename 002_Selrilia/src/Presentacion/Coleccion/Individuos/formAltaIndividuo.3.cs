@@ -4,13 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 
 using Selrilia.Clases;
-using Selrilia.Clases.Procesos.Validaciones;
 using Selrilia.Negocio;
 using Selrilia.Interface;
-using Selrilia.Negocio.Callbacks;
-using Selrilia.Negocio.Procesos.Validaciones;
 using Selrilia.Clases.Filtros;
-using Selrilia.Negocio.Procesos.Renders;
 using System.Linq;
 
 namespace Selrilia.Presentacion.Coleccion.Individuos
@@ -685,7 +681,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             Cuarentena cuaren;
 
             //copialista local
-            foreach (Cuarentena cuar in individuo.ListaCuarentenas)
+            foreach (Cuarentena cuar in individuo == null ? new CuarentenaLista() : individuo.ListaCuarentenas)
             {
                 cuaren = new Cuarentena();
                 cuaren.ID = cuar.ID;
@@ -704,9 +700,9 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     individuo = new IndividuoCompleto();
                 }
                 individuo.ListaCuarentenas = cuarentenas; ;
-                // Shows the observations of the last quarantine in the list. An empty list after
-                // OK would make this index -1 and throw.
-                txbCuarentena.Text = individuo.ListaCuarentenas[individuo.ListaCuarentenas.Count - 1].Observaciones; 
+                // Shows the observations of the last quarantine in the list, or nothing once the
+                // last one has been removed.
+                txbCuarentena.Text = individuo.ListaCuarentenas.Count > 0 ? individuo.ListaCuarentenas[individuo.ListaCuarentenas.Count - 1].Observaciones : string.Empty;
 
             }
         }

@@ -4,18 +4,186 @@ using System.Text;
 using System.Windows.Forms;
 
 using Selrilia.Negocio;
-using Selrilia.Tablas;
 using Selrilia.Clases;
 using Excepciones;
 using Selrilia.Clases.Filtros;
-using ComboItem = Selrilia.Clases.ComboItem;
 using ItemLista = Selrilia.Clases.ItemsLista;
-using Selrilia.Clases.Donacion_entregas;
 
 namespace Selrilia.Presentacion.Coleccion.Individuos
 {
     public partial class formAltaIndividuo : Form, Interface.itfHijoMdi
     {
+        #region Variables y constructores
+        System.ComponentModel.ComponentResourceManager RecursosLocales = new System.ComponentModel.ComponentResourceManager(typeof(formAltaIndividuo));
+        NegocioIndividuos negocio_individuos = new NegocioIndividuos();
+        NegocioMaestros negocio_maestros = new NegocioMaestros();
+        NegocioEspecies negocio_especies = new NegocioEspecies();
+        NegocioPuestas negocio_puestas = new NegocioPuestas();
+        NegocioContactos negocio_contactos = new NegocioContactos();
+        ToolStrip menu;
+        AMIndividuo modo;
+        IndividuoCompleto individuo;
+        Huevo huevoOrigen;
+        bool seguirCreando;
+        Item genero;
+        Especie especie = new Especie();
+        Recinto aviario, AviarioPadre, aviarioMadre;
+        IndividuoCompleto Padre = new IndividuoCompleto();
+        IndividuoCompleto Madre = new IndividuoCompleto();
+        ItemsLista listaPadres, listaMadres, listadoSubEspecies, listaPaisesOrigen, listaPaisesDestino, listatiposBaja, listaEstados;
+        EspecieLista listadoEspecies;
+        ProcedenciaLista listadoProcedencias, listadoProcedencias2;
+        SituacionCITESLista listadoEstadosCites;
+        PaisCITESLista listadoPaisesCites;
+        EnfermedadLista listaEnfermedadesIndividuo;
+
+        /// <summary>
+        /// Alta de un individuo nuevo. Tras guardar se ofrece seguir dando de alta otro con los mismos datos.
+        /// </summary>
+        public formAltaIndividuo(ToolStrip menu)
+        {
+            InitializeComponent();
+            this.menu = menu;
+            seguirCreando = true;
+        }
+
+        /// <summary>
+        /// Modificación, consulta, baja o nueva alta de un individuo guardado, que se vuelve a leer completo por su ID.
+        /// </summary>
+        public formAltaIndividuo(Individuo individuo, AMIndividuo modo, ToolStrip menu)
+        {
+            InitializeComponent();
+            this.individuo = negocio_individuos.Obtener(individuo.ID);
+            this.modo = modo;
+            this.menu = menu;
+        }
+
+        /// <summary>
+        /// Alta de la cría nacida de un huevo: especie, recinto, padres y fechas se toman del huevo.
+        /// </summary>
+        public formAltaIndividuo(Huevo huevo, ToolStrip menu)
+        {
+            InitializeComponent();
+            huevoOrigen = huevo;
+            this.menu = menu;
+        }
+        #endregion
+
+        #region Selección de género, especie, recinto y padres
+        private void btnGenero_Click(object sender, EventArgs e)
+        {
+            Especies.formListaGeneros frm = new Especies.formListaGeneros();
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                SeleccionarGenero(frm.Genero);
+            }
+        }
+
+        /// <summary>
+        /// Carga en el desplegable las especies del género; al enlazarlo se selecciona la primera.
+        /// </summary>
+        private void SeleccionarGenero(Item _genero)
+        {
+            genero = _genero;
+            txbGenero.Text = _genero.Texto;
+            FiltroEspecies filtro = new FiltroEspecies();
+            filtro.BuscarPorIDGenero(_genero.ID);
+            listadoEspecies = negocio_especies.Listar(filtro, UsuarioActivo.IDColeccionActiva.Value);
+            cmbEspecie.DataSource = listadoEspecies;
+        }
+
+        /// <summary>
+        /// Las especies polígamas llevan varios padres y madres en las rejillas; las demás, uno de cada en los cuadros de texto.
+        /// </summary>
+        private void SelecionarEspecie(Especie _especie)
+        {
+            especie = _especie;
+            gridPadres.Visible = gridMadres.Visible = especie.Poligama;
+            txbPadre.Visible = txbMadre.Visible = !especie.Poligama;
+        }
+
+        private void btnAviario_Click(object sender, EventArgs e)
+        {
+            Recinto recinto = new Recinto();
+            if (new Aviarios.formMostrarRecintos(recinto).ShowDialog() == DialogResult.OK)
+            {
+                aviario = recinto;
+                txbAviario.Text = aviario.Nombre;
+            }
+        }
+
+        private void btnPadre_Click(object sender, EventArgs e)
+        {
+            ElegirProgenitor(Individuo.ETipoSexo.Macho, AviarioPadre ?? aviario);
+        }
+
+        private void btnMadre_Click(object sender, EventArgs e)
+        {
+            ElegirProgenitor(Individuo.ETipoSexo.Hembra, aviarioMadre ?? aviario);
+        }
+
+        /// <summary>
+        /// Elige el padre o la madre entre los individuos del recinto indicado, uno solo o, en especies polígamas, varios.
+        /// </summary>
+        private void ElegirProgenitor(Individuo.ETipoSexo sexo, Recinto recinto)
+        {
+            bool esPadre = sexo == Individuo.ETipoSexo.Macho;
+            if (especie.Poligama)
+            {
+                IndividuoLista elegidos = new IndividuoLista();
+                new formListaIndividuos(elegidos, sexo, recinto, especie).ShowDialog();
+                ItemsLista lista = new ItemsLista();
+                foreach (Individuo ind in elegidos)
+                {
+                    lista.Add(new Item { ID = ind.ID, Texto = ind.Identificacion });
+                }
+                if (esPadre) { CargarGridPadre(lista); rbInterno.Checked = true; }
+                else { CargarGridMadre(lista); rbMadreInterna.Checked = true; }
+            }
+            else
+            {
+                IndividuoCompleto elegido = new IndividuoCompleto();
+                if (new formListaIndividuos(elegido, especie, recinto, sexo).ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                if (esPadre) { Padre = elegido; txbPadre.Text = elegido.Identificacion; rbInterno.Checked = true; }
+                else { Madre = elegido; txbMadre.Text = elegido.Identificacion; rbMadreInterna.Checked = true; }
+            }
+        }
+        #endregion
+
+        #region Enfermedades y baja
+        private void btnAddEnf_Click(object sender, EventArgs e)
+        {
+            Enfermedad enfermedad = new Enfermedad();
+            enfermedad.FechaInicio = DateTime.Today;
+            if (new FormEnfermedad(enfermedad).ShowDialog() == DialogResult.OK)
+            {
+                if (individuo == null)
+                {
+                    individuo = new IndividuoCompleto();
+                }
+                individuo.ListaEnfermedades.Add(enfermedad);
+                listaEnfermedadesIndividuo = individuo.ListaEnfermedades;
+                cargarGridEnfermedades();
+            }
+        }
+
+        private void btnModifEnf_Click(object sender, EventArgs e)
+        {
+            if (gridEnfermedades.CurrentRow != null)
+            {
+                gridEnfermedades_CellDoubleClick(sender, new DataGridViewCellEventArgs(0, gridEnfermedades.CurrentRow.Index));
+            }
+        }
+
+        private void chBaja_CheckedChanged(object sender, EventArgs e)
+        {
+            comprobar();
+        }
+        #endregion
+
         /// <summary>
         /// If the animal has no ID yet, it is saved first so the document has a record to hang
         /// from. The new ID is then found again by species, enclosure and ring. It is only taken
@@ -76,13 +244,13 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                 }
 
             }
-            catch (Excepciones.ExcepcionBdD x)
+            catch (Excepciones.BDExcepcion x)
             {
 
                 frmMensajeError e_err = new frmMensajeError("Error", "", x);
                 e_err.ShowDialog();
             }
-            catch (ExcepcionDatoIncorrecto x)
+            catch (DatosExcepcion x)
             {
 
                 frmMensajeError e_err = new frmMensajeError("Error", "", x);
@@ -125,12 +293,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     System.Windows.Forms.MessageBox.Show(aviso_sin_especie, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            catch (Excepciones.ExcepcionBdD x)
+            catch (Excepciones.BDExcepcion x)
             {
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
             }
-            catch (ExcepcionDatoIncorrecto x)
+            catch (DatosExcepcion x)
             {
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
@@ -171,12 +339,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     System.Windows.Forms.MessageBox.Show(aviso_sin_especie, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            catch (Excepciones.ExcepcionBdD x)
+            catch (Excepciones.BDExcepcion x)
             {
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
             }
-            catch (ExcepcionDatoIncorrecto x)
+            catch (DatosExcepcion x)
             {
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
@@ -263,12 +431,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                         }
                 }
             }
-            catch (Excepciones.ExcepcionBdD x)
+            catch (Excepciones.BDExcepcion x)
             {
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
             }
-            catch (ExcepcionDatoIncorrecto x)
+            catch (DatosExcepcion x)
             {
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
@@ -293,13 +461,13 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     this.Close();
                 }
             }
-            catch (Excepciones.ExcepcionBdD x)
+            catch (Excepciones.BDExcepcion x)
             {
 
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);
                 em_err.ShowDialog();
             }
-            catch (ExcepcionDatoIncorrecto x)
+            catch (DatosExcepcion x)
             {
 
                 frmMensajeError em_err = new frmMensajeError("Error", "", x);

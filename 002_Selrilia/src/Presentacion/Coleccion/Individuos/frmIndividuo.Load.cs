@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using Selrilia.Interface;
 using Selrilia.Clases;
 using Selrilia.Clases.IU;
-using Selrilia.Presentacion.Excepciones;
-using MKDateTimePicker;
+using Excepciones;
 using System.Drawing;
 
 namespace Selrilia.Presentacion.Coleccion.Individuos
@@ -920,7 +919,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     // action runs.
                     if (tabIndividuo.SelectedIndex == 4)
                     {
-                        if (gridEnfermedades.SelectedRows.Count > 0)
+                        if (gridDocumentacion.SelectedRows.Count > 0)
                         {
 
                             borrarDocumento();
