@@ -1,6 +1,8 @@
 using System;
+using System.Configuration;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
 using Selrilia.Clases.Comunicacion;
 using Selrilia.Negocio;
@@ -8,20 +10,30 @@ using Xunit;
 
 namespace Selrilia.Tests
 {
+    [Collection("Arranque")]
     public class NegocioTestsLicencia
     {
-        private const string Clave = @"Software\Dalvavio Informatica\Selrilia";
+        // Solo el valor: en Mono, borrar la clave que Licencia.Cargar deja abierta estropea el registro del proceso.
+        private static void BorrarLicencia()
+        {
+            using (RegistryKey clave = Registry.CurrentUser.OpenSubKey(@"Software\Dalvavio Informatica\Selrilia\", true))
+                if (clave != null) clave.DeleteValue("Licencia", false);
+        }
 
         [Fact]
         public void SinLicenciaLocalYLicenciaGuardadaRechazadaPorElServidor()
         {
-            Registry.CurrentUser.DeleteSubKeyTree(Clave, false);
+            BorrarLicencia();
+            // En Mono el primer cliente SOAP pone la configuración de System.Web, que en el AppDomain
+            // de xunit deja sin appSettings a las demás pruebas: al final se repone la de antes.
+            FieldInfo campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object config = campo.GetValue(null);
             // El sustituto del servicio (stubs/LicenciaSW) en un puerto libre; escribe su URL.
             string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/LicenciaSW/licencia_sw.py");
             Process sw = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" 0") { UseShellExecute = false, RedirectStandardOutput = true });
             try
             {
-                var ajustes = (System.Configuration.SettingsBase)typeof(NegocioLicencias).Assembly
+                var ajustes = (SettingsBase)typeof(NegocioLicencias).Assembly
                     .GetType("Selrilia.Negocio.Properties.Settings").GetProperty("Default").GetValue(null);
                 ajustes["Selrilia_Negocio_SWSelrilia_SWSelrilia"] = sw.StandardOutput.ReadLine();
 
@@ -37,8 +49,9 @@ namespace Selrilia.Tests
             }
             finally
             {
+                campo.SetValue(null, config);
                 sw.Kill();
-                Registry.CurrentUser.DeleteSubKeyTree(Clave, false);
+                BorrarLicencia();
             }
         }
     }

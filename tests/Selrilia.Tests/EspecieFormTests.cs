@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Selrilia.Clases;
+using Selrilia.Clases.Filtros;
+using Selrilia.Negocio;
+using Selrilia.Presentacion;
+using Selrilia.Presentacion.Coleccion.Especies;
+using Xunit;
+
+namespace Selrilia.Tests
+{
+    /// <summary>
+    /// La ventana principal de una prueba, con una colección nueva como colección activa.
+    /// </summary>
+    internal sealed class Pantalla : IDisposable
+    {
+        public readonly int Coleccion = Alta.Coleccion();
+        public readonly formPrincipal Principal;
+        public readonly ToolStrip Barra;
+
+        public Pantalla()
+        {
+            UsuarioActivo.IDColeccionActiva = Coleccion;
+            Principal = new formPrincipal();
+            Principal.Show();
+            Barra = Principal.Controls.OfType<ToolStrip>().Single(t => !(t is MenuStrip));
+        }
+
+        /// <summary>Abre una pantalla del menú Colección y la devuelve.</summary>
+        public Form Abrir(string pantalla)
+        {
+            ((ToolStripMenuItem)Principal.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == pantalla).PerformClick();
+            return Principal.MdiChildren.Last();
+        }
+
+        /// <summary>Pulsa un botón de la barra, que la pantalla activa tiene que haber habilitado.</summary>
+        public void Pulsar(string boton)
+        {
+            Assert.True(Barra.Items[boton].Enabled, boton);
+            Barra.Items[boton].PerformClick();
+        }
+
+        public static T Control<T>(Form f, string nombre) where T : Control
+        {
+            return (T)f.Controls.Find(nombre, true).Single();
+        }
+
+        public static void Pulsar(Form f, string boton)
+        {
+            Control<Button>(f, boton).PerformClick();
+        }
+
+        public static void Escribir(Form f, string caja, string texto)
+        {
+            Control<TextBox>(f, caja).Text = texto;
+        }
+
+        public void Dispose()
+        {
+            Principal.Close();
+            Principal.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Contesta, en orden, los diálogos modales que se abren mientras existe, como haría el
+    /// usuario. Uno de más se cierra y queda anotado con su detalle: ninguno se queda esperando.
+    /// </summary>
+    internal sealed class Dialogos : IDisposable
+    {
+        private readonly Queue<Action<Form>> respuestas;
+        private readonly HashSet<Form> vistos = new HashSet<Form>();
+        private readonly Timer reloj = new Timer { Interval = 50 };
+        public readonly List<string> Titulos = new List<string>();
+
+        public Dialogos(params Action<Form>[] respuestas)
+        {
+            this.respuestas = new Queue<Action<Form>>(respuestas);
+            reloj.Tick += (s, e) =>
+            {
+                Form d = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !vistos.Contains(f));
+                if (d == null) return;
+                vistos.Add(d);
+                Titulos.Add(d.Text);
+                if (this.respuestas.Count > 0)
+                {
+                    this.respuestas.Dequeue()(d);
+                }
+                else
+                {
+                    Titulos.Add(string.Join(" ", d.Controls.Find("txbDetalle", true).Select(c => c.Text)));
+                    d.DialogResult = DialogResult.Cancel;
+                }
+            };
+            reloj.Start();
+        }
+
+        public void Dispose()
+        {
+            reloj.Dispose();
+        }
+    }
+
+    [Collection("BD")]
+    public class EspecieFormTests
+    {
+        [Fact]
+        public void UnaEspecieSeCreaDesdeElMenuConSuGeneroYSeEdita()
+        {
+            using (var p = new Pantalla())
+            using (var dialogos = new Dialogos(g =>
+            {
+                Pantalla.Escribir(g, "txbNuevo", "Serinus");
+                Pantalla.Pulsar(g, "btnAnadir");
+                Pantalla.Pulsar(g, "btnAceptar");
+            }))
+            {
+                var f = (formEspecie)p.Abrir("Especies");
+                Pantalla.Escribir(f, "txbNombre", "canaria");
+                Pantalla.Escribir(f, "txbTiempoIncubacion", "13");
+                Pantalla.Escribir(f, "txbNDiasAnillado", "8");
+                Pantalla.Escribir(f, "txbDiametroAnilla", "2,9");
+                Pantalla.Escribir(f, "txbDAnillaHembra", "2.7");
+                // Sin género no se guarda y la ventana sigue abierta.
+                Assert.False(f.Guardar());
+                Pantalla.Pulsar(f, "btnBuscaGenero");
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+
+                var filtro = new FiltroEspecies();
+                filtro.BuscarNombreCientifico("Serinus canaria");
+                Especie e = new NegocioEspecies().Listar(filtro, p.Coleccion).Single();
+                Assert.Equal("Serinus", e.NombreGenero);
+                Assert.Equal(2.7f, e.DiametroAnillaHembra);
+                Assert.False(e.Protegida);
+
+                var edicion = new formEspecie(e, 0, p.Barra) { MdiParent = p.Principal };
+                edicion.Show();
+                Assert.Equal("2,9", Pantalla.Control<TextBox>(edicion, "txbDiametroAnilla").Text);
+                Pantalla.Escribir(edicion, "txbTiempoIncubacion", "14");
+                p.Pulsar("toolGuardar");
+                Assert.Equal(14, new NegocioEspecies().Listar(filtro, p.Coleccion).Single().TiempoIncubacion);
+                Assert.Equal(new[] { "Géneros" }, dialogos.Titulos);
+            }
+        }
+    }
+}

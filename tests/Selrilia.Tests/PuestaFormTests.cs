@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Selrilia.Clases;
+using Selrilia.Datos;
+using Selrilia.Negocio;
+using Selrilia.Presentacion.Coleccion.Huevos;
+using Xunit;
+
+namespace Selrilia.Tests
+{
+    [Collection("BD")]
+    public class PuestaFormTests
+    {
+        private Especie especie;
+        private Recinto recinto;
+        private Individuo padre;
+        private Individuo madre;
+
+        /// <summary>
+        /// Un macho y una hembra vivos en un recinto, emparejados desde hace diez días.
+        /// </summary>
+        private void Pareja(int col)
+        {
+            especie = Alta.Especie(col, "canaria");
+            recinto = Alta.Recinto(col);
+            padre = Alta.Individuo(col, especie, recinto, "M1", Individuo.ETipoSexo.Macho);
+            IndividuoCompleto hembra = Alta.Individuo(especie, recinto, "H1", Individuo.ETipoSexo.Hembra, new DateTime(2020, 1, 1));
+            var pareja = new Emparejamiento { FechaInicio = DateTime.Today.AddDays(-10) };
+            pareja.DatosPareja.ID = padre.ID;
+            hembra.ListaEmparejamientos.Add(pareja);
+            using (var d = new DatosIndividuos()) d.GuardarCompleto(hembra, col);
+            madre = hembra;
+        }
+
+        /// <summary>Abre Puestas desde el menú y elige el recinto en formMostrarRecintos.</summary>
+        private static Form Abrir(Pantalla p)
+        {
+            Form f = p.Abrir("Puestas");
+            using (new Dialogos(d => Pantalla.Pulsar(d, "btnAceptar")))
+            {
+                Pantalla.Pulsar(f, "btnBuscaAviario");
+            }
+            return f;
+        }
+
+        /// <summary>Configura en fechasPuesta tantos huevos como se pidan, un día aparte, y los genera.</summary>
+        private static void Generar(Form f, int huevos, DateTime primera)
+        {
+            using (new Dialogos(d =>
+            {
+                Pantalla.Control<NumericUpDown>(d, "nudHuevos").Value = huevos;
+                Pantalla.Control<DateTimePicker>(d, "dtPuesta").Value = primera;
+                Pantalla.Pulsar(d, "btnAceptar");
+            }))
+            {
+                Pantalla.Pulsar(f, "btnConfig");
+            }
+            Pantalla.Pulsar(f, "btnAddHuevo");
+        }
+
+        [Fact]
+        public void UnaPuestaDeTresHuevosSeGuardaYSeLee()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                Form f = Abrir(p);
+                Generar(f, 3, new DateTime(2024, 4, 1));
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+
+                var negocio = new NegocioPuestas();
+                Puesta leida = negocio.Obtener(negocio.Listar(null, p.Coleccion).Single().ID);
+                Assert.Equal(madre.ID, leida.IDMadre);
+                Assert.Equal(padre.ID, leida.IDPadre);
+                Assert.Equal(recinto.ID, leida.DatosRecinto.ID);
+                Assert.Equal(new[] { 1, 2, 3 }, leida.ListaHuevos.Select(h => h.Numero));
+                Assert.Equal(new[] { 1, 2, 3 }, leida.ListaHuevos.Select(h => h.FechaPuesta.Day));
+                Assert.All(leida.ListaHuevos, h => Assert.Equal(h.FechaPuesta, h.FechaIncubacion));
+            }
+        }
+
+        [Fact]
+        public void LosHuevosSiguenLaNumeracionDeLaMadre()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                var anterior = new Puesta { IDPadre = padre.ID, IDMadre = madre.ID, DatosEspecie = especie, DatosRecinto = recinto, DatosSubespecie = null };
+                using (var d = new DatosPuestas())
+                {
+                    d.Guardar(anterior, p.Coleccion);
+                    d.GuardarHuevoCompleto(Alta.Huevo(especie, recinto, 4, padre, madre), p.Coleccion, anterior.ID);
+                }
+                Form f = Abrir(p);
+                // El primero sigue al último huevo de la madre; los siguientes, al último de la lista.
+                Generar(f, 1, new DateTime(2024, 4, 1));
+                Generar(f, 2, new DateTime(2024, 4, 3));
+                var grid = Pantalla.Control<DataGridView>(f, "gridHuevos");
+                Assert.Equal(new[] { 5, 6, 7 }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Huevo)r.DataBoundItem).Numero));
+            }
+        }
+
+        [Fact]
+        public void ElHuevoDeOrigenDeUnIndividuoSeEdita()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                var puesta = new Puesta { IDPadre = padre.ID, IDMadre = madre.ID, DatosEspecie = especie, DatosRecinto = recinto, DatosSubespecie = null };
+                HuevoCompleto huevo = Alta.Huevo(especie, recinto, 1, padre, madre);
+                using (var d = new DatosPuestas())
+                {
+                    d.Guardar(puesta, p.Coleccion);
+                    d.GuardarHuevoCompleto(huevo, p.Coleccion, puesta.ID);
+                }
+                var negocio = new NegocioPuestas();
+                // Como lo abre formAltaIndividuo (btnIrHuevo).
+                var f = new formHuevo((Huevo)negocio.ObtenerHuevoCompleto(huevo.ID), 3, p.Barra);
+                using (var dialogos = new Dialogos(d =>
+                {
+                    ComboBox resultado = Pantalla.Control<ComboBox>(d, "cmbResultado");
+                    resultado.SelectedIndex = resultado.FindStringExact("Eclosionado");
+                    Pantalla.Control<DateTimePicker>(d, "dtNacimiento").Checked = true;
+                    Pantalla.Control<DateTimePicker>(d, "dtNacimiento").Value = new DateTime(2021, 3, 15);
+                    Pantalla.Escribir(d, "txbObservaciones", "Eclosión sin ayuda");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                }))
+                {
+                    Assert.Equal(DialogResult.OK, f.ShowDialog());
+                    Assert.Equal(new[] { "Huevo" }, dialogos.Titulos);
+                }
+                HuevoCompleto leido = negocio.ObtenerHuevoCompleto(huevo.ID);
+                Assert.Equal("Eclosionado", leido.Resultado.Texto);
+                Assert.Equal(new DateTime(2021, 3, 15), leido.FechaNacimiento);
+                Assert.Equal("Eclosión sin ayuda", leido.Observaciones);
+                Assert.Equal(1, leido.Numero);
+            }
+        }
+    }
+}
