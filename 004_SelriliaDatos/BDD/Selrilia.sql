@@ -83,8 +83,8 @@ CREATE VIEW V_HuevosDestino AS SELECT D.ID, D.IDHuevo, D.Nombre, D.Direccion, D.
 INSERT INTO MaestrosTiposEstado (ID, Texto, Orden, Editable) VALUES (1, 'Activo', 1, 0), (2, 'Cesión de tenencia', 2, 0), (3, 'En cuarentena', 3, 0), (4, 'Baja', 4, 0)|
 INSERT INTO MaestrosTiposBaja (ID, Texto, Orden, Editable) VALUES (1, 'Cesión', 1, 0), (2, 'Fallecimiento', 2, 0), (3, 'Extravío', 3, 0)|
 INSERT INTO MaestrosSituacionActual (ID, Codigo, Nombre, Orden) VALUES (1, 'A', 'Alta comunicada', 1), (2, 'B', 'Baja comunicada', 2), (3, 'P', 'Pendiente de comunicar', 3), (4, 'E', 'Exento de comunicación', 4), (5, 'CD', 'Cedido con CITES de destino', 5), (6, 'CS', 'Cedido sin CITES de destino', 6), (7, 'BA', 'Baja anulada', 7)|
-INSERT INTO MaestrosApendiceCites (ID, Texto, Orden, Editable) VALUES (1, 'Apéndice I', 1, 0), (2, 'Apéndice II', 2, 0), (3, 'Apéndice III', 3, 0)|
-INSERT INTO MaestrosAnexoUE (ID, Texto, Orden, Editable) VALUES (1, 'Anexo A', 1, 0), (2, 'Anexo B', 2, 0), (3, 'Anexo C', 3, 0), (4, 'Anexo D', 4, 0)|
+INSERT INTO MaestrosApendiceCites (ID, Texto, Orden, Editable) VALUES (2, 'Apéndice I', 1, 0), (3, 'Apéndice II', 2, 0), (4, 'Apéndice III', 3, 0), (7, 'Ninguno', 4, 0)|
+INSERT INTO MaestrosAnexoUE (ID, Texto, Orden, Editable) VALUES (1, 'Anexo A', 1, 0), (2, 'Anexo B', 2, 0), (3, 'Anexo C', 3, 0), (4, 'Anexo D', 4, 0), (13, 'Ninguno', 5, 0)|
 INSERT INTO MaestrosTiposIndividuo (ID, Codigo, Texto, Orden) VALUES (1, 'C', 'Criado en cautividad', 1), (2, 'W', 'Silvestre', 2), (3, 'R', 'Cría en granja (rancho)', 3), (4, 'F', 'Nacido en cautividad (F1)', 4), (5, 'D', 'Apéndice I criado con fines comerciales', 5), (6, 'I', 'Decomisado', 6), (7, 'O', 'Preconvención', 7), (8, 'U', 'Origen desconocido', 8)|
 INSERT INTO MaestrosTiposIncubacion (ID, Texto, Orden, Editable) VALUES (1, 'Natural', 1, 0), (2, 'Incubadora', 2, 0), (3, 'Nodriza', 3, 0)|
 INSERT INTO MaestrosTiposResultados (ID, Texto, Orden, Editable) VALUES (1, 'Eclosionado', 1, 1), (2, 'Infértil', 2, 1), (3, 'Embrión muerto', 3, 1), (4, 'Roto', 4, 1)|

@@ -37,27 +37,25 @@ namespace Selrilia.Tests
                 var grid = Pantalla.Control<DataGridView>(f, "gridComuncaciones");
                 Func<string[]> filas = () => grid.Rows.Cast<DataGridViewRow>().Select(r => ((Comunicado)r.DataBoundItem).Observaciones).ToArray();
                 object anilla = null;
-                using (var d = new Dialogos(c =>
+                p.Dialogos.Responder(c =>
                 {
                     anilla = Pantalla.Control<DataGridView>(c, "gridIndividuos").Rows.Cast<DataGridViewRow>().Single().Cells["Identificacion"].Value;
                     c.Close();
-                }))
-                {
-                    Pantalla.Control<DateTimePicker>(f, "dtInicio").Value = new DateTime(2021, 3, 1);
-                    Pantalla.Control<DateTimePicker>(f, "dtfin").Value = new DateTime(2021, 3, 31);
-                    Pantalla.Pulsar(f, "btnBuscar");
-                    Assert.Equal(new[] { "marzo" }, filas());
-                    Assert.Equal("Baja", grid.Rows[0].Cells[1].Value);
+                });
+                Pantalla.Control<DateTimePicker>(f, "dtInicio").Value = new DateTime(2021, 3, 1);
+                Pantalla.Control<DateTimePicker>(f, "dtfin").Value = new DateTime(2021, 3, 31);
+                Pantalla.Pulsar(f, "btnBuscar");
+                Assert.Equal(new[] { "marzo" }, filas());
+                Assert.Equal("Baja", grid.Rows[0].Cells[1].Value);
 
-                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
-                    Assert.Equal("B-1", anilla);
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Assert.Equal("B-1", anilla);
 
-                    Pantalla.Control<DateTimePicker>(f, "dtfin").Value = new DateTime(2021, 12, 31);
-                    Pantalla.Control<CheckBox>(f, "chNacimiento").Checked = true;
-                    Pantalla.Pulsar(f, "btnBuscar");
-                    Assert.Equal(new[] { "junio" }, filas());
-                    Assert.Equal(new[] { "Baja 10/03/2021" }, d.Titulos);
-                }
+                Pantalla.Control<DateTimePicker>(f, "dtfin").Value = new DateTime(2021, 12, 31);
+                Pantalla.Control<CheckBox>(f, "chNacimiento").Checked = true;
+                Pantalla.Pulsar(f, "btnBuscar");
+                Assert.Equal(new[] { "junio" }, filas());
+                Assert.Equal(new[] { "Baja 10/03/2021" }, p.Dialogos.Titulos);
             }
         }
     }

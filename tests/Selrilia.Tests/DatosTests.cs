@@ -49,7 +49,7 @@ namespace Selrilia.Tests
         {
             var g = new Item { Texto = "Serinus", Orden = 1, Editable = true };
             var e = new Especie { Nombre = nombre, NombreCientifico = "Serinus " + nombre, TiempoIncubacion = 13, DiametroAnilla = 2.9f, Protegida = true };
-            e.DatosApendiceCites.ID = 2;
+            e.DatosApendiceCites.ID = 3;
             using (var d = new DatosEspecies()) { d.GuardarGenero(g, col); d.Guardar(e, col, e.IDGenero = g.ID); }
             return e;
         }

@@ -94,8 +94,8 @@ namespace Selrilia.Tests
                 };
                 Assert.Equal(1, cuantas(f => f.BuscarNombreCientifico("canar")));
                 Assert.Equal(0, cuantas(f => f.BuscarNombreCientifico("psittacus")));
-                Assert.Equal(1, cuantas(f => f.BuscarApendiceCites(2)));
-                Assert.Equal(0, cuantas(f => f.BuscarApendiceCites(1)));
+                Assert.Equal(1, cuantas(f => f.BuscarApendiceCites(3)));
+                Assert.Equal(0, cuantas(f => f.BuscarApendiceCites(2)));
                 Assert.Equal(0, cuantas(f => f.BuscarProtegida(false)));
                 Assert.Equal(e.ID, d.Listar(null, col).Single().ID);
             }

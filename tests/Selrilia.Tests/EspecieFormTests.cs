@@ -19,6 +19,7 @@ namespace Selrilia.Tests
         public readonly int Coleccion = Alta.Coleccion();
         public readonly formPrincipal Principal;
         public readonly ToolStrip Barra;
+        public readonly Dialogos Dialogos = new Dialogos();
 
         public Pantalla()
         {
@@ -61,32 +62,39 @@ namespace Selrilia.Tests
         {
             Principal.Close();
             Principal.Dispose();
+            Dialogos.Dispose();
         }
     }
 
     /// <summary>
-    /// Contesta, en orden, los diálogos modales que se abren mientras existe, como haría el
-    /// usuario. Uno de más se cierra y queda anotado con su detalle: ninguno se queda esperando.
+    /// Contesta, en orden, los diálogos modales que se abren, como haría el usuario, con las
+    /// respuestas dadas. Uno de más se cierra y queda anotado con su detalle: ninguno se queda
+    /// esperando. Contesta el último creado que sigue vivo en su hilo (el de Pantalla, si no hay
+    /// otro), y solo a los diálogos de ese hilo.
     /// </summary>
     internal sealed class Dialogos : IDisposable
     {
-        private readonly Queue<Action<Form>> respuestas;
+        [ThreadStatic]
+        private static List<Dialogos> vivos;
+        private readonly Queue<Action<Form>> respuestas = new Queue<Action<Form>>();
         private readonly HashSet<Form> vistos = new HashSet<Form>();
         private readonly Timer reloj = new Timer { Interval = 50 };
         public readonly List<string> Titulos = new List<string>();
 
-        public Dialogos(params Action<Form>[] respuestas)
+        public Dialogos(params Action<Form>[] acciones)
         {
-            this.respuestas = new Queue<Action<Form>>(respuestas);
+            Responder(acciones);
+            (vivos = vivos ?? new List<Dialogos>()).Add(this);
             reloj.Tick += (s, e) =>
             {
-                Form d = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !vistos.Contains(f));
+                if (vivos[vivos.Count - 1] != this) return;
+                Form d = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !f.InvokeRequired && !vistos.Contains(f));
                 if (d == null) return;
                 vistos.Add(d);
                 Titulos.Add(d.Text);
-                if (this.respuestas.Count > 0)
+                if (respuestas.Count > 0)
                 {
-                    this.respuestas.Dequeue()(d);
+                    respuestas.Dequeue()(d);
                 }
                 else
                 {
@@ -97,8 +105,14 @@ namespace Selrilia.Tests
             reloj.Start();
         }
 
+        public void Responder(params Action<Form>[] acciones)
+        {
+            foreach (Action<Form> accion in acciones) respuestas.Enqueue(accion);
+        }
+
         public void Dispose()
         {
+            vivos.Remove(this);
             reloj.Dispose();
         }
     }
@@ -110,12 +124,6 @@ namespace Selrilia.Tests
         public void UnaEspecieSeCreaDesdeElMenuConSuGeneroYSeEdita()
         {
             using (var p = new Pantalla())
-            using (var dialogos = new Dialogos(g =>
-            {
-                Pantalla.Escribir(g, "txbNuevo", "Serinus");
-                Pantalla.Pulsar(g, "btnAnadir");
-                Pantalla.Pulsar(g, "btnAceptar");
-            }))
             {
                 var f = (formEspecie)p.Abrir("Especies");
                 Pantalla.Escribir(f, "txbNombre", "canaria");
@@ -125,6 +133,12 @@ namespace Selrilia.Tests
                 Pantalla.Escribir(f, "txbDAnillaHembra", "2.7");
                 // Sin género no se guarda y la ventana sigue abierta.
                 Assert.False(f.Guardar());
+                p.Dialogos.Responder(g =>
+                {
+                    Pantalla.Escribir(g, "txbNuevo", "Serinus");
+                    Pantalla.Pulsar(g, "btnAnadir");
+                    Pantalla.Pulsar(g, "btnAceptar");
+                });
                 Pantalla.Pulsar(f, "btnBuscaGenero");
                 p.Pulsar("toolGuardar");
                 Assert.True(f.IsDisposed);
@@ -142,7 +156,7 @@ namespace Selrilia.Tests
                 Pantalla.Escribir(edicion, "txbTiempoIncubacion", "14");
                 p.Pulsar("toolGuardar");
                 Assert.Equal(14, new NegocioEspecies().Listar(filtro, p.Coleccion).Single().TiempoIncubacion);
-                Assert.Equal(new[] { "Géneros" }, dialogos.Titulos);
+                Assert.Equal(new[] { "Géneros" }, p.Dialogos.Titulos);
             }
         }
     }

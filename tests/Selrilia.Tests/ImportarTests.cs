@@ -50,18 +50,19 @@ namespace Selrilia.Tests
         public void UnaHojaCreaGeneroEspecieSubespecieRecintoEIndividuosConSusPadres()
         {
             string ruta = Path.Combine(Path.GetTempPath(), "plantel.xlsx");
+            // El hijo va antes que sus padres: se guarda en una segunda pasada.
             EscribirXlsx(ruta, new[] { "Identificador", "Género", "Especie" },
                 Fila("IH-1", "H", "01/03/2020", "IP-1", "IP-2", ""),
                 Fila("IP-1", "M", "01/02/2019", "", "", "Criador"),
                 Fila("IP-2", "H", "02/02/2019", "", "", ""));
             using (var p = new Pantalla())
-            using (var d = new Dialogos(m => m.DialogResult = DialogResult.OK))
             {
+                p.Dialogos.Responder(m => m.DialogResult = DialogResult.OK);
                 var f = (formImportarPlantel)Menus.Abrir(p, "Utilidades", "Importar plantel desde Excel");
                 ((OpenFileDialog)typeof(formImportarPlantel).GetField("OpfDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).FileName = ruta;
                 Pantalla.Escribir(f, "txbArchivo", ruta);
                 Pantalla.Pulsar(f, "btnImportar");
-                Assert.Equal(new[] { "Importación" }, d.Titulos);
+                Assert.Equal(new[] { "Importación" }, p.Dialogos.Titulos);
             }
 
             int col = UsuarioActivo.IDColeccionActiva.Value;

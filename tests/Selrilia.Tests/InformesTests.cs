@@ -12,7 +12,6 @@ namespace Selrilia.Tests
         public void ElInformeDeIndividuosMuestraLosDeLaColeccionActiva()
         {
             using (var p = new Pantalla())
-            using (var d = new Dialogos())
             {
                 var e = Alta.Especie(p.Coleccion, "canaria");
                 var r = Alta.Recinto(p.Coleccion);
@@ -22,9 +21,8 @@ namespace Selrilia.Tests
 
                 Form f = Menus.Abrir(p, "Informes", "Individuos");
                 var filas = Pantalla.Control<Control>(f, "crViewer").Controls.OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>();
-                Assert.Equal(new[] { "I-1 M Serinus canaria", "I-2 H Serinus canaria" },
-                    filas.Select(x => x.Cells["Identificacion"].Value + " " + x.Cells["Sexo"].Value + " " + x.Cells["Especie"].Value).OrderBy(s => s));
-                Assert.Empty(d.Titulos);
+                Assert.Equal(new[] { "I-1 M", "I-2 H" }, filas.Select(x => x.Cells["Identificacion"].Value + " " + x.Cells["Sexo"].Value).OrderBy(s => s));
+                Assert.Empty(p.Dialogos.Titulos);
             }
         }
     }

@@ -37,25 +37,21 @@ namespace Selrilia.Tests
         private static Form Abrir(Pantalla p)
         {
             Form f = p.Abrir("Puestas");
-            using (new Dialogos(d => Pantalla.Pulsar(d, "btnAceptar")))
-            {
-                Pantalla.Pulsar(f, "btnBuscaAviario");
-            }
+            p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+            Pantalla.Pulsar(f, "btnBuscaAviario");
             return f;
         }
 
         /// <summary>Configura en fechasPuesta tantos huevos como se pidan, un día aparte, y los genera.</summary>
-        private static void Generar(Form f, int huevos, DateTime primera)
+        private static void Generar(Pantalla p, Form f, int huevos, DateTime primera)
         {
-            using (new Dialogos(d =>
+            p.Dialogos.Responder(d =>
             {
                 Pantalla.Control<NumericUpDown>(d, "nudHuevos").Value = huevos;
                 Pantalla.Control<DateTimePicker>(d, "dtPuesta").Value = primera;
                 Pantalla.Pulsar(d, "btnAceptar");
-            }))
-            {
-                Pantalla.Pulsar(f, "btnConfig");
-            }
+            });
+            Pantalla.Pulsar(f, "btnConfig");
             Pantalla.Pulsar(f, "btnAddHuevo");
         }
 
@@ -66,7 +62,7 @@ namespace Selrilia.Tests
             {
                 Pareja(p.Coleccion);
                 Form f = Abrir(p);
-                Generar(f, 3, new DateTime(2024, 4, 1));
+                Generar(p, f, 3, new DateTime(2024, 4, 1));
                 p.Pulsar("toolGuardar");
                 Assert.True(f.IsDisposed);
 
@@ -78,6 +74,7 @@ namespace Selrilia.Tests
                 Assert.Equal(new[] { 1, 2, 3 }, leida.ListaHuevos.Select(h => h.Numero));
                 Assert.Equal(new[] { 1, 2, 3 }, leida.ListaHuevos.Select(h => h.FechaPuesta.Day));
                 Assert.All(leida.ListaHuevos, h => Assert.Equal(h.FechaPuesta, h.FechaIncubacion));
+                Assert.Equal(new[] { "Recintos", "Configuración de la puesta" }, p.Dialogos.Titulos);
             }
         }
 
@@ -95,8 +92,8 @@ namespace Selrilia.Tests
                 }
                 Form f = Abrir(p);
                 // El primero sigue al último huevo de la madre; los siguientes, al último de la lista.
-                Generar(f, 1, new DateTime(2024, 4, 1));
-                Generar(f, 2, new DateTime(2024, 4, 3));
+                Generar(p, f, 1, new DateTime(2024, 4, 1));
+                Generar(p, f, 2, new DateTime(2024, 4, 3));
                 var grid = Pantalla.Control<DataGridView>(f, "gridHuevos");
                 Assert.Equal(new[] { 5, 6, 7 }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((Huevo)r.DataBoundItem).Numero));
             }
@@ -118,7 +115,7 @@ namespace Selrilia.Tests
                 var negocio = new NegocioPuestas();
                 // Como lo abre formAltaIndividuo (btnIrHuevo).
                 var f = new formHuevo((Huevo)negocio.ObtenerHuevoCompleto(huevo.ID), 3, p.Barra);
-                using (var dialogos = new Dialogos(d =>
+                p.Dialogos.Responder(d =>
                 {
                     ComboBox resultado = Pantalla.Control<ComboBox>(d, "cmbResultado");
                     resultado.SelectedIndex = resultado.FindStringExact("Eclosionado");
@@ -126,11 +123,9 @@ namespace Selrilia.Tests
                     Pantalla.Control<DateTimePicker>(d, "dtNacimiento").Value = new DateTime(2021, 3, 15);
                     Pantalla.Escribir(d, "txbObservaciones", "Eclosión sin ayuda");
                     Pantalla.Pulsar(d, "btnAceptar");
-                }))
-                {
-                    Assert.Equal(DialogResult.OK, f.ShowDialog());
-                    Assert.Equal(new[] { "Huevo" }, dialogos.Titulos);
-                }
+                });
+                Assert.Equal(DialogResult.OK, f.ShowDialog());
+                Assert.Equal(new[] { "Huevo" }, p.Dialogos.Titulos);
                 HuevoCompleto leido = negocio.ObtenerHuevoCompleto(huevo.ID);
                 Assert.Equal("Eclosionado", leido.Resultado.Texto);
                 Assert.Equal(new DateTime(2021, 3, 15), leido.FechaNacimiento);

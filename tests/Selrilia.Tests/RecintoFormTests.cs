@@ -24,7 +24,7 @@ namespace Selrilia.Tests
             {
                 Alta.Recinto(p.Coleccion);
                 Form f = p.Abrir("Recintos");
-                using (var d = new Dialogos(c =>
+                p.Dialogos.Responder(c =>
                 {
                     Pantalla.Escribir(c, "txbCodigo", "V-7");
                     Pantalla.Escribir(c, "txbNombre", "Voladera sur");
@@ -33,22 +33,20 @@ namespace Selrilia.Tests
                 {
                     Pantalla.Escribir(c, "txbNombre", "Voladera este");
                     Pantalla.Pulsar(c, "btnGuardar");
-                }, c => c.DialogResult = DialogResult.Yes))
-                {
-                    p.Pulsar("toolNuevo");
-                    Pantalla.Escribir(f, "txbCodigo", "V-7");
-                    Pantalla.Pulsar(f, "btnBuscar");
-                    var grid = Pantalla.Control<DataGridView>(f, "gridRecintos");
-                    Assert.Equal("Voladera sur", ((Recinto)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).Nombre);
+                }, c => c.DialogResult = DialogResult.Yes);
+                p.Pulsar("toolNuevo");
+                Pantalla.Escribir(f, "txbCodigo", "V-7");
+                Pantalla.Pulsar(f, "btnBuscar");
+                var grid = Pantalla.Control<DataGridView>(f, "gridRecintos");
+                Assert.Equal("Voladera sur", ((Recinto)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).Nombre);
 
-                    p.Pulsar("toolEditar");
-                    Assert.Equal("Voladera este", Listar(p.Coleccion, "V-7").Single().Nombre);
-                    Assert.Equal(2, Listar(p.Coleccion, "").Count);
+                p.Pulsar("toolEditar");
+                Assert.Equal("Voladera este", Listar(p.Coleccion, "V-7").Single().Nombre);
+                Assert.Equal(2, Listar(p.Coleccion, "").Count);
 
-                    p.Pulsar("toolBorrar");
-                    Assert.Empty(Listar(p.Coleccion, "V-7"));
-                    Assert.Equal(new[] { "Recinto", "Recinto", "Borrar recinto" }, d.Titulos);
-                }
+                p.Pulsar("toolBorrar");
+                Assert.Empty(Listar(p.Coleccion, "V-7"));
+                Assert.Equal(new[] { "Recinto", "Recinto", "Borrar recinto" }, p.Dialogos.Titulos);
             }
         }
 
@@ -60,11 +58,9 @@ namespace Selrilia.Tests
                 Recinto r = Alta.Recinto(p.Coleccion);
                 Alta.Individuo(p.Coleccion, Alta.Especie(p.Coleccion, "canaria"), r, "A1", Individuo.ETipoSexo.Hembra);
                 p.Abrir("Recintos");
-                using (var d = new Dialogos(c => c.DialogResult = DialogResult.Yes, c => c.DialogResult = DialogResult.OK))
-                {
-                    p.Pulsar("toolBorrar");
-                    Assert.Equal(new[] { "Borrar recinto", "Error al borrar el recinto" }, d.Titulos);
-                }
+                p.Dialogos.Responder(c => c.DialogResult = DialogResult.Yes, c => c.DialogResult = DialogResult.OK);
+                p.Pulsar("toolBorrar");
+                Assert.Equal(new[] { "Borrar recinto", "Error al borrar el recinto" }, p.Dialogos.Titulos);
                 Assert.Single(Listar(p.Coleccion, "R1"));
             }
         }

@@ -1,0 +1,281 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Selrilia.Clases;
+using Selrilia.Clases.Filtros;
+using Selrilia.Negocio;
+using Selrilia.Presentacion.Coleccion.Individuos;
+using Xunit;
+
+namespace Selrilia.Tests
+{
+    /// <summary>
+    /// La ficha del individuo (J5): el alta desde el menú y un individuo guardado abierto en un
+    /// modo, como hijo de la ventana principal; se guarda con el botón Guardar de la barra.
+    /// </summary>
+    [Collection("BD")]
+    public class IndividuoFormTests
+    {
+        private Especie especie;
+        private Recinto recinto;
+        private readonly NegocioIndividuos negocio = new NegocioIndividuos();
+
+        private void Datos(Pantalla p)
+        {
+            especie = Alta.Especie(p.Coleccion, "canaria");
+            recinto = Alta.Recinto(p.Coleccion);
+        }
+
+        /// <summary>
+        /// Un individuo guardado de origen externo (sin nombre de origen la ficha no lo guarda).
+        /// </summary>
+        private IndividuoCompleto Ave(Pantalla p, string anilla, Individuo.ETipoSexo sexo, DateTime? anillado = null)
+        {
+            var i = Alta.Individuo(especie, recinto, anilla, sexo, new DateTime(2020, 1, 1));
+            i.FechaAnillamiento = anillado;
+            i.DatosOrigen = new Origen { Nombre = "Criadero", FechaEntrada = new DateTime(2020, 2, 1), DatosPais = new Item { ID = 1 } };
+            negocio.NuevoCompleto(i, p.Coleccion);
+            return i;
+        }
+
+        private static formAltaIndividuo Abrir(Pantalla p, Individuo ind, AMIndividuo modo)
+        {
+            var f = new formAltaIndividuo(ind, modo, p.Barra) { MdiParent = p.Principal };
+            f.Show();
+            return f;
+        }
+
+        private static void Pestana(Form f, int indice)
+        {
+            Pantalla.Control<TabControl>(f, "tabIndividuo").SelectedIndex = indice;
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void AltaDesdeElMenuConAnillaEspecieRecintoPadresYOrigenDeLaAgenda()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var padre = Alta.Individuo(p.Coleccion, especie, recinto, "P-1", Individuo.ETipoSexo.Macho);
+                var madre = Alta.Individuo(p.Coleccion, especie, recinto, "M-1", Individuo.ETipoSexo.Hembra);
+                new NegocioContactos().Guardar(new Contacto { Nombre = "Criadero Sur " + p.Coleccion, Ciudad = "Sevilla", IDPais = 1 });
+                var f = (formAltaIndividuo)p.Abrir("Individuos");
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Escribir(d, "txbNuevo", "Serinus");
+                    Pantalla.Pulsar(d, "btnAnadir");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnGenero");
+                foreach (string boton in new[] { "btnAviario", "btnPadre", "btnMadre" })
+                {
+                    p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                    Pantalla.Pulsar(f, boton);
+                }
+                Pantalla.Escribir(f, "txbAnilla", "A-100");
+                Pestana(f, 1);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Escribir(d, "txbNombre", "Criadero Sur " + p.Coleccion);
+                    Pantalla.Pulsar(d, "btnBuscar");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnAgendaOrigen");
+                // No se sigue dando de alta otro con los mismos datos.
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.No);
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+                Assert.Equal(new[] { "Géneros", "Recintos", "Individuos", "Individuos", "Agenda", "Alta de individuos" }, p.Dialogos.Titulos);
+
+                var filtro = new FiltroIndividuos();
+                filtro.BuscarAnillaExacta("A-100");
+                var leido = negocio.Obtener(negocio.Listar(filtro, p.Coleccion).Single().ID);
+                Assert.Equal(especie.ID, leido.DatosEspecie.ID);
+                Assert.Equal(recinto.ID, leido.DatosRecinto.ID);
+                Assert.Equal(padre.ID, leido.IDPadreInterno);
+                Assert.Equal(madre.ID, leido.IDMadreInterno);
+                Assert.Equal("Sevilla", leido.DatosOrigen.Ciudad);
+                Assert.Contains(leido.ListaSeguimientos, s => s.Datos == "Alta del individuo nacido en la cría");
+            }
+        }
+
+        [Fact]
+        public void LaAnillaDeOtroIndividuoNoSeGuarda()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                Ave(p, "R-1", Individuo.ETipoSexo.Macho);
+                var otro = Ave(p, "R-2", Individuo.ETipoSexo.Macho);
+                var f = Abrir(p, otro, AMIndividuo.MODO_MODIFICACIÓN);
+                Pantalla.Escribir(f, "txbAnilla", "R-1");
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.OK);
+                p.Pulsar("toolGuardar");
+                Assert.False(f.IsDisposed);
+                Assert.Equal(new[] { "Anilla repetida" }, p.Dialogos.Titulos);
+                Assert.Equal("R-2", negocio.Obtener(otro.ID).Anilla);
+            }
+        }
+
+        [Fact]
+        public void LaModificacionYUnaNotaQuedanEnElSeguimiento()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var ind = Ave(p, "E-1", Individuo.ETipoSexo.Macho, new DateTime(2020, 1, 10));
+                var f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Assert.Equal("Modificar individuo", f.Text);
+                Pantalla.Escribir(f, "txbAnilla", "E-2");
+                Pestana(f, 3);
+                Pantalla.Escribir(f, "txtSeguimiento", "Revisión veterinaria");
+                Pantalla.Pulsar(f, "btAddSeguimiento");
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+                var seguimiento = negocio.Obtener(ind.ID).ListaSeguimientos;
+                Assert.Contains(seguimiento, s => s.Datos == "Revisión veterinaria");
+                Assert.Contains(seguimiento, s => s.Datos == "Cambio de anilla: E-1 por E-2");
+            }
+        }
+
+        [Fact]
+        public void EnfermedadYCuarentenaSeAnadenYSeQuitan()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var ind = Ave(p, "S-1", Individuo.ETipoSexo.Macho);
+                var f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Escribir(d, "txbObservaciones", "Recién llegado");
+                    Pantalla.Pulsar(d, "btnAnadir");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnCuarentena");
+                Pestana(f, 3);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Control<ComboBox>(d, "cmbEnfermedad").SelectedIndex = 1;
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnAddEnf");
+                p.Pulsar("toolGuardar");
+                var leido = negocio.Obtener(ind.ID);
+                Assert.Equal("Psitacosis", leido.ListaEnfermedades.Single().NombreEnfermedad);
+                Assert.Equal("Recién llegado", leido.ListaCuarentenas.Single().Observaciones);
+                Assert.Equal(3, leido.DatosEstado.ID);
+
+                f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Assert.Equal("Recién llegado", Pantalla.Control<TextBox>(f, "txbCuarentena").Text);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Pulsar(d, "btnQuitar");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnCuarentena");
+                Pestana(f, 3);
+                Pantalla.Pulsar(f, "btnDelEnf");
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+                Assert.Equal(new[] { "Cuarentenas", "Enfermedad", "Cuarentenas" }, p.Dialogos.Titulos);
+                leido = negocio.Obtener(ind.ID);
+                Assert.Empty(leido.ListaEnfermedades);
+                Assert.Empty(leido.ListaCuarentenas);
+                Assert.Equal(1, leido.DatosEstado.ID);
+            }
+        }
+
+        [Fact]
+        public void DocumentoSeAnadeConSuFicheroYSeQuita()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var ind = Ave(p, "D-1", Individuo.ETipoSexo.Macho);
+                string fichero = Path.Combine(Path.GetTempPath(), "cites-" + p.Coleccion + ".txt");
+                File.WriteAllText(fichero, "CITES");
+                var f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Pestana(f, 4);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Escribir(d, "txbArchivo", fichero);
+                    Pantalla.Escribir(d, "txbTexto", "Certificado");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnAddDocumentacion");
+                p.Pulsar("toolGuardar");
+                Assert.Equal("Certificado", negocio.Obtener(ind.ID).ListaDocumentos.Single().Texto);
+                string copia = string.Format(ConfigurationManager.AppSettings["RUTA_Documentos"], Application.StartupPath) + "\\" + Path.GetFileName(fichero);
+                Assert.Equal("CITES", File.ReadAllText(copia));
+
+                f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Pestana(f, 4);
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.Yes);
+                Pantalla.Pulsar(f, "btnDelDocumentacion");
+                Assert.Equal(new[] { "Documento", "Borrar documento" }, p.Dialogos.Titulos);
+                Assert.Empty(negocio.Obtener(ind.ID).ListaDocumentos);
+                Assert.False(File.Exists(copia));
+                File.Delete(fichero);
+            }
+        }
+
+        [Fact]
+        public void EmparejamientoSeAnadeYSeQuitaEnLosDos()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var macho = Ave(p, "X-1", Individuo.ETipoSexo.Macho);
+                var hembra = Ave(p, "X-2", Individuo.ETipoSexo.Hembra);
+                var f = Abrir(p, macho, AMIndividuo.MODO_MODIFICACIÓN);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Pulsar(d, "btnAnadir");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnBuscarEmparejamiento");
+                Assert.Equal("X-2", Pantalla.Control<TextBox>(f, "txbEmparejamiento").Text);
+                p.Pulsar("toolGuardar");
+                Assert.Equal(macho.ID, negocio.Obtener(hembra.ID).ListaEmparejamientos.Single().DatosPareja.ID);
+
+                f = Abrir(p, macho, AMIndividuo.MODO_MODIFICACIÓN);
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Pulsar(d, "btnQuitar");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnBuscarEmparejamiento");
+                Assert.Equal(new[] { "Emparejamientos", "Emparejamientos" }, p.Dialogos.Titulos);
+                Assert.Empty(negocio.Obtener(macho.ID).ListaEmparejamientos);
+                Assert.Empty(negocio.Obtener(hembra.ID).ListaEmparejamientos);
+            }
+        }
+
+        [Fact]
+        public void BajaPorCesionConSuDestino()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var ind = Ave(p, "B-1", Individuo.ETipoSexo.Hembra);
+                var f = Abrir(p, ind, AMIndividuo.MODO_BAJAS);
+                Assert.False(Pantalla.Control<TextBox>(f, "txbAnilla").Enabled);
+                // La causa 1 (cesión) lleva a la pestaña del destino.
+                Pantalla.Control<CheckBox>(f, "chBaja").Checked = true;
+                Assert.Equal(2, Pantalla.Control<TabControl>(f, "tabIndividuo").SelectedIndex);
+                Pantalla.Escribir(f, "txbNombreDest", "Zoo de Lisboa");
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+                var leido = negocio.Obtener(ind.ID);
+                Assert.Equal(2, leido.DatosEstado.ID);
+                Assert.Equal(1, leido.DatosBaja.ID);
+                Assert.Equal("Zoo de Lisboa", leido.DatosDestino.Nombre);
+                Assert.Contains(leido.ListaSeguimientos, s => s.Datos.StartsWith("Baja del individuo: Cesi"));
+            }
+        }
+    }
+}
