@@ -53,6 +53,7 @@ namespace Selrilia.Presentacion.Agenda
             AcceptButton = btnAceptar;
             CancelButton = btnCancelar;
             Load += new EventHandler(btnBuscar_Click);
+            Selrilia.Presentacion.Coleccion.Individuos.formAltaIndividuo.Nombrar(this);
         }
 
         private void btnBuscar_Click(object sender, EventArgs e)

@@ -52,6 +52,7 @@ namespace Selrilia.Presentacion.Documentacion
             Controls.AddRange(new Control[] { dtRemitido, btnExaminar, btnAceptar, btnCancelar });
             AcceptButton = btnAceptar;
             CancelButton = btnCancelar;
+            Selrilia.Presentacion.Coleccion.Individuos.formAltaIndividuo.Nombrar(this);
 
             bool nuevo = string.IsNullOrEmpty(documento.Nombre);
             txbArchivo.Text = documento.Nombre;

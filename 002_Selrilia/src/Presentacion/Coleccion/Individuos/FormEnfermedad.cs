@@ -36,6 +36,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             }
             cmbEnfermedad.DropDownStyle = ComboBoxStyle.DropDownList;
             cmbEnfermedad.DisplayMember = "Texto";
+            dtInicio.Format = dtFin.Format = DateTimePickerFormat.Short;
             dtFin.ShowCheckBox = true;
             btnAceptar.Text = "Aceptar";
             btnAceptar.Bounds = new Rectangle(214, 165, 75, 25);
@@ -47,6 +48,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             AcceptButton = btnAceptar;
             CancelButton = btnCancelar;
             Load += new EventHandler(FormEnfermedad_Load);
+            formAltaIndividuo.Nombrar(this);
         }
 
         private void FormEnfermedad_Load(object sender, EventArgs e)

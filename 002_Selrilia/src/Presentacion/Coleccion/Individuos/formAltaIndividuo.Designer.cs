@@ -94,7 +94,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             Campo(pagDatos, "Recinto", txbAviario, 0, 3, 140);
             Boton(pagDatos, btnAviario, "...", 255, 85, 28, new EventHandler(this.btnAviario_Click));
             Opciones(pagDatos, "Tipo", 0, 4, Opcion(rbEjemplar, "Ejemplar"), Opcion(rbCria, "Cría"));
-            Opciones(pagDatos, "Sexo", 0, 5, Opcion(rbMacho, "Macho"), Opcion(rbHembra, "Hembra"), Opcion(rbDesconocido, "Descon."));
+            Opciones(pagDatos, "Sexo", 0, 5, Opcion(rbMacho, "Macho"), Opcion(rbHembra, "Hembra"), Opcion(rbDesconocido, "Desc."));
             Campo(pagDatos, "F. nacimiento", dtFechNacimiento, 0, 6);
             Campo(pagDatos, "Com. nacimiento", dtRemiteNacimiento, 0, 7, 170, lblRemitNacimiento);
             Campo(pagDatos, "Procedencia", cmbTiposIndividuo, 0, 8, 82);
@@ -209,6 +209,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.Text = "Alta de individuo";
             this.Load += new EventHandler(this.formAltaIndividuo_Load);
+            this.Name = "formAltaIndividuo";
+            Nombrar(this);
             this.ResumeLayout(false);
         }
 
@@ -244,6 +246,21 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             padre.Controls.Add(b);
         }
 
+        /// <summary>
+        /// Da a cada control de la ventana el nombre de su campo, como hace el diseñador.
+        /// </summary>
+        internal static void Nombrar(Form ventana)
+        {
+            foreach (System.Reflection.FieldInfo campo in ventana.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))
+            {
+                Control control = campo.GetValue(ventana) as Control;
+                if (control != null && control.Name.Length == 0)
+                {
+                    control.Name = campo.Name;
+                }
+            }
+        }
+
         private static RadioButton Opcion(RadioButton rb, string texto)
         {
             rb.Text = texto;
@@ -257,12 +274,14 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
         {
             Panel panel = new Panel();
             panel.Height = 22;
-            for (int i = 0; i < opciones.Length; i++)
+            int x = 0;
+            foreach (RadioButton opcion in opciones)
             {
-                opciones[i].Bounds = new Rectangle(i * 170 / opciones.Length, 0, 170 / opciones.Length, 22);
-                panel.Controls.Add(opciones[i]);
+                opcion.Bounds = new Rectangle(x, 0, TextRenderer.MeasureText(opcion.Text, opcion.Font).Width + 16, 22);
+                x += opcion.Width;
+                panel.Controls.Add(opcion);
             }
-            Campo(padre, etiqueta, panel, col, fila);
+            Campo(padre, etiqueta, panel, col, fila, 178);
         }
 
         /// <summary>

@@ -97,6 +97,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             AcceptButton = btnAceptar;
             CancelButton = btnCancelar;
             Controls.Add(grid);
+            formAltaIndividuo.Nombrar(this);
         }
 
         private void Boton(Button b, string texto, int x, int y, EventHandler clic)
