@@ -33,7 +33,7 @@ namespace Selrilia.Tests
         public Form Abrir(string pantalla)
         {
             ((ToolStripMenuItem)Principal.MainMenuStrip.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == pantalla).PerformClick();
-            return Principal.MdiChildren.Last();
+            return Principal.MdiChildren.LastOrDefault();
         }
 
         /// <summary>Pulsa un botón de la barra, que la pantalla activa tiene que haber habilitado.</summary>
@@ -121,7 +121,7 @@ namespace Selrilia.Tests
     public class EspecieFormTests
     {
         [Fact]
-        public void UnaEspecieSeCreaDesdeElMenuConSuGeneroYSeEdita()
+        public void UnaEspecieSeCreaDesdeElMenuConSuGeneroYSeEditaDesdeElMenu()
         {
             using (var p = new Pantalla())
             {
@@ -150,13 +150,15 @@ namespace Selrilia.Tests
                 Assert.Equal(2.7f, e.DiametroAnillaHembra);
                 Assert.False(e.Protegida);
 
-                var edicion = new formEspecie(e, 0, p.Barra) { MdiParent = p.Principal };
-                edicion.Show();
+                // Se elige en la lista; si se cancela no se abre nada.
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnCancelar"), d => Pantalla.Pulsar(d, "btnAceptar"));
+                Assert.Null(p.Abrir("Modificar especie"));
+                var edicion = p.Abrir("Modificar especie");
                 Assert.Equal("2,9", Pantalla.Control<TextBox>(edicion, "txbDiametroAnilla").Text);
                 Pantalla.Escribir(edicion, "txbTiempoIncubacion", "14");
                 p.Pulsar("toolGuardar");
                 Assert.Equal(14, new NegocioEspecies().Listar(filtro, p.Coleccion).Single().TiempoIncubacion);
-                Assert.Equal(new[] { "Géneros" }, p.Dialogos.Titulos);
+                Assert.Equal(new[] { "Géneros", "Especies", "Especies" }, p.Dialogos.Titulos);
             }
         }
     }

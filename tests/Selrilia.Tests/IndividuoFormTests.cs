@@ -127,7 +127,8 @@ namespace Selrilia.Tests
             {
                 Datos(p);
                 var ind = Ave(p, "E-1", Individuo.ETipoSexo.Macho, new DateTime(2020, 1, 10));
-                var f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                var f = (formAltaIndividuo)p.Abrir("Modificar individuo");
                 Assert.Equal("Modificar individuo", f.Text);
                 Pantalla.Escribir(f, "txbAnilla", "E-2");
                 Pestana(f, 3);

@@ -25,6 +25,11 @@ namespace Selrilia.Presentacion
             Entrada(mnuColeccion, "Especies", () => new formEspecie(toolPrincipal));
             Entrada(mnuColeccion, "Recintos", () => new formMostrarRecintos(toolPrincipal));
             Entrada(mnuColeccion, "Individuos", () => new formAltaIndividuo(toolPrincipal));
+            Entrada(mnuColeccion, "Modificar especie", ElegirEspecie);
+            Entrada(mnuColeccion, "Modificar individuo", () => ElegirIndividuo(AMIndividuo.MODO_MODIFICACIÓN));
+            Entrada(mnuColeccion, "Baja de individuo", () => ElegirIndividuo(AMIndividuo.MODO_BAJAS));
+            Entrada(mnuColeccion, "Consultar individuo", () => ElegirIndividuo(AMIndividuo.MODO_CONSULTA));
+            Entrada(mnuColeccion, "Entrada de individuo", () => ElegirIndividuo(AMIndividuo.MODO_ALTAS));
             Entrada(mnuColeccion, "Puestas", () => new formPuesta(toolPrincipal));
             Entrada(mnuComunicados, "Comunicados", () => new formListarComunicados());
             Entrada(mnuEstadisticas, "Especies por protección CITES", () => new EstadisticasEspecies());
@@ -56,6 +61,24 @@ namespace Selrilia.Presentacion
             if (hijo is formEspecie) return ((formEspecie)hijo).Guardar();
             if (hijo is formAltaIndividuo) return ((formAltaIndividuo)hijo).Guardar();
             return false;
+        }
+
+        /// <summary>
+        /// Un individuo de la colección, elegido en la lista, abierto en el modo; null si no se elige.
+        /// </summary>
+        private Form ElegirIndividuo(AMIndividuo modo)
+        {
+            IndividuoCompleto elegido = new IndividuoCompleto();
+            return new formListaIndividuos(elegido).ShowDialog() == DialogResult.OK ? new formAltaIndividuo(elegido, modo, toolPrincipal) : null;
+        }
+
+        /// <summary>
+        /// Una especie de la colección, elegida en la lista, abierta para modificarla; null si no se elige.
+        /// </summary>
+        private Form ElegirEspecie()
+        {
+            formListaEspecies lista = new formListaEspecies();
+            return lista.ShowDialog() == DialogResult.OK && lista.Especie != null ? new formEspecie(lista.Especie, 0, toolPrincipal) : null;
         }
 
         private static int Coleccion

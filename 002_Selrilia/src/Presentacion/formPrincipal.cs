@@ -26,8 +26,8 @@ namespace Selrilia.Presentacion
             try
             {
                 Form hijo = crear();
-                // Un formulario que falla al cargarse ya se ha cerrado.
-                if (hijo.IsDisposed)
+                // Un formulario que falla al cargarse ya se ha cerrado; sin elección no hay ninguno.
+                if (hijo == null || hijo.IsDisposed)
                 {
                     return;
                 }

@@ -8,7 +8,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
 {
     /// <summary>
     /// Lists the living individuals of one sex, species and enclosure to pick a parent: one,
-    /// copied into the given IndividuoCompleto, or several, added to the given list.
+    /// copied into the given IndividuoCompleto, or several, added to the given list; or all the
+    /// collection's individuals to pick one.
     /// </summary>
     public partial class formListaIndividuos : Form
     {
@@ -18,6 +19,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
         private Recinto recinto;
         private Individuo.ETipoSexo sexo;
         private IndividuoLista lista;
+        private bool todos;
 
         public formListaIndividuos(IndividuoCompleto individuo, Especie especie, Recinto recinto, Individuo.ETipoSexo sexo)
         {
@@ -35,6 +37,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             gridIndividuos.MultiSelect = true;
         }
 
+        public formListaIndividuos(IndividuoCompleto individuo)
+            : this(individuo, null, null, Individuo.ETipoSexo.Macho)
+        {
+            todos = true;
+        }
+
         private void formListaIndividuos_Load(object sender, EventArgs e)
         {
             try
@@ -50,7 +58,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                 {
                     filtro.BuscarEspecie(especie.ID);
                 }
-                lista = new NegocioIndividuos().Listar(filtro, UsuarioActivo.IDColeccionActiva.Value);
+                lista = new NegocioIndividuos().Listar(todos ? null : filtro, UsuarioActivo.IDColeccionActiva.Value);
                 gridIndividuos.AutoGenerateColumns = false;
                 gridIndividuos.DataSource = lista;
             }
