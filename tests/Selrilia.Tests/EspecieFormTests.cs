@@ -131,8 +131,9 @@ namespace Selrilia.Tests
                 Pantalla.Escribir(f, "txbNDiasAnillado", "8");
                 Pantalla.Escribir(f, "txbDiametroAnilla", "2,9");
                 Pantalla.Escribir(f, "txbDAnillaHembra", "2.7");
-                // Sin género no se guarda y la ventana sigue abierta.
+                // Sin género no se guarda y la ventana sigue abierta; el icono del error (16 px) cabe antes del botón.
                 Assert.False(f.Guardar());
+                Assert.True(Pantalla.Control<TextBox>(f, "txbGenero").Right + 16 <= Pantalla.Control<Button>(f, "btnBuscaGenero").Left);
                 p.Dialogos.Responder(g =>
                 {
                     Pantalla.Escribir(g, "txbNuevo", "Serinus");
@@ -142,6 +143,8 @@ namespace Selrilia.Tests
                 Pantalla.Pulsar(f, "btnBuscaGenero");
                 p.Pulsar("toolGuardar");
                 Assert.True(f.IsDisposed);
+                // Sin ventanas abiertas, la barra no tiene botones.
+                Assert.False(p.Barra.Items["toolGuardar"].Enabled);
 
                 var filtro = new FiltroEspecies();
                 filtro.BuscarNombreCientifico("Serinus canaria");

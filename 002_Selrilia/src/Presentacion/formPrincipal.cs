@@ -32,6 +32,8 @@ namespace Selrilia.Presentacion
                     return;
                 }
                 hijo.MdiParent = this;
+                // Mono no repite MdiChildActivate cuando se cierra la última hija.
+                hijo.FormClosed += formPrincipal_MdiChildActivate;
                 hijo.Show();
             }
             catch (Exception ex)
@@ -50,6 +52,7 @@ namespace Selrilia.Presentacion
 
         /// <summary>
         /// Cada hija habilita los botones que usa; sin hija, o si no es itfHijoMdi, no hay ninguno.
+        /// También al cerrarse una hija (sender): la que se cierra ya no habilita ninguno.
         /// </summary>
         private void formPrincipal_MdiChildActivate(object sender, EventArgs e)
         {
@@ -58,7 +61,7 @@ namespace Selrilia.Presentacion
                 boton.Enabled = false;
             }
             itfHijoMdi hijo = this.ActiveMdiChild as itfHijoMdi;
-            if (hijo != null)
+            if (hijo != null && hijo != sender)
             {
                 hijo.comprobarIconos();
             }
