@@ -18,8 +18,8 @@ namespace Selrilia.Tests
                 var neg = new NegocioEspecies();
                 var g = new Item { Texto = "Ara" };
                 neg.NuevoGenero(g, p.Coleccion);
-                // Seis especies: dos del apéndice 2 y una de 3, 4, 7 y 1 (esta no tiene porción).
-                foreach (int apendice in new[] { 2, 2, 3, 4, 7, 1 })
+                // Cinco especies: dos del apéndice 2 y una de 3, 4 y 1 (esta no tiene porción); el 7, ninguna.
+                foreach (int apendice in new[] { 2, 2, 3, 4, 1 })
                 {
                     var e = new Especie { Nombre = "e" + apendice, NombreCientifico = "Ara e" + apendice };
                     e.DatosApendiceCites.ID = apendice;
@@ -33,7 +33,7 @@ namespace Selrilia.Tests
 
                 // Las porciones de los apéndices 2, 3, 4 y 7, con el texto de cada uno.
                 ItemsLista apendices = new NegocioMaestros().ListarApendiceCites();
-                string[] datos = { "2:33.33", "3:16.67", "4:16.67", "7:16.67" };
+                string[] datos = { "2:40.00", "3:20.00", "4:20.00", "7:0.00" };
                 string esperado = string.Join(", ", datos.Select(x => "{label: '" + apendices[apendices.BuscarID(int.Parse(x.Split(':')[0]))].Texto + "', value:" + x.Split(':')[1] + "}"));
                 string html = File.ReadAllText(pagina);
                 Assert.Contains(esperado, html);

@@ -80,6 +80,7 @@ namespace Selrilia.Tests
             Assert.Equal("Criador", aves["IP-1"].DatosOrigen.Nombre);
             Assert.Equal("Desconocido", aves["IP-2"].DatosOrigen.Nombre);
             Assert.Equal(Individuo.ETipoSexo.Hembra, aves["IH-1"].Sexo);
+            Assert.Equal("parva", aves["IH-1"].DatosSubespecie.Texto);
         }
     }
 }

@@ -97,6 +97,7 @@ namespace Selrilia.Tests
                 Assert.Equal(recinto.ID, leido.DatosRecinto.ID);
                 Assert.Equal(padre.ID, leido.IDPadreInterno);
                 Assert.Equal(madre.ID, leido.IDMadreInterno);
+                Assert.False(leido.RemitidoAnillado);
                 Assert.Equal("Sevilla", leido.DatosOrigen.Ciudad);
                 Assert.Contains(leido.ListaSeguimientos, s => s.Datos == "Alta del individuo nacido en la cría");
             }
@@ -130,6 +131,7 @@ namespace Selrilia.Tests
                 p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
                 var f = (formAltaIndividuo)p.Abrir("Modificar individuo");
                 Assert.Equal("Modificar individuo", f.Text);
+                Assert.True(Pantalla.Control<DateTimePicker>(f, "dtFechaAnillado").Checked);
                 Pantalla.Escribir(f, "txbAnilla", "E-2");
                 Pestana(f, 3);
                 Pantalla.Escribir(f, "txtSeguimiento", "Revisión veterinaria");
@@ -269,12 +271,17 @@ namespace Selrilia.Tests
                 Pantalla.Control<CheckBox>(f, "chBaja").Checked = true;
                 Assert.Equal(2, Pantalla.Control<TabControl>(f, "tabIndividuo").SelectedIndex);
                 Pantalla.Escribir(f, "txbNombreDest", "Zoo de Lisboa");
+                Pantalla.Control<DateTimePicker>(f, "dtFechRemiteBaja").Checked = true;
                 p.Pulsar("toolGuardar");
                 Assert.True(f.IsDisposed);
+                // Guardada de nuevo sin cambios, la baja sigue comunicada.
+                Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                p.Pulsar("toolGuardar");
                 var leido = negocio.Obtener(ind.ID);
                 Assert.Equal(2, leido.DatosEstado.ID);
                 Assert.Equal(1, leido.DatosBaja.ID);
                 Assert.Equal("Zoo de Lisboa", leido.DatosDestino.Nombre);
+                Assert.True(leido.RemitidoBaja);
                 Assert.Contains(leido.ListaSeguimientos, s => s.Datos.StartsWith("Baja del individuo: Cesi"));
             }
         }

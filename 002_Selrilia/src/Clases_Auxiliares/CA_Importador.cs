@@ -949,7 +949,7 @@ namespace Selrilia.Clases_Auxiliares
                     sub = item.GenerarSubEspecies();
                     // The row's subspecies is compared with the Texto of the subspecies already
                     // collected, and a row whose subspecies is resolved returns null.
-                    if (listaCreados.Where( it => it.Equals(sub.Texto) && it.IDrelacionado == sub.IDrelacionado).ToList().Count < 1)
+                    if (listaCreados.Where( it => it.Texto.Equals(sub.Texto) && it.IDrelacionado == sub.IDrelacionado).ToList().Count < 1)
                     {
                         listaCreados.Add(sub);
                     }

@@ -37,12 +37,13 @@ namespace Selrilia.Clases.IU
         }
 
         /// <summary>
-        /// Ruta de la foto del individuo, o null si no tiene.
+        /// Ruta de la foto del individuo, o null si no tiene. Image.FromFile la abre fuera de
+        /// MONO_IOMAP: con él, el fichero está en la ruta con separadores de este sistema.
         /// </summary>
         public static string BuscarFoto(int idIndividuo)
         {
-            string ruta = Ruta("Foto_" + idIndividuo);
-            return File.Exists(ruta) ? ruta : null;
+            string ruta = Ruta("Foto_" + idIndividuo), real = ruta.Replace('\\', Path.DirectorySeparatorChar);
+            return File.Exists(real) ? real : File.Exists(ruta) ? ruta : null;
         }
 
         public static void eliminarFoto(int idIndividuo)

@@ -58,23 +58,23 @@ namespace Selrilia.Presentacion.Estadisticas
             }
             List<clsValoresRepresent> myLista = new List<clsValoresRepresent>();
             clsValoresRepresent mydato = new clsValoresRepresent();
-            // Each group's label comes from its first species, so all four groups need at least
-            // one member.
-            mydato.Nombre = listaApCites2[0].DatosApendiceCites.Texto;
+            // Each group's label is its appendix's text, so a group with no species is a slice of 0.
+            ItemsLista apendices = new NegocioMaestros().ListarApendiceCites();
+            mydato.Nombre = apendices[apendices.BuscarID(2)].Texto;
             // Multiplying by 100f makes the division floating-point, so 3 of 8 species gives 37.5
             // rather than 37.
             mydato.Valor = (listaApCites2.Count * 100f) / miLista.Count;
             myLista.Add(mydato);
             mydato = new clsValoresRepresent();
-            mydato.Nombre = listaApCites3[0].DatosApendiceCites.Texto;
+            mydato.Nombre = apendices[apendices.BuscarID(3)].Texto;
             mydato.Valor = (listaApCites3.Count * 100f) / miLista.Count;
             myLista.Add(mydato);
             mydato = new clsValoresRepresent();
-            mydato.Nombre = listaApCites4[0].DatosApendiceCites.Texto;
+            mydato.Nombre = apendices[apendices.BuscarID(4)].Texto;
             mydato.Valor = (listaApCites4.Count * 100f) / miLista.Count;
             myLista.Add(mydato);
             mydato = new clsValoresRepresent();
-            mydato.Nombre = listaApCites7[0].DatosApendiceCites.Texto;
+            mydato.Nombre = apendices[apendices.BuscarID(7)].Texto;
             mydato.Valor = (listaApCites7.Count * 100f) / miLista.Count;
             myLista.Add(mydato);
             morrisGraf.ValoresDonut = myLista;

@@ -80,6 +80,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
             {
                 d.ShowCheckBox = true;
             }
+            // Sin comunicación del marcado hasta que el usuario la marque.
+            this.dtFechaRemiteMacado.Checked = false;
             foreach (DateTimePicker d in new DateTimePicker[] { dtFechNacimiento, dtRemiteNacimiento, dtFechAlta, dtRemiteAltaExterno, dtFechaAnillado, dtFechaRemiteMacado, dtFechaEstadoCites, dtFechBaja, dtFechRemiteBaja, dtRecepcion, dtEnvio, dtSeguimiento })
             {
                 d.Format = DateTimePickerFormat.Short;

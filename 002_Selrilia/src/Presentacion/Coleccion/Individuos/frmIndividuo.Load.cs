@@ -544,6 +544,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     if (individuo.FechaAnillamiento.HasValue)
                     {
                         dtFechaAnillado.Value = individuo.FechaAnillamiento.Value;
+                        // Mono: dar Value no marca la casilla, como hace Windows.
+                        dtFechaAnillado.Checked = true;
                     }
                     else
                     {
@@ -566,6 +568,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                             if (individuo.FechaRemitidoBaja.HasValue)
                             {
                                 dtFechRemiteBaja.Value = individuo.FechaRemitidoBaja.Value;
+                                dtFechRemiteBaja.Checked = true;
                             }
                             else
                             {
