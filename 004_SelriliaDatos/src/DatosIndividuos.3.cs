@@ -582,7 +582,7 @@ namespace Selrilia.Datos
                     { 
                          datos.DatosSituacionCITES = null;
                     }
-                    if (!reader.IsDBNull(reader.GetOrdinal("FechaRemitidoBaja"))) datos.FechaRemitidoBaja = reader.GetDateTime(reader.GetOrdinal("FechaRemitidoBaja"));
+                    if (!reader.IsDBNull(reader.GetOrdinal("FechaSituacionCITES"))) datos.FechaSituacionCITES = reader.GetDateTime(reader.GetOrdinal("FechaSituacionCITES"));
                     if (!reader.IsDBNull(reader.GetOrdinal("MotivoSituacionCITES"))) datos.MotivoSituacionCITES = reader.GetString(reader.GetOrdinal("MotivoSituacionCITES"));
 
                     lista.Add(datos);

@@ -139,6 +139,7 @@ namespace Selrilia.Tests
             i.DatosOrigen = new Origen { Nombre = "Criador", FechaEntrada = new DateTime(2020, 4, 1) };
             i.DatosOrigen.DatosPais.ID = 1;
             i.DatosDestino = new Destino { Nombre = "Zoo" };
+            i.FechaSituacionCITES = new DateTime(2020, 5, 1);
             i.ListaCuarentenas.Add(new Cuarentena { FechaInicio = new DateTime(2020, 4, 1) });
             var enf = new Enfermedad { FechaInicio = new DateTime(2020, 4, 2) };
             enf.DatosEnfermedad.ID = 1;
@@ -160,6 +161,7 @@ namespace Selrilia.Tests
                 Assert.Equal("Aviario norte", c.DatosRecinto.Nombre);
                 Assert.Equal("Criado en cautividad", c.DatosProcedencia1.Texto);
                 Assert.Equal(new DateTime(2020, 3, 1), c.FechaNacimiento);
+                Assert.Equal(new DateTime(2020, 5, 1), c.FechaSituacionCITES);
                 Assert.Equal("España", c.DatosOrigen.DatosPais.Texto);
                 Assert.Equal("Zoo", c.DatosDestino.Nombre);
                 Assert.Equal(new DateTime(2020, 4, 1), c.ListaCuarentenas.Single().FechaInicio);
