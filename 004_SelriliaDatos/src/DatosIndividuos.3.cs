@@ -397,6 +397,7 @@ namespace Selrilia.Datos
                             "IDTipo",
                             "IDTipo2",
                             "NombreTipo",
+                            "CodigoTipo",
                             "NombreTipo2",
                             "TipoEspecimen",
                             "FechaNacimiento",
@@ -474,6 +475,7 @@ namespace Selrilia.Datos
                     datos.DatosRecinto.ID = reader.GetInt32(reader.GetOrdinal("IDRecinto"));
                     datos.DatosProcedencia1.ID = reader.GetInt32(reader.GetOrdinal("IDTipo"));
                     datos.DatosProcedencia1.Texto = reader.GetString(reader.GetOrdinal("NombreTipo"));
+                    datos.DatosProcedencia1.Codigo = reader.GetString(reader.GetOrdinal("CodigoTipo"));
                     // A second procedencia is kept only when its ID is 1 or more. A zero or
                     // negative stored ID is treated like NULL and sets the object to null.
                     // NombreTipo2 is read only for a real one.

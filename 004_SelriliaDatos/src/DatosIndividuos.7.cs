@@ -190,7 +190,7 @@ namespace Selrilia.Datos
 
         /// <summary>
         /// Lists the partners of one individual from V_Emparejamientos; only ID, partner ID and
-        /// name, and dates are filled. An individual without pairings yields an empty list, never
+        /// name, dates and observations are filled. An individual without pairings yields an empty list, never
         /// null.
         /// </summary>
         private EmparejamientoLista ListarEmparejamientos(int _IDIndividuo)
@@ -206,7 +206,7 @@ namespace Selrilia.Datos
                 //Definimos los campos a Listar
                 string[] listaCampos = new string[] {"ID", "IDIndividuo",
                     "IDEmparejamiento", "Emparejamiento",
-                    "FechaInicio", "FechaFin"
+                    "FechaInicio", "FechaFin", "Observaciones"
                 };
 
                 //Indicamos los filtros a aplicar
@@ -226,7 +226,10 @@ namespace Selrilia.Datos
                     {
                         emp.FechaFin = reader.GetDateTime(reader.GetOrdinal("FechaFin"));
                     }
-
+                    if (!reader.IsDBNull(reader.GetOrdinal("Observaciones")))
+                    {
+                        emp.Observaciones = reader.GetString(reader.GetOrdinal("Observaciones"));
+                    }
 
                     _emparejamientos.Add(emp);
                 }

@@ -145,7 +145,7 @@ namespace Selrilia.Tests
             enf.DatosEnfermedad.ID = 1;
             i.ListaEnfermedades.Add(enf);
             i.ListaDocumentos.Add(new Documento { Nombre = "Certificado" });
-            var emp = new Emparejamiento { FechaInicio = new DateTime(2021, 1, 1) };
+            var emp = new Emparejamiento { FechaInicio = new DateTime(2021, 1, 1), Observaciones = "Pareja de cría 2027" };
             emp.DatosPareja.ID = pareja.ID;
             i.ListaEmparejamientos.Add(emp);
             using (var d = new DatosIndividuos())
@@ -160,6 +160,7 @@ namespace Selrilia.Tests
                 Assert.Equal("serinus", c.DatosEspecie.Nombre);
                 Assert.Equal("Aviario norte", c.DatosRecinto.Nombre);
                 Assert.Equal("Criado en cautividad", c.DatosProcedencia1.Texto);
+                Assert.Equal("C", c.DatosProcedencia1.Codigo);
                 Assert.Equal(new DateTime(2020, 3, 1), c.FechaNacimiento);
                 Assert.Equal(new DateTime(2020, 5, 1), c.FechaSituacionCITES);
                 Assert.Equal("España", c.DatosOrigen.DatosPais.Texto);
@@ -170,6 +171,7 @@ namespace Selrilia.Tests
                 Assert.Equal("Muda", c.ListaSeguimientos.Single().Datos);
                 Assert.Equal("En cuarentena", c.ListaEstados.Single().DatosEstado.Texto);
                 Assert.Equal("P1", c.ListaEmparejamientos.Single().DatosPareja.Texto);
+                Assert.Equal("Pareja de cría 2027", c.ListaEmparejamientos.Single().Observaciones);
                 Assert.Equal("H1", d.ObtenerCompleto(pareja.ID).ListaEmparejamientos.Single().DatosPareja.Texto);
 
                 d.Eliminar(i.ID);

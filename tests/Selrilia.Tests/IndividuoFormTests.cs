@@ -84,11 +84,24 @@ namespace Selrilia.Tests
                     Pantalla.Pulsar(d, "btnAceptar");
                 });
                 Pantalla.Pulsar(f, "btnAgendaOrigen");
-                // No se sigue dando de alta otro con los mismos datos.
+                // Un individuo nuevo se empareja antes de guardarlo.
+                Pestana(f, 0);
+                Pantalla.Control<RadioButton>(f, "rbMacho").Checked = true;
+                p.Dialogos.Responder(d =>
+                {
+                    Pantalla.Pulsar(d, "btnAnadir");
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnBuscarEmparejamiento");
+                // Se da de alta otro con los mismos datos, sin la pareja del primero; después no se sigue.
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.Yes);
+                p.Pulsar("toolGuardar");
+                Assert.Equal(string.Empty, Pantalla.Control<TextBox>(f, "txbEmparejamiento").Text);
+                Pantalla.Escribir(f, "txbAnilla", "A-101");
                 p.Dialogos.Responder(d => d.DialogResult = DialogResult.No);
                 p.Pulsar("toolGuardar");
                 Assert.True(f.IsDisposed);
-                Assert.Equal(new[] { "Géneros", "Recintos", "Individuos", "Individuos", "Agenda", "Alta de individuos" }, p.Dialogos.Titulos);
+                Assert.Equal(new[] { "Géneros", "Recintos", "Individuos", "Individuos", "Agenda", "Emparejamientos", "Alta de individuos", "Alta de individuos" }, p.Dialogos.Titulos);
 
                 var filtro = new FiltroIndividuos();
                 filtro.BuscarAnillaExacta("A-100");
@@ -100,6 +113,9 @@ namespace Selrilia.Tests
                 Assert.False(leido.RemitidoAnillado);
                 Assert.Equal("Sevilla", leido.DatosOrigen.Ciudad);
                 Assert.Contains(leido.ListaSeguimientos, s => s.Datos == "Alta del individuo nacido en la cría");
+                Assert.Equal(leido.ID, negocio.Obtener(madre.ID).ListaEmparejamientos.Single().DatosPareja.ID);
+                filtro.BuscarAnillaExacta("A-101");
+                Assert.Empty(negocio.Obtener(negocio.Listar(filtro, p.Coleccion).Single().ID).ListaEmparejamientos);
             }
         }
 

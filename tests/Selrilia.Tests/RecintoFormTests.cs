@@ -1,7 +1,9 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Selrilia.Clases;
 using Selrilia.Clases.Filtros;
+using Selrilia.Datos;
 using Selrilia.Negocio;
 using Xunit;
 
@@ -47,6 +49,14 @@ namespace Selrilia.Tests
                 p.Pulsar("toolBorrar");
                 Assert.Empty(Listar(p.Coleccion, "V-7"));
                 Assert.Equal(new[] { "Recinto", "Recinto", "Borrar recinto" }, p.Dialogos.Titulos);
+
+                // Solo el código es obligatorio: un nombre vacío no filtra.
+                var jaula = new Recinto { Codigo = "J-02", FechaAlta = DateTime.Today };
+                jaula.DatosTipo.ID = 2;
+                using (var d = new DatosRecintos()) d.Guardar(jaula, p.Coleccion);
+                Pantalla.Escribir(f, "txbCodigo", "J-");
+                Pantalla.Pulsar(f, "btnBuscar");
+                Assert.Equal("J-02", ((Recinto)grid.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).Codigo);
             }
         }
 

@@ -375,11 +375,11 @@ namespace Selrilia.Presentacion.Coleccion.Aviarios
                      || listaTiposRecintos[cmbTipoRecinto.SelectedIndex].ID != 0)
                 {
                     filtro = new FiltroRecinto();
-                    if (!txbCodigo.Equals(string.Empty))
+                    if (!txbCodigo.Text.Equals(string.Empty))
                     {
                         filtro.BuscarPorCodigo(txbCodigo.Text);
                     }
-                    if (!txbNombre.Equals(string.Empty))
+                    if (!txbNombre.Text.Equals(string.Empty))
                     {
                         filtro.BuscarPorNombre(txbNombre.Text);
                     }

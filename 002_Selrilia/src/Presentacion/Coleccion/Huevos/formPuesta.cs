@@ -379,6 +379,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         huevo = new HuevoCompleto();
                         huevo.DatosTipo = config.TipoOrigen;
                         huevo.DatosEspecie = Especie;
+                        huevo.DatosGenero = genero;
                         if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0)
                         {
                             huevo.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];

@@ -424,6 +424,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     }
                    
                     individuo.DatosOrigen.Direccion = txbDireccionOrigen.Text;
+                    individuo.DatosOrigen.Cites = txbCitesOrig.Text;
                     individuo.DatosOrigen.FechaEntrada = dtRecepcion.Value.Date;
                     individuo.DatosOrigen.Nombre = txbNombreOrigen.Text;
                     individuo.DatosOrigen.Observaciones = txbObservacionOrigen.Text;
@@ -543,9 +544,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                 if (cmbProdencia2.Enabled && cmbProdencia2.SelectedIndex > -1)
                 {
                     individuo.DatosProcedencia2 = new Procedencia();
-                    // The second provenance takes its ID from listadoProcedencias2 at the first
-                    // combo's index, not at cmbProdencia2's index.
-                    individuo.DatosProcedencia2.ID = listadoProcedencias2[cmbTiposIndividuo.SelectedIndex].ID;
+                    individuo.DatosProcedencia2.ID = listadoProcedencias2[cmbProdencia2.SelectedIndex].ID;
                 }
                 else
                 {
@@ -725,8 +724,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     negocio_individuos.NuevoCompleto(individuo, (int)UsuarioActivo.IDColeccionActiva);
                 }
                 // In continue mode, answering yes clears the identifying fields and resets the ID
-                // to -1 so the next save inserts a new record. Species, parents and the other data
-                // stay as a template. The method returns false so the form stays open.
+                // to -1 so the next save inserts a new record; the pairings belong to the saved bird
+                // and are cleared. Species, parents and the other data stay as a template. The method returns false so the form stays open.
                 if (seguirCreando)
                 {
                     titulo = RecursosLocales.GetString("zzzcabSeguir");
@@ -741,6 +740,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                         individuo.ID = -1;
                         individuo.DatosOrigen = null;
                         individuo.DatosDestino = null;
+                        individuo.ListaEmparejamientos.Clear();
+                        txbEmparejamiento.Text = string.Empty;
                         return false;
                     }
                     resultado = true;

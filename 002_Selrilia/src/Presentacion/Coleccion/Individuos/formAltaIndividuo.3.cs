@@ -403,6 +403,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     individuo.DatosOrigen.CodigoPostal = txbCodigoPostalOrigen.Text;
                     individuo.DatosOrigen.DatosPais = listaPaisesOrigen[cmbOrigPais.SelectedIndex];
                     individuo.DatosOrigen.Direccion = txbDireccionOrigen.Text;
+                    individuo.DatosOrigen.Cites = txbCitesOrig.Text;
                     individuo.DatosOrigen.FechaEntrada = dtRecepcion.Value.Date;
                     individuo.DatosOrigen.Nombre = txbNombreOrigen.Text;
                     individuo.DatosOrigen.Observaciones = txbObservacionOrigen.Text;

@@ -511,6 +511,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                         return;
                     }
                     individuo.RemitidoAnillado = true;
+                    individuo.FechaRemitidoAnillado = dtFechaRemiteMacado.Value;
                 }
             }
         }

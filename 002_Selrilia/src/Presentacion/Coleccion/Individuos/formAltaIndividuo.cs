@@ -399,6 +399,10 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     sexo = Clases.Individuo.ETipoSexo.Hembra;
 
                 }
+                if (individuo == null)
+                {
+                    individuo = new IndividuoCompleto();
+                }
                 // The dialog works on a copy of the pairings, so a cancel leaves
                 // individuo.ListaEmparejamientos untouched.
                 EmparejamientoLista lista = new Clases.EmparejamientoLista();
