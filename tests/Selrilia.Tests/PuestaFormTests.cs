@@ -1,10 +1,13 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Selrilia.Clases;
+using Selrilia.Clases.Filtros;
 using Selrilia.Datos;
 using Selrilia.Negocio;
 using Selrilia.Presentacion.Coleccion.Huevos;
+using Selrilia.Presentacion.Coleccion.Individuos;
 using Xunit;
 
 namespace Selrilia.Tests
@@ -131,6 +134,61 @@ namespace Selrilia.Tests
                 Assert.Equal(new DateTime(2021, 3, 15), leido.FechaNacimiento);
                 Assert.Equal("Eclosión sin ayuda", leido.Observaciones);
                 Assert.Equal(1, leido.Numero);
+            }
+        }
+
+        [Fact]
+        public void UnaPuestaGuardadaSeReabreYSuHuevoEclosionadoDaDeAltaLaCria()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                Generar(p, Abrir(p), 2, new DateTime(2024, 4, 1));
+                p.Pulsar("toolGuardar");
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                Form f = p.Abrir("Modificar puesta");
+                var grid = Pantalla.Control<DataGridView>(f, "gridHuevos");
+                // Sin eclosionar no hay cría: solo un aviso.
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.OK);
+                Pantalla.Pulsar(f, "btnCria");
+                p.Dialogos.Responder(d =>
+                {
+                    ComboBox resultado = Pantalla.Control<ComboBox>(d, "cmbResultado");
+                    resultado.SelectedIndex = resultado.FindStringExact("Eclosionado");
+                    Pantalla.Control<DateTimePicker>(d, "dtNacimiento").Checked = true;
+                    Pantalla.Control<DateTimePicker>(d, "dtNacimiento").Value = new DateTime(2024, 4, 20);
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                // El segundo huevo se marca eclosionado con doble clic y se guarda; su cría se da de alta con anilla.
+                grid.CurrentCell = grid.Rows[1].Cells[0];
+                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+                Pantalla.Pulsar(f, "btnCria");
+                Form cria = p.Principal.ActiveMdiChild;
+                Pantalla.Escribir(cria, "txbAnilla", "C-1");
+                p.Pulsar("toolGuardar");
+                Assert.True(cria.IsDisposed);
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+
+                var negocio = new NegocioPuestas();
+                Huevo huevo = negocio.Obtener(negocio.Listar(null, p.Coleccion).Single().ID).ListaHuevos[1];
+                Assert.Equal(new DateTime(2024, 4, 20), negocio.ObtenerHuevoCompleto(huevo.ID).FechaNacimiento);
+                var filtro = new FiltroIndividuos();
+                filtro.BuscarAnillaExacta("C-1");
+                var individuos = new NegocioIndividuos();
+                IndividuoCompleto leido = individuos.Obtener(individuos.Listar(filtro, p.Coleccion).Single().ID);
+                Assert.Equal(especie.ID, leido.DatosEspecie.ID);
+                Assert.Equal(madre.ID, leido.IDMadreInterno);
+                Assert.Equal(new DateTime(2024, 4, 20), leido.FechaNacimiento);
+                Assert.Equal(huevo.ID, leido.IDHuevo);
+                // "Ver huevo" de la ficha abre ese huevo.
+                var ficha = new formAltaIndividuo(leido, AMIndividuo.MODO_MODIFICACIÓN, p.Barra) { MdiParent = p.Principal };
+                ficha.Show();
+                string numero = null;
+                p.Dialogos.Responder(d => { numero = Pantalla.Control<TextBox>(d, "txbNumero").Text; d.Close(); });
+                Pantalla.Pulsar(ficha, "btnIrHuevo");
+                Assert.Equal("2", numero);
+                Assert.Equal(new[] { "Recintos", "Configuración de la puesta", "Puestas", "Sin eclosionar", "Huevo", "Huevo" }, p.Dialogos.Titulos);
             }
         }
     }

@@ -31,7 +31,11 @@ namespace Selrilia.Presentacion
             Entrada(mnuColeccion, "Consultar individuo", () => ElegirIndividuo(AMIndividuo.MODO_CONSULTA));
             Entrada(mnuColeccion, "Entrada de individuo", () => ElegirIndividuo(AMIndividuo.MODO_ALTAS));
             Entrada(mnuColeccion, "Puestas", () => new formPuesta(toolPrincipal));
+            Entrada(mnuColeccion, "Modificar puesta", ElegirPuesta);
             Entrada(mnuComunicados, "Comunicados", () => new formListarComunicados());
+            Entrada(mnuComunicados, "Comunicado de nacimiento", () => new formComunicacionIndividuos(formComunicacionIndividuos.ETipoRemitir.RemitirNacimiento));
+            Entrada(mnuComunicados, "Comunicado de anillado", () => new formComunicacionIndividuos(formComunicacionIndividuos.ETipoRemitir.RemitirAnillado));
+            Entrada(mnuComunicados, "Comunicado de baja", () => new formComunicacionIndividuos(formComunicacionIndividuos.ETipoRemitir.RemitirBaja));
             Entrada(mnuEstadisticas, "Especies por protección CITES", () => new EstadisticasEspecies());
             Entrada(mnuUtilidades, "Importar plantel desde Excel", () => new formImportarPlantel());
 
@@ -79,6 +83,15 @@ namespace Selrilia.Presentacion
         {
             formListaEspecies lista = new formListaEspecies();
             return lista.ShowDialog() == DialogResult.OK && lista.Especie != null ? new formEspecie(lista.Especie, 0, toolPrincipal) : null;
+        }
+
+        /// <summary>
+        /// Una puesta de la colección, elegida en la lista, abierta para modificarla; null si no se elige.
+        /// </summary>
+        private Form ElegirPuesta()
+        {
+            formListaPuestas lista = new formListaPuestas();
+            return lista.ShowDialog() == DialogResult.OK && lista.Puesta != null ? new formPuesta(lista.Puesta, toolPrincipal) : null;
         }
 
         private static int Coleccion

@@ -18,6 +18,7 @@ namespace Selrilia.Presentacion.Comunicacion
             this.gridIndividuos = new System.Windows.Forms.DataGridView();
             this.lblObservaciones = new System.Windows.Forms.Label();
             this.btnImprimir = new System.Windows.Forms.Button();
+            this.btnRemitir = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.gridIndividuos)).BeginInit();
             this.SuspendLayout();
             // 
@@ -52,11 +53,24 @@ namespace Selrilia.Presentacion.Comunicacion
             this.btnImprimir.UseVisualStyleBackColor = true;
             this.btnImprimir.Click += new System.EventHandler(this.btnImprimir_Click);
             // 
+            // btnRemitir
+            // 
+            this.btnRemitir.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnRemitir.Location = new System.Drawing.Point(652, 12);
+            this.btnRemitir.Name = "btnRemitir";
+            this.btnRemitir.Size = new System.Drawing.Size(120, 40);
+            this.btnRemitir.TabIndex = 3;
+            this.btnRemitir.Text = "Remitir";
+            this.btnRemitir.UseVisualStyleBackColor = true;
+            this.btnRemitir.Visible = false;
+            this.btnRemitir.Click += new System.EventHandler(this.btnRemitir_Click);
+            // 
             // formComunicacionIndividuos
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 402);
+            this.Controls.Add(this.btnRemitir);
             this.Controls.Add(this.btnImprimir);
             this.Controls.Add(this.lblObservaciones);
             this.Controls.Add(this.gridIndividuos);
@@ -70,5 +84,6 @@ namespace Selrilia.Presentacion.Comunicacion
         private System.Windows.Forms.DataGridView gridIndividuos;
         private System.Windows.Forms.Label lblObservaciones;
         private System.Windows.Forms.Button btnImprimir;
+        private System.Windows.Forms.Button btnRemitir;
     }
 }

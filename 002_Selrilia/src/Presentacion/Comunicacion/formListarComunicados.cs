@@ -30,7 +30,8 @@ namespace Selrilia.Presentacion.Comunicacion
                 filtroComunicado=new FiltroComunicado();
 
                 FiltroComunicado.VentanaFecha ventana = new FiltroComunicado.VentanaFecha();
-                ventana.Inicio = dtInicio.Value;
+                // From the start of the day, so the notices dated that day (at 0:00) are listed.
+                ventana.Inicio = dtInicio.Value.Date;
                 ventana.Fin = dtfin.Value;
                 filtroComunicado.BuscarFecha(ventana);
 

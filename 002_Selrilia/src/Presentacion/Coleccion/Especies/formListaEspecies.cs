@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Selrilia.Clases;
 using Selrilia.Negocio;
 
@@ -7,20 +6,12 @@ namespace Selrilia.Presentacion.Coleccion.Especies
     /// <summary>
     /// Lista las especies de la colección activa para elegir una.
     /// </summary>
-    public class formListaEspecies : Form
+    public class formListaEspecies : formElegir
     {
-        private ListBox lstEspecies = new ListBox { Dock = DockStyle.Fill, DisplayMember = "NombreCientifico" };
-
-        public formListaEspecies()
+        public formListaEspecies() : base("Especies")
         {
-            Text = "Especies";
-            StartPosition = FormStartPosition.CenterParent;
-            Button btnAceptar = new Button { Name = "btnAceptar", Text = "Aceptar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-            Button btnCancelar = new Button { Name = "btnCancelar", Text = "Cancelar", Dock = DockStyle.Bottom, DialogResult = DialogResult.Cancel };
-            Controls.AddRange(new Control[] { lstEspecies, btnAceptar, btnCancelar });
-            AcceptButton = btnAceptar;
-            CancelButton = btnCancelar;
-            lstEspecies.DataSource = new NegocioEspecies().Listar(null, UsuarioActivo.IDColeccionActiva.Value);
+            lstElementos.DisplayMember = "NombreCientifico";
+            lstElementos.DataSource = new NegocioEspecies().Listar(null, UsuarioActivo.IDColeccionActiva.Value);
         }
 
         /// <summary>
@@ -28,7 +19,7 @@ namespace Selrilia.Presentacion.Coleccion.Especies
         /// </summary>
         public Especie Especie
         {
-            get { return (Especie)lstEspecies.SelectedItem; }
+            get { return (Especie)lstElementos.SelectedItem; }
         }
     }
 }

@@ -50,13 +50,17 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
         }
         /// <summary>
         /// This is edit mode. The clutch is reloaded by ID, and modoEditar makes Guardar call
-        /// Editar. This constructor does not set menu.
+        /// Editar. Its eggs are already stored, so the chick of a hatched one is registered from here.
         /// </summary>
-        public formPuesta(Puesta puestaEdit)
+        public formPuesta(Puesta puestaEdit, ToolStrip menu)
         {
             InitializeComponent();
+            this.menu = menu;
             this.puesta = negocio_puestas.Obtener(puestaEdit.ID);
             modoEditar = true;
+            Button btnCria = new Button { Name = "btnCria", Text = "Alta de la cría", Location = new System.Drawing.Point(741, 519), Size = btnGuardar.Size, Anchor = btnGuardar.Anchor };
+            btnCria.Click += btnCria_Click;
+            Controls.Add(btnCria);
         }
         /// <summary>
         /// modoEditar stays false here, so Guardar goes through Nueva even though a clutch is
@@ -92,7 +96,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                 aviario = puesta.DatosRecinto;
                 txbAviario.Text = aviario.Nombre;
                 this.buscarEspecie();
-                buscado = this.generos.BuscarID(puesta.DatosEspecie.ID);
+                buscado = this.cmbGenero.FindStringExact(puesta.Genero);
                 if (buscado >= 0)
                 {
                     this.cmbGenero.SelectedIndex = buscado;
@@ -803,6 +807,23 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                 frmMensajeError error = new frmMensajeError("", "", ex);
                 error.ShowDialog();
             }
+        }
+
+        /// <summary>
+        /// The chick of the selected egg opens as a child of the main window. Only a stored egg with
+        /// a hatching date has one; otherwise a message says so.
+        /// </summary>
+        private void btnCria_Click(object sender, EventArgs e)
+        {
+            HuevoCompleto huevo = gridHuevos.CurrentRow == null ? null : listaHuevos[gridHuevos.CurrentRow.Index];
+            if (huevo == null || huevo.ID <= 0 || !huevo.FechaNacimiento.HasValue)
+            {
+                MessageBox.Show("El huevo elegido no ha eclosionado", "Sin eclosionar", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            formAltaIndividuo frm = new formAltaIndividuo(huevo, menu);
+            frm.MdiParent = MdiParent;
+            frm.Show();
         }
 
         private void gridHuevos_CellDoubleClick(object sender, DataGridViewCellEventArgs e)

@@ -207,9 +207,9 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                         }
                     }
 
-                    // The birth date comes from the egg's FechaBaja. If that is null, .Value
-                    // throws, and the catch at the end skips the rest of Load.
-                    dtFechNacimiento.Value = huevoOrigen.FechaBaja.Value;
+                    // The birth date is the egg's hatching date; the clutch screen opens this form
+                    // only for an egg that has one.
+                    dtFechNacimiento.Value = huevoOrigen.FechaNacimiento.Value;
 
                     if (huevoOrigen.DatosEspecie != null)
                     {
@@ -218,7 +218,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                             // The proposed ringing date is birth plus the species' DiasAnillado.
                             // For example, 10 May plus 12 days gives 22 May. It stays unchecked,
                             // so it is only a suggestion.
-                            dtFechaAnillado.Value = huevoOrigen.FechaBaja.Value.AddDays(huevoOrigen.DatosEspecie.DiasAnillado);
+                            dtFechaAnillado.Value = huevoOrigen.FechaNacimiento.Value.AddDays(huevoOrigen.DatosEspecie.DiasAnillado);
                             dtFechaAnillado.Checked = false;
                         }
                     }
