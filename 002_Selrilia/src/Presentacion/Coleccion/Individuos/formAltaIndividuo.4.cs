@@ -511,8 +511,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                         return;
                     }
                     individuo.RemitidoAnillado = true;
-                    individuo.FechaRemitidoAnillado = dtFechaRemiteMacado.Value;
                 }
+            }
+            // The date goes with the flag, also when it is picked after the box is ticked.
+            if (individuo.RemitidoAnillado && dtFechaRemiteMacado.Checked)
+            {
+                individuo.FechaRemitidoAnillado = dtFechaRemiteMacado.Value;
             }
         }
 
