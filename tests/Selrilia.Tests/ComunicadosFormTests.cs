@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Selrilia.Clases;
 using Selrilia.Datos;
@@ -49,7 +48,7 @@ namespace Selrilia.Tests
                 Assert.Equal(new[] { "marzo" }, filas());
                 Assert.Equal("Baja", grid.Rows[0].Cells[1].Value);
 
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Pantalla.DobleClic(grid, 0);
                 Assert.Equal("B-1", anilla);
 
                 Pantalla.Control<DateTimePicker>(f, "dtfin").Value = new DateTime(2021, 12, 31);
@@ -114,7 +113,7 @@ namespace Selrilia.Tests
                 // Comunicados/Comunicados lo lista al abrirse, con las fechas en hoy, y lo abre con su individuo.
                 var lista = Pantalla.Control<DataGridView>(Menus.Abrir(p, "Comunicados", "Comunicados"), "gridComuncaciones");
                 Assert.Equal("Nacimiento", lista.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(lista, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                Pantalla.DobleClic(lista, 0);
                 Assert.Equal("N-1", anilla);
                 Assert.Equal(new[] { "Remitir Nacimiento", "Visor", "Nacimiento " + DateTime.Today.ToShortDateString() }, p.Dialogos.Titulos);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Selrilia.Clases;
 using Selrilia.Clases.Filtros;
@@ -56,6 +57,12 @@ namespace Selrilia.Tests
         public static void Escribir(Form f, string caja, string texto)
         {
             Control<TextBox>(f, caja).Text = texto;
+        }
+
+        /// <summary>Doble clic en la primera celda de una fila de la rejilla.</summary>
+        public static void DobleClic(DataGridView grid, int fila)
+        {
+            typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, fila) });
         }
 
         public void Dispose()

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Selrilia.Clases;
 using Selrilia.Clases.Filtros;
@@ -161,7 +160,7 @@ namespace Selrilia.Tests
                 });
                 // El segundo huevo se marca eclosionado con doble clic y se guarda; su cría se da de alta con anilla.
                 grid.CurrentCell = grid.Rows[1].Cells[0];
-                typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
+                Pantalla.DobleClic(grid, 1);
                 Pantalla.Pulsar(f, "btnCria");
                 Form cria = p.Principal.ActiveMdiChild;
                 Pantalla.Escribir(cria, "txbAnilla", "C-1");

@@ -107,7 +107,7 @@ namespace Selrilia.Presentacion
             return new clsCriterioReport { Formula = "{@CriteriosNombreCriador}", valor = UsuarioActivo.NombreCompleto };
         }
 
-        private static List<clsCriterioReport> Criterios()
+        internal static List<clsCriterioReport> Criterios()
         {
             return new List<clsCriterioReport> { Criterio() };
         }

@@ -168,9 +168,7 @@ namespace Selrilia.Presentacion.Comunicacion
                     negocio_individuos.Editar(individuo, UsuarioActivo.IDColeccionActiva.Value);
                 }
                 Cargar();
-                List<clsCriterioReport> criterios = new List<clsCriterioReport>();
-                criterios.Add(new clsCriterioReport { Formula = "{@CriteriosNombreCriador}", valor = UsuarioActivo.NombreCompleto });
-                new frmVisorReport(elegidos, criterios, modo).ShowDialog();
+                new frmVisorReport(elegidos, formPrincipal.Criterios(), modo).ShowDialog();
             }
             catch (Exception ex)
             {
@@ -183,8 +181,7 @@ namespace Selrilia.Presentacion.Comunicacion
         {
             try
             {
-                List<clsCriterioReport> criterios = new List<clsCriterioReport>();
-                criterios.Add(new clsCriterioReport { Formula = "{@CriteriosNombreCriador}", valor = UsuarioActivo.NombreCompleto });
+                List<clsCriterioReport> criterios = formPrincipal.Criterios();
                 frmVisorReport visor;
                 if (comunicado.listaHuevos != null)
                     visor = new frmVisorReport(listaHuevos, criterios);
