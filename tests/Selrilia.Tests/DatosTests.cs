@@ -111,6 +111,18 @@ namespace Selrilia.Tests
         }
 
         [Fact]
+        public void EspecieSinNombreNoSeGuardaYLasOtrasSeLeen()
+        {
+            int col = Alta.Coleccion();
+            var e = Alta.Especie(col, "canaria");
+            using (var d = new DatosEspecies())
+            {
+                Assert.Throws<Excepciones.DatosExcepcion>(() => d.Guardar(new Especie { Nombre = "" }, col, e.IDGenero));
+                Assert.Equal("canaria", d.Listar(null, col).Single().Nombre);
+            }
+        }
+
+        [Fact]
         public void RecintoSeBuscaYSeElimina()
         {
             int col = Alta.Coleccion();

@@ -47,6 +47,20 @@ namespace Selrilia.Tests
             return f;
         }
 
+        /// <summary>
+        /// Elige el género Serinus en su diálogo, que carga sus especies en la ficha.
+        /// </summary>
+        private static void Genero(Pantalla p, Form f)
+        {
+            p.Dialogos.Responder(d =>
+            {
+                Pantalla.Escribir(d, "txbNuevo", "Serinus");
+                Pantalla.Pulsar(d, "btnAnadir");
+                Pantalla.Pulsar(d, "btnAceptar");
+            });
+            Pantalla.Pulsar(f, "btnGenero");
+        }
+
         private static void Pestana(Form f, int indice)
         {
             Pantalla.Control<TabControl>(f, "tabIndividuo").SelectedIndex = indice;
@@ -63,13 +77,7 @@ namespace Selrilia.Tests
                 var madre = Alta.Individuo(p.Coleccion, especie, recinto, "M-1", Individuo.ETipoSexo.Hembra);
                 new NegocioContactos().Guardar(new Contacto { Nombre = "Criadero Sur " + p.Coleccion, Ciudad = "Sevilla", IDPais = 1 });
                 var f = (formAltaIndividuo)p.Abrir("Individuos");
-                p.Dialogos.Responder(d =>
-                {
-                    Pantalla.Escribir(d, "txbNuevo", "Serinus");
-                    Pantalla.Pulsar(d, "btnAnadir");
-                    Pantalla.Pulsar(d, "btnAceptar");
-                });
-                Pantalla.Pulsar(f, "btnGenero");
+                Genero(p, f);
                 foreach (string boton in new[] { "btnAviario", "btnPadre", "btnMadre" })
                 {
                     p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
@@ -116,6 +124,35 @@ namespace Selrilia.Tests
                 Assert.Equal(leido.ID, negocio.Obtener(madre.ID).ListaEmparejamientos.Single().DatosPareja.ID);
                 filtro.BuscarAnillaExacta("A-101");
                 Assert.Empty(negocio.Obtener(negocio.Listar(filtro, p.Coleccion).Single().ID).ListaEmparejamientos);
+            }
+        }
+
+        [Fact]
+        public void ComunicadoDeMarcadoMarcadoEnUnIndividuoNuevoSeGuarda()
+        {
+            using (var p = new Pantalla())
+            {
+                Datos(p);
+                var f = (formAltaIndividuo)p.Abrir("Individuos");
+                Genero(p, f);
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                Pantalla.Pulsar(f, "btnAviario");
+                Pantalla.Escribir(f, "txbAnilla", "N-1");
+                Pantalla.Escribir(f, "txbNombreOrigen", "Criadero");
+                Pantalla.Control<ComboBox>(f, "cmbOrigPais").SelectedIndex = 0;
+                var marcado = Pantalla.Control<DateTimePicker>(f, "dtFechaRemiteMacado");
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.Yes);
+                marcado.Checked = true;
+                marcado.Value = new DateTime(2025, 6, 12);
+                p.Dialogos.Responder(d => d.DialogResult = DialogResult.No);
+                p.Pulsar("toolGuardar");
+                Assert.Equal(new[] { "Géneros", "Recintos", "Marcar Comunicación", "Alta de individuos" }, p.Dialogos.Titulos);
+
+                var filtro = new FiltroIndividuos();
+                filtro.BuscarAnillaExacta("N-1");
+                var leido = negocio.Obtener(negocio.Listar(filtro, p.Coleccion).Single().ID);
+                Assert.True(leido.RemitidoAnillado);
+                Assert.Equal(new DateTime(2025, 6, 12), leido.FechaRemitidoAnillado.Value.Date);
             }
         }
 
@@ -253,6 +290,7 @@ namespace Selrilia.Tests
                 var f = Abrir(p, macho, AMIndividuo.MODO_MODIFICACIÓN);
                 p.Dialogos.Responder(d =>
                 {
+                    Pantalla.Escribir(d, "txbObservaciones", "Pareja de prueba");
                     Pantalla.Pulsar(d, "btnAnadir");
                     Pantalla.Pulsar(d, "btnAceptar");
                 });
@@ -261,6 +299,20 @@ namespace Selrilia.Tests
                 p.Pulsar("toolGuardar");
                 Assert.Equal(macho.ID, negocio.Obtener(hembra.ID).ListaEmparejamientos.Single().DatosPareja.ID);
 
+                // La nota sigue en el diálogo abierto de nuevo y tras Aceptar y Guardar.
+                f = Abrir(p, hembra, AMIndividuo.MODO_MODIFICACIÓN);
+                string nota = null;
+                p.Dialogos.Responder(d =>
+                {
+                    nota = Pantalla.Control<TextBox>(d, "txbObservaciones").Text;
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Pantalla.Pulsar(f, "btnBuscarEmparejamiento");
+                p.Pulsar("toolGuardar");
+                Assert.Equal("Pareja de prueba", nota);
+                Assert.Equal("Pareja de prueba", negocio.Obtener(hembra.ID).ListaEmparejamientos.Single().Observaciones);
+                Assert.Equal("Pareja de prueba", negocio.Obtener(macho.ID).ListaEmparejamientos.Single().Observaciones);
+
                 f = Abrir(p, macho, AMIndividuo.MODO_MODIFICACIÓN);
                 p.Dialogos.Responder(d =>
                 {
@@ -268,7 +320,7 @@ namespace Selrilia.Tests
                     Pantalla.Pulsar(d, "btnAceptar");
                 });
                 Pantalla.Pulsar(f, "btnBuscarEmparejamiento");
-                Assert.Equal(new[] { "Emparejamientos", "Emparejamientos" }, p.Dialogos.Titulos);
+                Assert.Equal(new[] { "Emparejamientos", "Emparejamientos", "Emparejamientos" }, p.Dialogos.Titulos);
                 Assert.Empty(negocio.Obtener(macho.ID).ListaEmparejamientos);
                 Assert.Empty(negocio.Obtener(hembra.ID).ListaEmparejamientos);
             }

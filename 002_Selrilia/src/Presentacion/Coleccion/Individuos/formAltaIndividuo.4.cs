@@ -489,6 +489,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
 
         private void dtFechaRemiteMacado_ValueChanged(object sender, EventArgs e)
         {
+            if (individuo == null) individuo = new IndividuoCompleto();
             // Comparing the stored flag with the checkbox is what stops re-entry: resetting
             // Checked below raises ValueChanged again, but by then both agree, so the second call
             // does nothing and the question is not asked twice.
@@ -522,6 +523,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
 
         private void dtRemiteAltaExterno_ValueChanged(object sender, EventArgs e)
         {
+            if (individuo == null) individuo = new IndividuoCompleto();
             // Same guard as the marking flag: after the user says No and Checked is put back, the
             // re-raised event finds flag and checkbox equal and returns without asking again.
             if (individuo.RemitidoAltaExterno != dtRemiteAltaExterno.Checked)

@@ -415,6 +415,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     emp.DatosPareja.Texto = est.DatosPareja.Texto;
                     emp.FechaFin = est.FechaFin;
                     emp.FechaInicio = est.FechaInicio;
+                    emp.Observaciones = est.Observaciones;
                     lista.Add(emp);
                 }
                 formEmparejamiento frm = new formEmparejamiento(lista, sexo, especie, aviario,(individuo).ID);
