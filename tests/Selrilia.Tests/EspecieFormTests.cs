@@ -44,6 +44,21 @@ namespace Selrilia.Tests
             Barra.Items[boton].PerformClick();
         }
 
+        /// <summary>
+        /// Abre con el botón de la ficha su diálogo de lista y añade en él una entrada con el texto
+        /// escrito en la caja, antes de Aceptar.
+        /// </summary>
+        public void Anadir(Form f, string boton, string caja, string texto)
+        {
+            Dialogos.Responder(d =>
+            {
+                Escribir(d, caja, texto);
+                Pulsar(d, "btnAnadir");
+                Pulsar(d, "btnAceptar");
+            });
+            Pulsar(f, boton);
+        }
+
         public static T Control<T>(Form f, string nombre) where T : Control
         {
             return (T)f.Controls.Find(nombre, true).Single();
@@ -141,13 +156,7 @@ namespace Selrilia.Tests
                 // Sin género no se guarda y la ventana sigue abierta; el icono del error (16 px) cabe antes del botón.
                 Assert.False(f.Guardar());
                 Assert.True(Pantalla.Control<TextBox>(f, "txbGenero").Right + 16 <= Pantalla.Control<Button>(f, "btnBuscaGenero").Left);
-                p.Dialogos.Responder(g =>
-                {
-                    Pantalla.Escribir(g, "txbNuevo", "Serinus");
-                    Pantalla.Pulsar(g, "btnAnadir");
-                    Pantalla.Pulsar(g, "btnAceptar");
-                });
-                Pantalla.Pulsar(f, "btnBuscaGenero");
+                p.Anadir(f, "btnBuscaGenero", "txbNuevo", "Serinus");
                 p.Pulsar("toolGuardar");
                 Assert.True(f.IsDisposed);
                 // Sin ventanas abiertas, la barra no tiene botones.

@@ -47,20 +47,6 @@ namespace Selrilia.Tests
             return f;
         }
 
-        /// <summary>
-        /// Elige el género Serinus en su diálogo, que carga sus especies en la ficha.
-        /// </summary>
-        private static void Genero(Pantalla p, Form f)
-        {
-            p.Dialogos.Responder(d =>
-            {
-                Pantalla.Escribir(d, "txbNuevo", "Serinus");
-                Pantalla.Pulsar(d, "btnAnadir");
-                Pantalla.Pulsar(d, "btnAceptar");
-            });
-            Pantalla.Pulsar(f, "btnGenero");
-        }
-
         private static void Pestana(Form f, int indice)
         {
             Pantalla.Control<TabControl>(f, "tabIndividuo").SelectedIndex = indice;
@@ -77,7 +63,7 @@ namespace Selrilia.Tests
                 var madre = Alta.Individuo(p.Coleccion, especie, recinto, "M-1", Individuo.ETipoSexo.Hembra);
                 new NegocioContactos().Guardar(new Contacto { Nombre = "Criadero Sur " + p.Coleccion, Ciudad = "Sevilla", IDPais = 1 });
                 var f = (formAltaIndividuo)p.Abrir("Individuos");
-                Genero(p, f);
+                p.Anadir(f, "btnGenero", "txbNuevo", "Serinus");
                 foreach (string boton in new[] { "btnAviario", "btnPadre", "btnMadre" })
                 {
                     p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
@@ -134,7 +120,7 @@ namespace Selrilia.Tests
             {
                 Datos(p);
                 var f = (formAltaIndividuo)p.Abrir("Individuos");
-                Genero(p, f);
+                p.Anadir(f, "btnGenero", "txbNuevo", "Serinus");
                 p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
                 Pantalla.Pulsar(f, "btnAviario");
                 Pantalla.Escribir(f, "txbAnilla", "N-1");
@@ -205,13 +191,7 @@ namespace Selrilia.Tests
                 Datos(p);
                 var ind = Ave(p, "S-1", Individuo.ETipoSexo.Macho);
                 var f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
-                p.Dialogos.Responder(d =>
-                {
-                    Pantalla.Escribir(d, "txbObservaciones", "Recién llegado");
-                    Pantalla.Pulsar(d, "btnAnadir");
-                    Pantalla.Pulsar(d, "btnAceptar");
-                });
-                Pantalla.Pulsar(f, "btnCuarentena");
+                p.Anadir(f, "btnCuarentena", "txbObservaciones", "Recién llegado");
                 Pestana(f, 3);
                 p.Dialogos.Responder(d =>
                 {
@@ -288,13 +268,7 @@ namespace Selrilia.Tests
                 var macho = Ave(p, "X-1", Individuo.ETipoSexo.Macho);
                 var hembra = Ave(p, "X-2", Individuo.ETipoSexo.Hembra);
                 var f = Abrir(p, macho, AMIndividuo.MODO_MODIFICACIÓN);
-                p.Dialogos.Responder(d =>
-                {
-                    Pantalla.Escribir(d, "txbObservaciones", "Pareja de prueba");
-                    Pantalla.Pulsar(d, "btnAnadir");
-                    Pantalla.Pulsar(d, "btnAceptar");
-                });
-                Pantalla.Pulsar(f, "btnBuscarEmparejamiento");
+                p.Anadir(f, "btnBuscarEmparejamiento", "txbObservaciones", "Pareja de prueba");
                 Assert.Equal("X-2", Pantalla.Control<TextBox>(f, "txbEmparejamiento").Text);
                 p.Pulsar("toolGuardar");
                 Assert.Equal(macho.ID, negocio.Obtener(hembra.ID).ListaEmparejamientos.Single().DatosPareja.ID);
