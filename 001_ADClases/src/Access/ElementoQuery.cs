@@ -1113,11 +1113,10 @@ namespace AD.Clases.Access
             this.Operador = ECaracter.IGUAL;
             if (_valor.HasValue)
             {
-                // The date is passed as text in day/month/year order with a 24-hour time, while
-                // the declared type is DateTime. Turning that text into a date is left to the
-                // provider and the culture it uses.
+                // The date is passed as a DateTime value cut to whole seconds, matching the
+                // declared type, so no culture is involved in reading it.
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.Value.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                    _valor.Value.AddTicks(-(_valor.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1162,10 +1161,10 @@ namespace AD.Clases.Access
                 DbParametro pf;
                 if (_elemento.HasValue)
                 {
-                    // List items are formatted the same way as single dates: text "dd/MM/yyyy
-                    // HH:mm:ss" with type DateTime.
+                    // List items are sent the same way as single dates: a DateTime cut to whole
+                    // seconds with type DateTime.
                     pf = new DbParametro(_nombre.Replace(".", ""),
-                        _elemento.Value.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                        _elemento.Value.AddTicks(-(_elemento.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                         ParameterDirection.Input);
                     pf.IsNullable = false;
                 }
@@ -1191,8 +1190,8 @@ namespace AD.Clases.Access
         public ElementoQuery(string _nombre, bool _not, DateTime?[] _valores,
             bool _esFechaHora)
         {
-            // The _esFechaHora argument is never read in this constructor. Every item is formatted
-            // as date and time, exactly as in the overload without the flag.
+            // With _esFechaHora every item is sent as date and time, exactly as in the
+            // overload without the flag. Without it, each item is sent as a DateTime typed Date.
             if (string.IsNullOrEmpty(_nombre))
                 throw new Excepciones.ElementosExcepcion(
                     "El Nombre del elemento está a NULL o vacío (ElementoQuery).");
@@ -1211,10 +1210,16 @@ namespace AD.Clases.Access
             foreach (DateTime? _elemento in _valores)
             {
                 DbParametro pf;
-                if (_elemento.HasValue)
+                if (_elemento.HasValue && !_esFechaHora)
+                {
+                    pf = new DbParametro(_nombre.Replace(".", ""), _elemento.Value,
+                        DbType.Date, ParameterDirection.Input);
+                    pf.IsNullable = false;
+                }
+                else if (_elemento.HasValue)
                 {
                     pf = new DbParametro(_nombre.Replace(".", ""),
-                        _elemento.Value.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                        _elemento.Value.AddTicks(-(_elemento.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                         ParameterDirection.Input);
                     pf.IsNullable = false;
                 }
@@ -1247,7 +1252,7 @@ namespace AD.Clases.Access
             if (_valor.HasValue)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.Value.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                    _valor.Value.AddTicks(-(_valor.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1283,7 +1288,7 @@ namespace AD.Clases.Access
             if (_valor.HasValue)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.Value.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                    _valor.Value.AddTicks(-(_valor.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1311,19 +1316,18 @@ namespace AD.Clases.Access
             this.Nombre = _nombre;
             this.Operador = ECaracter.IGUAL;
 
-            // When true, the value keeps its time and is sent as text. When false, it is sent as a
+            // When true, the value keeps its time to the second. When false, it is sent as a
             // DateTime typed DbType.Date.
             if (_esFechaHora)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                    _valor.AddTicks(-(_valor.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
             else
             {
-                // The DateTime itself is passed here, not a formatted string, so the provider
-                // receives a date value.
+                // The DateTime itself is passed here, so the provider receives a date value.
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""), _valor,
                     DbType.Date,
                     ParameterDirection.Input);
@@ -1388,17 +1392,17 @@ namespace AD.Clases.Access
                     "El Nombre del elemento está a NULL o vacío (ElementoQuery).");
             this.Nombre = _nombre;
 
-            // With the date-time flag, both ends are sent as text formatted "dd/MM/yyyy HH:mm:ss"
-            // and typed DateTime. Without it, both are sent as DateTime values typed Date.
+            // With the date-time flag, both ends are sent cut to whole seconds and typed DateTime.
+            // Without it, both are sent as DateTime values typed Date.
             if (_esFechaHora)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _fechaInicio.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                    _fechaInicio.AddTicks(-(_fechaInicio.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
 
                 this.ParametroFin = new DbParametro(_nombre.Replace(".", "") + "_fin",
-                    _fechaFin.ToString("dd/MM/yyyy HH:mm:ss"), DbType.DateTime,
+                    _fechaFin.AddTicks(-(_fechaFin.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
                     ParameterDirection.Input);
                 this.ParametroFin.IsNullable = false;
             }
