@@ -79,6 +79,10 @@ namespace AD.Clases.Comun
         /// </summary>
         private int CompararAsc(object xValor, object yValor)
         {
+            if (xValor == null)
+                return yValor == null ? 0 : -1;
+            if (yValor == null)
+                return 1;
             if (xValor is IComparable)
             {
                 // Only x decides this path, so y must be a type that x's CompareTo accepts.
