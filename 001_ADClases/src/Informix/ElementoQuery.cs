@@ -866,12 +866,13 @@ namespace AD.Clases.Informix{
 
                             // A null value (from a null argument, or an empty or null string) is
                             // written as a null test rather than bound as a parameter. IGUAL
-                            // becomes " is null", so a field "edad" gives "edad is null". Any
-                            // other operator is written as given in front of " null". No "?" is
-                            // emitted in this branch.
+                            // becomes " is null", so a field "edad" gives "edad is null". A
+                            // not-equal operator becomes " is not null". Any other operator is
+                            // written as given in front of " null". No "?" is emitted in this branch.
                             if (Parametro.Value == DBNull.Value)
                             {
-                                Resultado += (Operador == ECaracter.IGUAL ?" is" : Operador) + " null";
+                                String op = (Operador ?? String.Empty).Trim();
+                                Resultado += (Operador == ECaracter.IGUAL ?" is" : (op == "!=" || op == "<>") ? " is not" : Operador) + " null";
                             }
                             else
                             {
