@@ -397,10 +397,10 @@ namespace AD.Clases.LOPD
             strInfoRegistro += RegistroBDD.Registros + "|";
             strInfoRegistro += RegistroBDD.Resultado + "|";
             strInfoRegistro += RegistroBDD.Sentencia + "|";
-            // An empty ParametrosSentencia drops both the field and its separator, so such lines
-            // have one field fewer than the layout above.
+            // An empty ParametrosSentencia is written as an empty field with its separator, so such
+            // lines keep the layout above.
             strInfoRegistro +=
-                (string.IsNullOrEmpty(RegistroBDD.ParametrosSentencia) ? string.Empty : RegistroBDD.ParametrosSentencia + "|");
+                (string.IsNullOrEmpty(RegistroBDD.ParametrosSentencia) ? string.Empty : RegistroBDD.ParametrosSentencia) + "|";
             // The error fields are written even when there is no error; null values become empty
             // text.
             strInfoRegistro +=
