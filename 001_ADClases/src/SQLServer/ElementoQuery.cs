@@ -1172,8 +1172,6 @@ namespace AD.Clases.SQLServer
                             else
                                 elementoWhere = Funcion + ECaracter.PAR_OPEN + Nombre + ECaracter.PAR_CLOSE;
                             /* nombre de la columna */
-                            if ((!String.IsNullOrEmpty(Alias)))
-                                elementoWhere += ECaracter.AS + Alias;
                             /* el operador */
                             if (Parametro.Value != DBNull.Value)
                             {
