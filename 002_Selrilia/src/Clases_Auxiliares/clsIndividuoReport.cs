@@ -187,14 +187,14 @@ namespace Selrilia.Clases_Auxiliares
         /// <summary>
         /// Returns -2 when there is no egg or the egg ID is not positive, which sets it apart from
         /// the -1 default used by idPuesta and NHuevo. A positive egg ID with a null DatosPuesta
-        /// throws here.
+        /// also gives -2.
         /// </summary>
         public int Puesta
         {
             get
             {
                 int puesta = - 2;
-                if (huevoComp!=null && huevoComp.ID> 0)
+                if (huevoComp!=null && huevoComp.ID> 0 && huevoComp.DatosPuesta != null)
                     puesta = huevoComp.DatosPuesta.ID;
                 return puesta;
             }
