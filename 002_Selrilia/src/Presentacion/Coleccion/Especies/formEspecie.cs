@@ -314,6 +314,11 @@ namespace Selrilia.Presentacion.Coleccion.Especies
                     this.especie.OtraProteccion = true;
                     this.especie.OtraProteccionTexto = this.txbOtraProteccion.Text;
                 }
+                else
+                {
+                    this.especie.OtraProteccion = false;
+                    this.especie.OtraProteccionTexto = string.Empty;
+                }
                 
                 //Los errores primero
                 float flotante = 0f;
