@@ -80,10 +80,17 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
         {
             try
             {
+                List<int> indices = new List<int>();
                 for (int i = 0; i < gridEnfermedades.SelectedRows.Count; i++)
                 {
-                    negocio_individuos.EliminarEnfermedad(individuo.ListaEnfermedades[gridEnfermedades.SelectedRows[i].Index].ID);
-                    individuo.ListaEnfermedades.RemoveAt(gridEnfermedades.SelectedRows[i].Index);
+                    indices.Add(gridEnfermedades.SelectedRows[i].Index);
+                }
+                indices.Sort();
+                indices.Reverse();
+                foreach (int ind in indices)
+                {
+                    negocio_individuos.EliminarEnfermedad(individuo.ListaEnfermedades[ind].ID);
+                    individuo.ListaEnfermedades.RemoveAt(ind);
                 }
             }
             catch (Exception ex)
@@ -120,6 +127,8 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
 
                     // Rows are removed only after the loop, so every lookup inside the loop still
                     // finds the item at the grid row's index.
+                    index.Sort();
+                    index.Reverse();
                     foreach (int i in index)
                     {
                         individuo.ListaDocumentos.RemoveAt(i);
@@ -361,7 +370,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
         {
             if (this.individuo != null && this.individuo.ID > 0) //solo permitimos guardar las fotos si ya existe el individuo en la bbdd para no complicar la cosa
             {
+                Image fotoAnterior = this.pictureFoto.Image;
                 this.pictureFoto.Image = null;
+                if (fotoAnterior != null)
+                {
+                    fotoAnterior.Dispose();
+                }
                
                 //seleccionamos el fichero
                 OpenFileDialog ficheroFoto = new OpenFileDialog();                
@@ -480,6 +494,12 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
         /// </summary>
         private void btnQuitarFoto_Click(object sender, EventArgs e)
         {
+            Image fotoActual = this.pictureFoto.Image;
+            this.pictureFoto.Image = null;
+            if (fotoActual != null)
+            {
+                fotoActual.Dispose();
+            }
             Util.eliminarFoto(this.individuo.ID);
             this.pictureFoto.Image = null;
             this.btnQuitarFoto.Visible = false;
