@@ -244,7 +244,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
 
                             dtFechAlta.Value = huevoOrigen.DatosOrigen.FechaEntrada.Value;
 
-                            int pos = listaPaisesDestino.BuscarID(huevoOrigen.DatosOrigen.ID);
+                            int pos = listaPaisesOrigen.BuscarID(huevoOrigen.DatosOrigen.DatosPais.ID);
                             cmbOrigPais.SelectedIndex = pos;
                         }
                     }
