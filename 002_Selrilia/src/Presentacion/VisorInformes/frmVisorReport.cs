@@ -388,13 +388,13 @@ namespace Selrilia.Presentacion.VisorInformes
                 foreach (CrystalDecisions.CrystalReports.Engine.FormulaFieldDefinition campoFormula in objInforme.DataDefinition.FormulaFields)
                 {
 
-                    if (campoFormula.FormulaName == "@CriteriosCitesCriador")
+                    if (campoFormula.FormulaName == "{@CriteriosCitesCriador}")
                     {
-                        campoFormula.Text = UsuarioActivo.Cites;
+                        campoFormula.Text = "'" + UsuarioActivo.Cites + "'";
                     }
-                    else if (campoFormula.FormulaName == "@CriteriosNombreCriador")
+                    else if (campoFormula.FormulaName == "{@CriteriosNombreCriador}")
                     {
-                        campoFormula.Text = UsuarioActivo.NombreCompleto;
+                        campoFormula.Text = "'" + UsuarioActivo.NombreCompleto + "'";
                     }
                 }
 
