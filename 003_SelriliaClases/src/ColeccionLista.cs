@@ -28,6 +28,7 @@ namespace Selrilia.Clases
                 // Sorting in place raises no ListChanged event.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else
