@@ -25,9 +25,10 @@ namespace Selrilia.Clases
             if (items != null)
             {
                 var PropertyComparer = new Comparador<EmparejamientoDatos>(_pdDescriptor, _lsdDireccion);
-                // In-place sort with no ListChanged notification.
+                // In-place sort followed by a Reset ListChanged notification.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else
