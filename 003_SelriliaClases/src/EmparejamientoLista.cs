@@ -31,6 +31,7 @@ namespace Selrilia.Clases
 
                 lstDatos.Sort( sd );
                 bolOrdenado = true;
+                OnListChanged( new ListChangedEventArgs( ListChangedType.Reset, -1 ) );
             }
             else
             {
