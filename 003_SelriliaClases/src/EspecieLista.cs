@@ -24,6 +24,7 @@ namespace Selrilia.Clases
                 Comparador<Especie> compara = new Comparador<Especie>(_pdDescriptor, _lsdDireccion);
                 elementos.Sort(compara);
                 bolOrdenado = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
             else
             {
