@@ -30,6 +30,7 @@ namespace Selrilia.Clases
 
                 lstDatos.Sort( sd );
                 bolOrdenado = true;
+                OnListChanged( new ListChangedEventArgs( ListChangedType.Reset, -1 ) );
             }
             else
             {
@@ -87,7 +88,7 @@ namespace Selrilia.Clases
         {
             // Busca el objeto del tipo 
             PropertyDescriptor pdFechaPuesta = TypeDescriptor.GetProperties(typeof(Huevo))["FechaPuesta"];
-            // The sort is applied directly, so bound screens are not told that the order changed.
+            // The sort is applied directly; bound screens are told through a list reset.
             ApplySortCore(pdFechaPuesta, ListSortDirection.Ascending);
         }
 
