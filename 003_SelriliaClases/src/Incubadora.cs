@@ -23,6 +23,7 @@ namespace Selrilia.Clases
                 Comparador<Incubadora> compara = new Comparador<Incubadora>(_pdDescriptor, _lsdDireccion);
                 elementos.Sort(compara);
                 bolOrdenado = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
             else
             {
