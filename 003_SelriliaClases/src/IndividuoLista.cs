@@ -54,6 +54,7 @@ namespace Selrilia.Clases
                 // swap places.
                 lstDatos.Sort( sd );
                 bolOrdenado = true;
+                ResetBindings();
             }
             else
             {
@@ -145,8 +146,8 @@ namespace Selrilia.Clases
             // Busca el objeto del tipo 
             PropertyDescriptor pdMarcado = TypeDescriptor.GetProperties(typeof(Individuo))["FechaAnillamiento"];
 
-            // The sort is applied directly, so no list-change notification is raised from this
-            // call.
+            // The sort is applied directly, and a reset notification is raised once the items
+            // are reordered.
             ApplySortCore(pdMarcado, ListSortDirection.Ascending);
         }
 
