@@ -62,7 +62,7 @@ namespace Selrilia.Clases
         // Sobreescribimos el Método para obtener la clave hash del objeto
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return this.ID.GetHashCode();
         }
 
         //Propiedad criterio
