@@ -53,6 +53,7 @@ namespace Selrilia.Clases
 
                 lsaItems.Sort(ComparadorDeItem);
                 bolOrdenado = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
             else
             {
@@ -136,12 +137,14 @@ namespace Selrilia.Clases
                 case "Texto":
                     String strPropiedad;
                     String strClave;
+                    Int32 intIndice = -1;
 
 
                     foreach (Item itPrueba in this)
                     {
+                        intIndice++;
                         //Obtenemos el valor de la propiedad
-                        strPropiedad = _prop.GetValue(itPrueba).ToString();
+                        strPropiedad = Convert.ToString(_prop.GetValue(itPrueba));
 
 
                         //Convertimos a string la clave
@@ -151,7 +154,7 @@ namespace Selrilia.Clases
                         if (ComparadorConfiguraciones.Compare(strPropiedad, strClave, OpcionesComparacion) == 0)
                         {
                             //key found! 
-                            return IndexOf(itPrueba);
+                            return intIndice;
                         }
                     }
                     break;
