@@ -64,9 +64,9 @@ namespace Selrilia.Clases
 
         public override int GetHashCode()
         {
-            // The hash is reference-based while equality is by ID, so hash-based collections will
-            // not treat equal IDs as the same key.
-            return base.GetHashCode();
+            // The hash is derived from ID, matching equality, so hash-based collections
+            // treat equal IDs as the same key.
+            return ID.GetHashCode();
         }
     }
 }
