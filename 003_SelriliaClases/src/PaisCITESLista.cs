@@ -26,9 +26,10 @@ namespace Selrilia.Clases
             if (items != null)
             {
                 var PropertyComparer = new Comparador<PaisCITES>(_pdDescriptor, _lsdDireccion);
-                // In place, with no ListChanged event.
+                // In place, followed by a Reset ListChanged event.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else
