@@ -64,9 +64,8 @@ namespace Selrilia.Clases
 
         public override int GetHashCode()
         {
-            // The reference-based hash does not agree with ID equality, so equal items can hash
-            // differently.
-            return base.GetHashCode();
+            // The hash is based on ID, in agreement with ID equality.
+            return ID.GetHashCode();
         }
     }
 }
