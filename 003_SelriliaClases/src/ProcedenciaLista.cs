@@ -26,9 +26,10 @@ namespace Selrilia.Clases
             if (items != null)
             {
                 var PropertyComparer = new Comparador<Procedencia>(_pdDescriptor, _lsdDireccion);
-                // The in-place sort raises no ListChanged event.
+                // The in-place sort raises no ListChanged event, so a reset is raised after it.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else
