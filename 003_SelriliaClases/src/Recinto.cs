@@ -43,7 +43,7 @@ namespace Selrilia.Clases
         /// <summary>
         /// Returns the index of the first match, or -1. ID compares integers and needs an Int32
         /// key. Other properties compare strings with invariant culture, ignoring case and accents,
-        /// so "Nido" matches "nido". A null property value throws.
+        /// so "Nido" matches "nido". Items with a null property value are skipped.
         /// </summary>
         protected override int FindCore(PropertyDescriptor _prop, Object _key)
         {
@@ -68,7 +68,12 @@ namespace Selrilia.Clases
             {
                 foreach (Recinto elemento in this)
                 {
-                    String propiedad = _prop.GetValue(elemento).ToString();
+                    Object valor = _prop.GetValue(elemento);
+                    if (valor == null)
+                    {
+                        continue;
+                    }
+                    String propiedad = valor.ToString();
                     String key = _key.ToString();
 
                     if (myComparer.Compare(propiedad, key, myOptions) == 0)
