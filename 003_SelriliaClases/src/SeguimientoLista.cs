@@ -30,6 +30,7 @@ namespace Selrilia.Clases
 
                 lstDatos.Sort( sd );
                 bolOrdenado = true;
+                OnListChanged( new ListChangedEventArgs( ListChangedType.Reset, -1 ) );
             }
             else
             {
@@ -124,7 +125,7 @@ namespace Selrilia.Clases
 
         /// <summary>
         /// True gives oldest first and false gives newest first. The sort is applied directly,
-        /// without notifying bound screens.
+        /// and bound screens are notified of the new order.
         /// </summary>
         public void OrdenarPorFecha( Boolean _esAsc )
         {
