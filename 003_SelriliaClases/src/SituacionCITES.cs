@@ -64,8 +64,8 @@ namespace Selrilia.Clases
 
         public override int GetHashCode()
         {
-            // The hash follows object identity, not ID, so it disagrees with Equals.
-            return base.GetHashCode();
+            // The hash follows ID, so it agrees with Equals.
+            return ID.GetHashCode();
         }
     }
 }
