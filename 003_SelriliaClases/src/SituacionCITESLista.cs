@@ -27,9 +27,10 @@ namespace Selrilia.Clases
             if (items != null)
             {
                 var PropertyComparer = new Comparador<SituacionCITES>(_pdDescriptor, _lsdDireccion);
-                // No ListChanged event is raised.
+                // A reset ListChanged event is raised afterwards.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else
@@ -75,14 +76,16 @@ namespace Selrilia.Clases
                 case "Texto":
                     {
                         string strEncontrado;
-                        foreach (SituacionCITES item in this)
+                        for (int intIndice = 0; intIndice < this.Count; intIndice++)
                         {
-                            // A null Texto or a null key throws NullReferenceException here.
+                            SituacionCITES item = this[intIndice];
+                            // A null key throws NullReferenceException here; items with a null Texto are skipped.
+                            if (_prop.GetValue(item) == null) continue;
                             strEncontrado = _prop.GetValue(item).ToString();
                             // The first item whose text compares equal is returned.
                             if (cmp.Compare(strEncontrado, _key.ToString(), cmpop) == 0)
                             {
-                                return this.IndexOf(item);
+                                return intIndice;
                             }
                         }
                     } break;
