@@ -25,9 +25,10 @@ namespace Selrilia.Clases
             if (items != null)
             {
                 var PropertyComparer = new Comparador<Usuario>(_pdDescriptor, _lsdDireccion);
-                // Sorted in place without notifying bound controls.
+                // Sorted in place, then bound controls are told to refresh.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                this.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else
