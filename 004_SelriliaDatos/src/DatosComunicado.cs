@@ -226,7 +226,7 @@ namespace Selrilia.Datos
                     // The new ID is read back as the largest ID in Comunicados right after the
                     // insert, so this step relies on that insert having produced the highest ID in
                     // the table.
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Comunicados", _listaCampos, null));
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Comunicados", _listaCampos, null));
                     // Bird or egg links are written only when the notice is new, and only once its
                     // ID is known. On update, the existing link rows are left as they are.
                     GuardarIndividuos(_datos);
