@@ -167,7 +167,7 @@ namespace Selrilia.Datos
                         // InvalidOperationException.
                         if (_filtros.ConIdentificador.Value)
                         {
-                            listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery("Identificador", " != ", (string)null)));
+                            listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery("Identificador", " IS NOT ", (string)null)));
                         }
                         else
                         {
