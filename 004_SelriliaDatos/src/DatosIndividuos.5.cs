@@ -169,7 +169,7 @@ namespace Selrilia.Datos
                     // The new row's ID is read back as the highest ID in Individuos and written
                     // into _datos. The link rows below and the caller both use it.
                     elementos.Add(new ElementoQuery("MAX(ID)"));
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Individuos", elementos, null));
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Individuos", elementos, null));
                 }
                 else
                 {
