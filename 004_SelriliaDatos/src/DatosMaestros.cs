@@ -68,6 +68,7 @@ namespace Selrilia.Datos
                 // The typed getters throw on a NULL column value, so a row with NULL Texto, Orden
                 // or Editable fails the whole listing with InvalidCastException, which is wrapped
                 // in a DatosExcepcion.
+                using (_lectorDatos)
                 while(_lectorDatos.Read())
                 {
                     // GetOrdinal throws IndexOutOfRangeException when a column is missing. That
@@ -80,8 +81,8 @@ namespace Selrilia.Datos
                         _lectorDatos.GetBoolean(_lectorDatos.GetOrdinal("Editable"))));
                 }
 
-                // The reader is closed only on the success path; when a row throws, the catch
-                // blocks rethrow without closing it.
+                // The reader is disposed on every path, so a row that throws does not leave it
+                // open when the catch blocks rethrow.
                 _lectorDatos.Close();
 
                 return _resultado;
@@ -129,6 +130,7 @@ namespace Selrilia.Datos
 
                 PaisCITESLista _resultado = new PaisCITESLista();
 
+                using (_lectorDatos)
                 while (_lectorDatos.Read())
                 {
                     _resultado.Add(new PaisCITES(
@@ -180,6 +182,7 @@ namespace Selrilia.Datos
 
                 ProcedenciaLista _resultado = new ProcedenciaLista();
 
+                using (_lectorDatos)
                 while (_lectorDatos.Read())
                 {
                     Selrilia.Clases.Procedencia _procedencia = new Procedencia();
@@ -233,6 +236,7 @@ namespace Selrilia.Datos
 
                 SituacionCITESLista _resultado = new SituacionCITESLista();
 
+                using (_lectorDatos)
                 while (_lectorDatos.Read())
                 {
                     _resultado.Add(new SituacionCITES(
