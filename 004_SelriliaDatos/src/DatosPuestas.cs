@@ -393,6 +393,7 @@ namespace Selrilia.Datos
                 Obtener (_ID);
                 try
                 {
+                    ConnBDD.ComenzarTransaccion();
                     filtros = new List<FiltroQueryBase>();
                     filtros.Add(new FiltroQuery("", new ElementoQuery("IDPuesta", _ID)));
                     // The collection link rows are deleted before the clutch row. This order means
@@ -402,6 +403,7 @@ namespace Selrilia.Datos
                     filtros = new List<FiltroQueryBase>();
                     filtros.Add(new FiltroQuery("", new ElementoQuery("ID", _ID)));
                     ConnBDD.Delete("Puestas",filtros);
+                    ConnBDD.ConfirmarTransaccion();
                 }
                 catch (BDExcepcion Ex)
                 {
@@ -886,6 +888,8 @@ namespace Selrilia.Datos
                     ConnBDD.Delete("HuevosOrigen", filtros);
                     ConnBDD.Delete("HuevosDestino", filtros);
                     ConnBDD.Delete("ColeccionesHuevos", filtros);
+                    ConnBDD.Delete("HuevosMadres", filtros);
+                    ConnBDD.Delete("HuevosPadres", filtros);
 
                     filtros = new List<FiltroQueryBase>();
                     filtros.Add(new FiltroQuery("", new ElementoQuery("ID", _ID)));
@@ -1282,10 +1286,10 @@ namespace Selrilia.Datos
                     elementos.Add(new ElementoQuery("FechaNacimiento", _datos.FechaNacimiento));
                     elementos.Add(new ElementoQuery("FechaBaja", _datos.FechaBaja));
                     elementos.Add(new ElementoQuery("FechaRemiteBaja", _datos.FechaRemiteBaja));
-                    // This method writes the RemiteBaja and RemitePuesta columns.
-                    // GuardarHuevoCompleto instead writes RemitidoBaja and RemitidoPuesta, taking
-                    // them from RemiteBaja and remitidoPuesta.
-                    elementos.Add(new ElementoQuery("RemiteBaja", _datos.RemiteBaja));
+                    // This method writes the RemitidoBaja and RemitePuesta columns.
+                    // GuardarHuevoCompleto instead writes RemitidoPuesta, taking it from
+                    // remitidoPuesta.
+                    elementos.Add(new ElementoQuery("RemitidoBaja", _datos.RemiteBaja));
                     elementos.Add(new ElementoQuery("FechaRemitePuesta", _datos.FechaRemitePuesta));
                     elementos.Add(new ElementoQuery("RemitePuesta", _datos.RemitePuesta));
                     elementos.Add(new ElementoQuery("Observaciones", _datos.Observaciones));
@@ -1428,7 +1432,8 @@ namespace Selrilia.Datos
                     elementos.Add(new ElementoQuery("FechaBaja", _datos.FechaBaja));
                     elementos.Add(new ElementoQuery("FechaRemiteBaja", _datos.FechaRemiteBaja));
                     // This stores RemiteBaja into the RemitidoBaja column, and remitidoPuesta into
-                    // the RemitidoPuesta column. GuardarHuevo writes to differently named columns.
+                    // the RemitidoPuesta column. GuardarHuevo writes RemitePuesta instead of
+                    // RemitidoPuesta.
                     elementos.Add(new ElementoQuery("RemitidoBaja", _datos.RemiteBaja));
                     elementos.Add(new ElementoQuery("FechaRemitePuesta", _datos.FechaRemitePuesta));
                     elementos.Add(new ElementoQuery("RemitidoPuesta", _datos.remitidoPuesta));
