@@ -242,9 +242,8 @@ namespace Selrilia.Datos
                     elementos.Add(new ElementoQuery("MAX(ID)"));
                     // The new ID is read back as the highest ID in the table rather than from the
                     // insert itself, so it is only the row just written while no other insert
-                    // lands in between; Convert.ToInt16 caps it at 32767 and throws
-                    // OverflowException above that, which none of the catch blocks here wrap.
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Colecciones", elementos, null));
+                    // lands in between.
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Colecciones", elementos, null));
                 }
                 else
                 {
@@ -551,10 +550,8 @@ namespace Selrilia.Datos
                     // Recuperar el ID de esa inserción
                     elementos = new List<ElementoQueryBase>();
                     elementos.Add(new ElementoQuery("MAX(ID)"));
-                    // Same read-back as for collections: MAX(ID) is taken as the new user's ID,
-                    // Convert.ToInt16 overflows past 32767, and that OverflowException passes
-                    // through unwrapped.
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Usuarios", elementos, null));
+                    // Same read-back as for collections: MAX(ID) is taken as the new user's ID.
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Usuarios", elementos, null));
                 }
                 else
                 {
