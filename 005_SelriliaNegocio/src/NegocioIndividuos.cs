@@ -134,10 +134,10 @@ namespace Selrilia.Negocio
                                              _fechaInicio, DateTime.Now);
                     oDatos.GuardarSeguimiento(_IDEmparejamiento, new Seguimiento(DateTime.Now, textoSeguimiento));
 
-                    // This entry reads the partner's Identificacion for the text stored under this
-                    // individual.
+                    // This entry reads the partner's Identificacion, or its ID when the partner
+                    // does not exist, for the text stored under this individual.
                     textoSeguimiento = String.Format(RecursosLocales.GetString("EMPAREJAMIENTO_FINALIZADO"),
-                                             oIndividuoEmparejamiento.Identificacion,
+                                             (oIndividuoEmparejamiento != null) ? (object)oIndividuoEmparejamiento.Identificacion : _IDEmparejamiento,
                                              _fechaInicio, DateTime.Now);
                     oDatos.GuardarSeguimiento(_IDIndividuo, new Seguimiento(DateTime.Now, textoSeguimiento));
                     return EResultados.RES_OK;
