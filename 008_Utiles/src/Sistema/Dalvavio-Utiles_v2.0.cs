@@ -56,7 +56,7 @@ namespace Sistema
 			// without writing.
 			if (Registro.EliminarEntradaRegistro(rutaNodo, nombreNodo, false))
 			{
-				result = Registro.EscribirValorRegistro(rutaNodo, nombreNodo, nuevoValorClave);
+				result = Registro.EscribirValorRegistro("HKEY_CURRENT_USER\\" + rutaNodo, nombreNodo, nuevoValorClave);
 			}
 				else
 			{
@@ -1171,14 +1171,14 @@ namespace Ficheros
 		public static void CrearINI(string NombreFichero)
 		{
 			// A name ending in ".ini" in any case is used as is. Otherwise the last three
-			// characters are dropped before ".ini" is added. An existing file is emptied.
+			// characters are dropped before "ini" is added. An existing file is emptied.
 			if (NombreFichero.ToLower().EndsWith(".ini"))
 			{
 				Operaciones.CrearFichero(NombreFichero);
 			}
 			else
 			{
-				Operaciones.CrearFichero(NombreFichero.Substring(0, NombreFichero.Length - 3) + ".ini");
+				Operaciones.CrearFichero(NombreFichero.Substring(0, NombreFichero.Length - 3) + "ini");
 			}
 		}
 		
@@ -1239,7 +1239,7 @@ namespace Ficheros
 			// A missing file or an empty section leaves the empty array.
 			if (num > 0)
 			{
-				text = text.Substring(0, num - 2).TrimEnd(new char[0]);
+				text = text.Substring(0, num - 1).TrimEnd(new char[0]);
 				// The result alternates key and value, e.g. {"k1","v1","k2","v2"}. A value that
 				// itself holds '=' splits into extra entries and shifts the pairing.
 				result = text.Split(new char[]
