@@ -71,7 +71,12 @@ namespace Utiles
             int unidad = 10 - (total % 10);
             if (unidad == 10)
                 unidad = 0;
-            if (unidad != int.Parse(data[8].ToString()))
+            if (Char.IsLetter(data[8]))
+            {
+                if ("JABCDEFGHI"[unidad] != Char.ToUpper(data[8]))
+                    return false;
+            }
+            else if (unidad != int.Parse(data[8].ToString()))
                 return false;
             return true;
         }
