@@ -199,7 +199,7 @@ namespace WMGrafica
 
                     //AQUI SE METE LOS RECURSOS EN LA RUTA INDICADA
 
-                    FileStream cssFile2 = new FileStream(RutaHTML + rutas[i], FileMode.OpenOrCreate, FileAccess.Write, FileShare.None);
+                    FileStream cssFile2 = new FileStream(RutaHTML + rutas[i], FileMode.Create, FileAccess.Write, FileShare.None);
                     // The buffer is sized to the whole resource. Convert.ToInt32 limits this to
                     // int range.
                     byte[] bytescss2 = new byte[streamCSS2.Length];
