@@ -100,7 +100,7 @@ $(window).resize(function() {
             // dot for JavaScript. Names are placed inside single quotes as given.
             for (int i = 0; i < temp.Count; i++)
             {
-                puntos = puntos + coma + @"{label: '" + temp[i].Nombre + "', value:" + temp[i].Valor.ToString("0.00").Replace(",", ".") + @"}";
+                puntos = puntos + coma + @"{label: '" + temp[i].Nombre.Replace("\\", "\\\\").Replace("'", "\\'") + "', value:" + temp[i].Valor.ToString("0.00").Replace(",", ".") + @"}";
                 coma = ", ";
 
 
@@ -247,7 +247,7 @@ $(window).resize(function() {
                             // JavaScript object key. The keys in ykeys must be built the same way
                             // for the series to match.
                             replace = principallist[i].ValoresEjeY[j].Nombre.ToString().Replace(" ", "");
-                            replace = replace.Replace(".", "");
+                            replace = replace.Replace(".", "").Replace(",", "");
                             replace = replace.Replace(" ", "");
                             jsSource = jsSource + coma + @" " + replace + ":" + principallist[i].ValoresEjeY[j].Valor.ToString("0.00").Replace(",", ".");
                             // This compares references, so the missing-label pass runs when j
@@ -273,7 +273,7 @@ $(window).resize(function() {
                                     if (miss == 0)
                                     {
                                         replace = listaNombreValores[H].Replace(" ", "");
-                                        replace = replace.Replace(".", "");
+                                        replace = replace.Replace(".", "").Replace(",", "");
                                         replace = replace.Replace(" ", "");
                                         jsSource = jsSource + coma + @" " + replace + ":0";
                                     }
@@ -381,7 +381,7 @@ $(window).resize(function() {
                     string coma = "";
                     string replace = "";
                     //COMPROBAMOS SI NO ESTA RELLENA LA LISTA
-                    if (principallist.Count > 0 && principallist[0].strValorEjeX != null || tip == "Bar")
+                    if (principallist.Count > 0 && (principallist[0].strValorEjeX != null || tip == "Bar"))
                     {//EN ESTE CASO HAY VALORES EN LA LISTA A PINTAR PERO CON UN VALOR X NO UNA FECHA           
                         for (int r = 0; r < principallist.Count; r++)
                         {
@@ -426,7 +426,7 @@ $(window).resize(function() {
 
                             for (int j = 0; j < principallist[r].ValoresEjeY.Count; j++)
                             {
-                                replace = principallist[r].ValoresEjeY[j].Nombre.ToString().Replace(" ", "");
+                                replace = principallist[r].ValoresEjeY[j].Nombre.ToString().Replace(" ", "").Replace(".", "");
                                 jsSource = jsSource + coma + @" " + replace + ":" + principallist[r].ValoresEjeY[j].Valor.ToString("0.00").Replace(",", ".");
                                 if (principallist.Count > 0 && principallist[r].ValoresEjeY[principallist[r].ValoresEjeY.Count - 1] == principallist[r].ValoresEjeY[j])
                                 {
@@ -470,7 +470,7 @@ $(window).resize(function() {
                         for (int i = 0; i < principallist[0].ValoresEjeY.Count; i++)
                         {
                             Ylab = Ylab + coma + @"'" + principallist[0].ValoresEjeY[i].Nombre.ToString() + @"'";
-                            Y = principallist[0].ValoresEjeY[i].Nombre.ToString().Replace(" ", "");
+                            Y = principallist[0].ValoresEjeY[i].Nombre.ToString().Replace(" ", "").Replace(".", "");
                             clavesY = clavesY + coma + @"'" + Y + @"'";
                             coma = ", ";
 
