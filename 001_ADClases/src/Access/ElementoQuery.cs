@@ -229,7 +229,7 @@ namespace AD.Clases.Access
 
             this.Nombre = _nombre;
             // The function wraps the column as Funcion(Nombre). The alias is appended with AS in
-            // both Select and Where.
+            // Select.
             this.Funcion = _funcion;
             this.Alias = _alias;
             this.Operador = _operador;
@@ -1544,9 +1544,6 @@ namespace AD.Clases.Access
                             else
                                 s = this.Funcion + ECaracter.PAR_OPEN + this.Nombre + ECaracter.PAR_CLOSE;
 
-                            if (!string.IsNullOrEmpty(this.Alias))
-                                s += ECaracter.AS + this.Alias;
-
                             // The null check runs on the parameter value, not on the constructor
                             // argument. Every constructor that receives a missing value stores
                             // DBNull.Value, and that is what turns the comparison into a null test
@@ -1554,10 +1551,11 @@ namespace AD.Clases.Access
                             if (this.Parametro.Value == DBNull.Value)
                             {
                                 // When the value is missing, the operator "=" becomes " is",
-                                // giving "col is null". Any other operator is kept as given, so
-                                // "<>" gives "col<> null". This path writes no placeholder, so the
+                                // giving "col is null", and "<>" or "!=" becomes " is not". Any other
+                                // operator is kept as given. This path writes no placeholder, so the
                                 // parameter is never referenced in the text.
-                                s += this.Operador == ECaracter.IGUAL ? " is" : this.Operador;
+                                string op = (this.Operador ?? string.Empty).Trim();
+                                s += this.Operador == ECaracter.IGUAL ? " is" : (op == "!=" || op == "<>") ? " is not" : this.Operador;
                                 s += " null";
                             }
                             else
@@ -1578,9 +1576,6 @@ namespace AD.Clases.Access
                                 s = this.Nombre;
                             else
                                 s = this.Funcion + ECaracter.PAR_OPEN + this.Nombre + ECaracter.PAR_CLOSE;
-
-                            if (!string.IsNullOrEmpty(this.Alias))
-                                s += ECaracter.AS + this.Alias;
 
                             // The operator is followed directly by the opening bracket. The
                             // closing bracket is added after the trailing comma is removed.

@@ -861,9 +861,6 @@ namespace AD.Clases.Informix{
                             else
                                 Resultado = Funcion + ECaracter.PAR_OPEN + Nombre + ECaracter.PAR_CLOSE;
 
-                            if (!String.IsNullOrEmpty(Alias))
-                                Resultado = Resultado + ECaracter.AS + Alias;
-
                             // A null value (from a null argument, or an empty or null string) is
                             // written as a null test rather than bound as a parameter. IGUAL
                             // becomes " is null", so a field "edad" gives "edad is null". A
@@ -885,9 +882,6 @@ namespace AD.Clases.Informix{
                                 Resultado = Nombre;
                             else
                                 Resultado = Funcion + ECaracter.PAR_OPEN + Nombre + ECaracter.PAR_CLOSE;
-
-                            if (!String.IsNullOrEmpty(Alias))
-                                Resultado = Resultado + ECaracter.AS + Alias;
 
                             // The operator (IN or NOT IN) goes directly between the field text and
                             // the opening parenthesis.
@@ -922,7 +916,7 @@ namespace AD.Clases.Informix{
         }
 
         /// <summary>
-        /// This uses the same field, function and alias text as Where, followed by the range.
+        /// This uses the same field and function text as Where, followed by the range.
         /// </summary>
         public override String Between
         {
@@ -934,9 +928,6 @@ namespace AD.Clases.Informix{
                     Resultado = Nombre;
                 else
                     Resultado = Funcion + ECaracter.PAR_OPEN + Nombre + ECaracter.PAR_CLOSE;
-
-                if (!String.IsNullOrEmpty(Alias))
-                    Resultado = Resultado + ECaracter.AS + Alias;
                 
                 // The two placeholders are filled by Parametro and ParametroFin, in that order.
                 Resultado += " BETWEEN ? AND ?";

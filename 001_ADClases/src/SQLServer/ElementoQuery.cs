@@ -183,7 +183,7 @@ namespace AD.Clases.SQLServer
 
         /// <summary>
         /// The function wraps the column as "FUNC(col)" in Select and Where. The alias is added
-        /// after it with AS.
+        /// after it with AS in Select.
         /// </summary>
         public ElementoQuery(String _nombre, String _funcion, String _alias, String _operador, String _valor)
         {
@@ -1181,11 +1181,13 @@ namespace AD.Clases.SQLServer
                             else
                             {
                                 // A null value never gets a parameter placeholder. An equality
-                                // becomes "is null", because "= NULL" never matches in SQL Server.
-                                // Any other operator is written as given and followed by " null",
+                                // becomes "is null", because "= NULL" never matches in SQL Server,
+                                // and "<>" or "!=" becomes "is not null". Any other operator is
+                                // written as given and followed by " null",
                                 // so the stored operator text must read correctly before the word
                                 // null.
-                                elementoWhere += Operador == ECaracter.IGUAL ? " is" : Operador;                                
+                                String op = (Operador ?? String.Empty).Trim();
+                                elementoWhere += Operador == ECaracter.IGUAL ? " is" : (op == "!=" || op == "<>") ? " is not" : Operador;                                
                                 elementoWhere += " null";
                             }
                         }
@@ -1198,8 +1200,6 @@ namespace AD.Clases.SQLServer
                             else
                                 elementoWhere = Funcion + ECaracter.PAR_OPEN + Nombre + ECaracter.PAR_CLOSE;
                             /* nombre de la columna */
-                            if ((!String.IsNullOrEmpty(Alias)))
-                                elementoWhere += ECaracter.AS + Alias;
                             elementoWhere += Operador + ECaracter.PAR_OPEN;
                             // Every parameter in the list carries the same name, taken from the
                             // column name with its dots removed. The text therefore repeats the
