@@ -27,10 +27,10 @@ namespace Selrilia.Clases
             if (items != null)
             {
                 var PropertyComparer = new Comparador<Comunicado>(_pdDescriptor, _lsdDireccion);
-                // The sort runs in place without raising ListChanged, so bound controls may need a
-                // reset to show the new order.
+                // The sort runs in place, then a reset tells bound controls to show the new order.
                 items.Sort(PropertyComparer);
                 bolOrdenado = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
                 return;
             }
             else

@@ -63,7 +63,7 @@ namespace Selrilia.Clases
             {
                 foreach (Incubadora elemento in this)
                 {
-                    String propiedad = _prop.GetValue(elemento).ToString();
+                    String propiedad = Convert.ToString(_prop.GetValue(elemento));
                     String key = _key.ToString();
 
                     if (myComparer.Compare(propiedad, key, myOptions) == 0)

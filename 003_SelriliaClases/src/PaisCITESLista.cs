@@ -75,14 +75,16 @@ namespace Selrilia.Clases
                 case "Texto":
                     {
                         string strEncontrado;
+                        int intIndice = -1;
                         foreach (PaisCITES item in this)
                         {
-                            // A null Texto throws.
-                            strEncontrado = _prop.GetValue(item).ToString();
+                            intIndice++;
+                            // A null Texto is read as empty text.
+                            strEncontrado = Convert.ToString(_prop.GetValue(item));
                             // Returns the first equal item.
                             if (cmp.Compare(strEncontrado, _key.ToString(), cmpop) == 0)
                             {
-                                return this.IndexOf(item);
+                                return intIndice;
                             }
                         }
                     } break;

@@ -75,14 +75,16 @@ namespace Selrilia.Clases
                 case "Texto":
                     {
                         string strEncontrado;
+                        int intIndice = -1;
                         foreach (Procedencia item in this)
                         {
-                            // Throws when an item's Texto is null.
-                            strEncontrado = _prop.GetValue(item).ToString();
+                            intIndice++;
+                            // A null Texto is read as empty text.
+                            strEncontrado = Convert.ToString(_prop.GetValue(item));
                             // The first matching item wins.
                             if (cmp.Compare(strEncontrado, _key.ToString(), cmpop) == 0)
                             {
-                                return this.IndexOf(item);
+                                return intIndice;
                             }
                         }
                     } break;

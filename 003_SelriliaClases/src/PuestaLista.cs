@@ -30,6 +30,7 @@ namespace Selrilia.Clases
 
                 lstDatos.Sort( sd );
                 bolOrdenado = true;
+                OnListChanged( new ListChangedEventArgs( ListChangedType.Reset, -1 ) );
             }
             else
             {

@@ -24,10 +24,10 @@ namespace Selrilia.Clases
             if (elementos != null)
             {
                 Comparador<Recinto> compara = new Comparador<Recinto>(_pdDescriptor, _lsdDireccion);
-                // No ListChanged reset is raised after sorting, so bound controls may need a
-                // refresh.
+                // A ListChanged reset is raised after sorting, so bound controls refresh.
                 elementos.Sort(compara);
                 bolOrdenado = true;
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
             }
             else
             {
