@@ -534,7 +534,7 @@ namespace Selrilia.Datos
                     // As in Guardar, the new genus ID is taken as the largest ID in Generos right
                     // after the insert.
                     elementos.Add(new ElementoQuery("MAX(ID)"));
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Generos", elementos, null));
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Generos", elementos, null));
                 }
                 else
                 {
@@ -607,10 +607,9 @@ namespace Selrilia.Datos
                     ConnBDD.Insert("Especies", elementos);
                     elementos = new List<ElementoQueryBase>();
                     // The new ID is not returned by the insert. It is taken as the largest ID in
-                    // Especies straight after the insert, and Convert.ToInt16 turns that value
-                    // into a short before it is stored.
+                    // Especies straight after the insert.
                     elementos.Add(new ElementoQuery("MAX(ID)"));
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Especies", elementos, null));
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Especies", elementos, null));
                 }
                 else
                 {
@@ -670,7 +669,7 @@ namespace Selrilia.Datos
                     ConnBDD.Insert("Subespecies", elementos);
                     elementos = new List<ElementoQueryBase>();
                     elementos.Add(new ElementoQuery("MAX(ID)"));
-                    _datos.ID = Convert.ToInt16(ConnBDD.SelectCampo("Subespecies", elementos, null));
+                    _datos.ID = Convert.ToInt32(ConnBDD.SelectCampo("Subespecies", elementos, null));
                 }
                 else
                 {

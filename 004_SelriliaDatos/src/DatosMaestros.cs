@@ -302,10 +302,7 @@ namespace Selrilia.Datos
                     // table with no filter. This assumes no other insert into the same table lands
                     // between the two calls; if one does, the item gets the other row's ID.
                     _listaCampos.Add(new ElementoQuery("MAX(ID)"));
-                    // The ID is narrowed to Int16 before it is stored back into the Int32 ID, so a
-                    // MAX(ID) above 32767 makes Convert throw OverflowException. That exception is
-                    // not among the types caught below, so it leaves this method unwrapped.
-                    _datos.ID = Convert.ToInt16(Comun.DatosComun.ConnBDD.SelectCampo(_entidad, _listaCampos, null));
+                    _datos.ID = Convert.ToInt32(Comun.DatosComun.ConnBDD.SelectCampo(_entidad, _listaCampos, null));
                 }
                 else
                 {
