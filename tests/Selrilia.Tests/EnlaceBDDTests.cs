@@ -63,6 +63,18 @@ namespace Selrilia.Tests
                 new FiltroQuery(null, new ElementoQuery("N", (int?)1)),
                 new FiltroQuery("OR", new ElementoQuery("N", (int?)3)),
                 new FiltroQuery(null, new ElementoQuery(ElementoQueryBase.ETipoElemento.PARENTESIS_CERRAR))));
+            // Con una cultura que lee el mes antes que el día, la fecha se guarda y se filtra igual.
+            var cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                Alta(e, "d", new DateTime(2020, 1, 13), 4);
+                Assert.Equal("4", Ids(e, null, new FiltroQuery(null, new ElementoQuery("Fecha", (DateTime?)new DateTime(2020, 1, 13)))));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
+            }
             e.Desconectar();
         }
 

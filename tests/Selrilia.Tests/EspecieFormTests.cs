@@ -178,6 +178,19 @@ namespace Selrilia.Tests
                 p.Pulsar("toolGuardar");
                 Assert.Equal(14, new NegocioEspecies().Listar(filtro, p.Coleccion).Single().TiempoIncubacion);
                 Assert.Equal(new[] { "Géneros", "Especies", "Especies" }, p.Dialogos.Titulos);
+
+                // Otra protección marcada en una edición se quita en la siguiente.
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                edicion = p.Abrir("Modificar especie");
+                Pantalla.Control<CheckBox>(edicion, "chOtraProteccion").Checked = true;
+                Pantalla.Escribir(edicion, "txbOtraProteccion", "Berna");
+                p.Pulsar("toolGuardar");
+                Assert.Equal("Berna", new NegocioEspecies().Listar(filtro, p.Coleccion).Single().OtraProteccionTexto);
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                edicion = p.Abrir("Modificar especie");
+                Pantalla.Control<CheckBox>(edicion, "chOtraProteccion").Checked = false;
+                p.Pulsar("toolGuardar");
+                Assert.False(new NegocioEspecies().Listar(filtro, p.Coleccion).Single().OtraProteccion);
             }
         }
     }

@@ -222,6 +222,28 @@ namespace Selrilia.Tests
                 Assert.Empty(leido.ListaEnfermedades);
                 Assert.Empty(leido.ListaCuarentenas);
                 Assert.Equal(1, leido.DatosEstado.ID);
+
+                // Dos enfermedades elegidas a la vez se quitan las dos.
+                f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Pestana(f, 3);
+                foreach (int indice in new[] { 1, 2 })
+                {
+                    p.Dialogos.Responder(d =>
+                    {
+                        Pantalla.Control<ComboBox>(d, "cmbEnfermedad").SelectedIndex = indice;
+                        Pantalla.Pulsar(d, "btnAceptar");
+                    });
+                    Pantalla.Pulsar(f, "btnAddEnf");
+                }
+                p.Pulsar("toolGuardar");
+                Assert.Equal(2, negocio.Obtener(ind.ID).ListaEnfermedades.Count);
+                f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Pestana(f, 3);
+                foreach (DataGridViewRow fila in Pantalla.Control<DataGridView>(f, "gridEnfermedades").Rows)
+                    fila.Selected = true;
+                Pantalla.Pulsar(f, "btnDelEnf");
+                p.Pulsar("toolGuardar");
+                Assert.Empty(negocio.Obtener(ind.ID).ListaEnfermedades);
             }
         }
 

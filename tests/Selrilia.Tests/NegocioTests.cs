@@ -91,6 +91,7 @@ namespace Selrilia.Tests
             Assert.Contains("Nuevo emparejamiento con A1 desde el 01/03/2021", Seguimientos(neg, hembra.ID));
             Assert.Equal(EResultados.OK, neg.EliminarEmparejamiento(macho.ID, hembra.ID, inicio, col));
             Assert.Empty(neg.Obtener(hembra.ID).ListaEmparejamientos);
+            Assert.DoesNotContain(neg.Listar(null, col), x => x.Emparejado);
             Assert.Contains(Seguimientos(neg, macho.ID), s => s.StartsWith("Finalizado el emparejamiento con B2 (01/03/2021 - "));
 
             Assert.Equal(EResultados.OK, neg.Eliminar(hembra.ID));
