@@ -109,6 +109,8 @@ namespace Selrilia.Tests
                 Pareja(p.Coleccion);
                 var puesta = new Puesta { IDPadre = padre.ID, IDMadre = madre.ID, DatosEspecie = especie, DatosRecinto = recinto, DatosSubespecie = null };
                 HuevoCompleto huevo = Alta.Huevo(especie, recinto, 1, padre, madre);
+                huevo.DatosOrigen = new Origen { Nombre = "Criadero", FechaEntrada = new DateTime(2021, 3, 1) };
+                huevo.DatosOrigen.DatosPais.ID = 3;
                 using (var d = new DatosPuestas())
                 {
                     d.Guardar(puesta, p.Coleccion);
@@ -133,6 +135,11 @@ namespace Selrilia.Tests
                 Assert.Equal(new DateTime(2021, 3, 15), leido.FechaNacimiento);
                 Assert.Equal("Eclosión sin ayuda", leido.Observaciones);
                 Assert.Equal(1, leido.Numero);
+
+                // La cría del huevo de origen externo propone el país de ese origen.
+                var cria = new formAltaIndividuo((Huevo)leido, p.Barra) { MdiParent = p.Principal };
+                cria.Show();
+                Assert.Equal("Francia", Pantalla.Control<ComboBox>(cria, "cmbOrigPais").Text);
             }
         }
 
