@@ -23,16 +23,16 @@ namespace EjemploBibliotecas
     {
         static void Main()
         {
-            // 008 Codigos
+            // Codigos de Utiles
             Console.WriteLine("NIF 12345678Z: " + Utiles.Codigos.validaNIF("12345678Z"));
             Console.WriteLine("CIF B12345674: " + Utiles.Codigos.validaCIF("B12345674"));
             Console.WriteLine("NUSS 281234567840: " + Utiles.Codigos.validaNUSS("281234567840"));
             Console.WriteLine("cn2ean 123456: " + Utiles.Codigos.cn2ean("123456"));
 
-            // 008 Email y tml Email, al servidor SMTP de App.config (system.net/mailSettings)
+            // Email de Utiles y tml Email, al servidor SMTP de App.config (system.net/mailSettings)
             SmtpSection smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
-            Console.WriteLine("Email (008) a " + smtp.Network.Host + ":" + smtp.Network.Port + ": " + Utiles.Email.EnviarEmail(
-                "destino@localhost", smtp.From, "Ejemplo 008", "Correo de Utiles.Email", false, smtp.Network.Host, "", ""));
+            Console.WriteLine("Email (Utiles) a " + smtp.Network.Host + ":" + smtp.Network.Port + ": " + Utiles.Email.EnviarEmail(
+                "destino@localhost", smtp.From, "Ejemplo Utiles", "Correo de Utiles.Email", false, smtp.Network.Host, "", ""));
             try
             {
                 new tml.Clases.Comunicacion.Emails.Email(smtp.Network.Host, smtp.Network.Port)
@@ -41,7 +41,7 @@ namespace EjemploBibliotecas
             }
             catch (Exception ex) { Console.WriteLine("Email (tml): " + ex.Message); }
 
-            // 008 Sistema: las carpetas especiales salen del registro que emula Mono (vacías si no hay valor).
+            // Sistema de Utiles: las carpetas especiales salen del registro que emula Mono (vacías si no hay valor).
             // WMI (DiscosDuros, Procesadores...) y Servicios no existen en Mono: no se llaman.
             foreach (CarpetaEspecial c in Enum.GetValues(typeof(CarpetaEspecial)))
                 Console.WriteLine("Carpeta " + c + ": " + CarpetasEspeciales.ObtenerRutaEspecial(c));
@@ -64,20 +64,20 @@ namespace EjemploBibliotecas
             foreach (string f in Directory.GetFiles(dir))
                 Console.WriteLine("LOPD " + f + ":" + Environment.NewLine + File.ReadAllText(f, Encoding.Unicode));
 
-            // 003 CriptografiaAPI: parámetros en Base64 y su firma HMAC-SHA256 con la clave (Base64, 24 bytes)
+            // CriptografiaAPI de Selrilia.Clases: parámetros en Base64 y su firma HMAC-SHA256 con la clave (Base64, 24 bytes)
             CriptografiaAPI api = new CriptografiaAPI("0001");
             api.GuardarParametro("IMPORTE", "145");
             api.GuardarParametro("PEDIDO", "0001");
             Console.WriteLine("Parámetros: " + api.SerializarParametrosBase64());
             Console.WriteLine("Firma: " + api.CrearFirmaParametros("sq7HjrUOBfKmC576ILgskD5srU870gJ7"));
 
-            // 005 sobre una Selrilia.db nueva junto al .exe, creada por 007 desde BDD/Selrilia.sql (como selrilia.sh)
+            // Selrilia.Negocio sobre una Selrilia.db nueva junto al .exe, creada por DalvavioBDDActualizadorMDB desde BDD/Selrilia.sql (como selrilia.sh)
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             File.Delete(Path.Combine(bin, "Selrilia.db"));
-            Console.WriteLine("007 Selrilia.db: " + AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(bin, "DalvavioBDDActualizadorMDB.exe"),
+            Console.WriteLine("DalvavioBDDActualizadorMDB Selrilia.db: " + AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(bin, "DalvavioBDDActualizadorMDB.exe"),
                 new[] { "Data Source=" + Path.Combine(bin, "Selrilia.db") + ";Version=3", Path.Combine(bin, "BDD", "Selrilia.sql") }));
 
-            // 005 NegocioMaestros: en cada tabla maestra se guarda un dato, se lee con su Listar… y se elimina
+            // NegocioMaestros: en cada tabla maestra se guarda un dato, se lee con su Listar… y se elimina
             NegocioMaestros maestros = new NegocioMaestros();
             var tablas = new (string, Func<Item, EResultados>, Func<ItemsLista>, Func<int, EResultados>)[] {
                 ("ApendiceCites", maestros.GuardarApendiceCites, maestros.ListarApendiceCites, maestros.EliminarApendiceCites),
@@ -97,7 +97,7 @@ namespace EjemploBibliotecas
                     + ", quedan " + t.Item3().Count(x => x.Texto == "Ejemplo"));
             }
 
-            // 005 NegocioUsuarios: una colección del usuario admin se crea, se edita, se lee y se elimina
+            // NegocioUsuarios: una colección del usuario admin se crea, se edita, se lee y se elimina
             NegocioUsuarios usuarios = new NegocioUsuarios();
             Usuario admin;
             usuarios.Autentificar("admin", "admin", out admin);
@@ -108,7 +108,7 @@ namespace EjemploBibliotecas
             Console.WriteLine("EditarColeccion: " + usuarios.EditarColeccion(coleccion, admin.ID) + ", ObtenerColeccion: " + usuarios.ObtenerColeccion(coleccion.ID).Nombre);
             Console.WriteLine("EliminarColeccion: " + usuarios.EliminarColeccion(coleccion.ID) + ", ObtenerColeccion: " + (usuarios.ObtenerColeccion(coleccion.ID) == null ? "ninguna" : "sigue"));
 
-            // 005 NegocioConfiguracion y NegocioComun: recordatorio de la copia de seguridad y versión de la base de datos
+            // NegocioConfiguracion y NegocioComun: recordatorio de la copia de seguridad y versión de la base de datos
             NegocioConfiguracion configuracion = new NegocioConfiguracion();
             Console.WriteLine("Copia: CargarDiasCopia " + configuracion.CargarDiasCopia() + ", recordatorio " + configuracion.MostarRecordatorio());
             Console.WriteLine("Guardar(7): " + configuracion.Guardar(7) + ", CargarDiasCopia " + configuracion.CargarDiasCopia());
@@ -116,7 +116,7 @@ namespace EjemploBibliotecas
             NegocioComun comun = new NegocioComun();
             Console.WriteLine("Versión " + comun.ObtenerVersionBDD() + ", GuardarVersionBDD(1.0.0.1): " + comun.GuardarVersionBDD("1.0.0.1") + ", versión " + comun.ObtenerVersionBDD());
 
-            // 005 NegocioIndividuos y NegocioPuestas, en la colección 1, sobre una pareja, un huevo suelto y su pollo creados aquí
+            // NegocioIndividuos y NegocioPuestas, en la colección 1, sobre una pareja, un huevo suelto y su pollo creados aquí
             Item genero = new Item { Texto = "Serinus", Orden = 1, Editable = true };
             new NegocioEspecies().NuevoGenero(genero, 1);
             Especie especie = new Especie { Nombre = "canario", NombreCientifico = "Serinus canaria" };

@@ -3,7 +3,7 @@
 
 Servidor SOAP 1.1 mínimo en esta máquina con la única operación que llama el programa,
 ComprobarLicencia (espacio de nombres http://www.selrilia.example/SWSelrilia, formas de
-005_SelriliaNegocio/src/SWSelrilia). Siempre rechaza: responde con una Respuesta cuyo
+Selrilia.Negocio/src/SWSelrilia). Siempre rechaza: responde con una Respuesta cuyo
 CodigoRespusta es LicenciaNoValida, nunca OK.
 
 Uso: python3 licencia_sw.py [puerto]   (por defecto 8731; 0 elige uno libre)

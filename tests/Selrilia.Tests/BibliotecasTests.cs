@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Selrilia.Tests
 {
-    // 008 Utiles, CriptografiaAPI, PlantillasEmail y el correo (008 Email y tml Email).
+    // Utiles, CriptografiaAPI, PlantillasEmail y el correo (Email de Utiles y tml Email).
     public class BibliotecasTests
     {
         [Fact]
@@ -64,22 +64,22 @@ namespace Selrilia.Tests
         }
 
         [Fact]
-        public async Task EmailsDe008YTmlLleganAlServidorSMTP()
+        public async Task EmailsDeUtilesYTmlLleganAlServidorSMTP()
         {
-            // Servidor y puerto de App.config (system.net/mailSettings), que 008 Email toma de SmtpClient.
+            // Servidor y puerto de App.config (system.net/mailSettings), que Email de Utiles toma de SmtpClient.
             var smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
             var servidor = new TcpListener(IPAddress.Loopback, smtp.Network.Port);
             servidor.Start();
             Task<List<string>> recibidos = Task.Run(() => Recibir(servidor, 2));
 
-            Assert.True(Email.EnviarEmail("a@localhost", "b@localhost", "Asunto 008", "Cuerpo 008", false, smtp.Network.Host, "u", "p"));
+            Assert.True(Email.EnviarEmail("a@localhost", "b@localhost", "Asunto Utiles", "Cuerpo Utiles", false, smtp.Network.Host, "u", "p"));
             new tml.Clases.Comunicacion.Emails.Email(smtp.Network.Host, smtp.Network.Port)
                 .Enviar("c@localhost", "d@localhost", "Asunto tml", "Cuerpo tml");
 
             List<string> r = await recibidos;
             Assert.Contains("RCPT TO:<a@localhost>", r[0]);
-            Assert.Contains("Subject: Asunto 008", r[0]);
-            Assert.Contains("Cuerpo 008", r[0]);
+            Assert.Contains("Subject: Asunto Utiles", r[0]);
+            Assert.Contains("Cuerpo Utiles", r[0]);
             Assert.Contains("MAIL FROM:<d@localhost>", r[1]);
             Assert.Contains("Cuerpo tml", r[1]);
         }

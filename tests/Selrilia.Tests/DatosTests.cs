@@ -12,7 +12,7 @@ using Xunit;
 namespace Selrilia.Tests
 {
     /// <summary>
-    /// Una Selrilia.db nueva junto a Selrilia.Datos.dll, creada por el programa 007 con el script
+    /// Una Selrilia.db nueva junto a Selrilia.Datos.dll, creada por el programa DalvavioBDDActualizadorMDB con el script
     /// BDD/Selrilia.sql. Las clases que usan la capa de datos comparten la colección "BD".
     /// </summary>
     public class BDFixture
@@ -27,7 +27,7 @@ namespace Selrilia.Tests
             var p = Process.Start(new ProcessStartInfo("mono", string.Format(
                 "\"{0}/DalvavioBDDActualizadorMDB.exe\" \"Data Source={0}/Selrilia.db;Version=3\" \"{0}/BDD/Selrilia.sql\"", Dir)) { UseShellExecute = false });
             p.WaitForExit();
-            if (p.ExitCode != 0) throw new InvalidOperationException("007 terminó con " + p.ExitCode);
+            if (p.ExitCode != 0) throw new InvalidOperationException("DalvavioBDDActualizadorMDB terminó con " + p.ExitCode);
         }
     }
 

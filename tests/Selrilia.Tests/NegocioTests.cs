@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Selrilia.Tests
 {
-    /// <summary>Los trabajos de la capa de negocio (005) sobre la base de datos de BDFixture.</summary>
+    /// <summary>Los trabajos de la capa de negocio (Selrilia.Negocio) sobre la base de datos de BDFixture.</summary>
     [Collection("BD")]
     public class NegocioTests
     {

@@ -1,4 +1,4 @@
-// Ajustes de cifrado de Rijndael: mismos valores que Config.Designer.cs de DalvavioBDDActualizadorMDB (007), para que ambos cifren igual.
+// Ajustes de cifrado de Rijndael: mismos valores que Config.Designer.cs de DalvavioBDDActualizadorMDB, para que ambos cifren igual.
 namespace Selrilia.Clases.Util.Seguridad.Rijndael {
     
     
