@@ -413,7 +413,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     // record partly updated but stores nothing.
                     if (cmbOrigPais.SelectedIndex >= 0)
                     {
-                        individuo.DatosOrigen.DatosPais = (Item) listaPaisesOrigen[cmbOrigPais.SelectedIndex];
+                        individuo.DatosOrigen.DatosPais = listaPaisesOrigen[cmbOrigPais.SelectedIndex];
                     }
                     else
                     {
@@ -653,7 +653,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                     individuo.DatosDestino.CodigoPostal = txbCodigoPostalDest.Text;
                     // A destination country must be selected, because index -1 would fail this
                     // list lookup.
-                    individuo.DatosDestino.DatosPais = (Item) listaPaisesDestino[cmbDestPais.SelectedIndex];
+                    individuo.DatosDestino.DatosPais = listaPaisesDestino[cmbDestPais.SelectedIndex];
                     individuo.DatosDestino.Direccion = txbDireccionDest.Text;
                     individuo.DatosDestino.FechaSalida = dtEnvio.Value.Date;
                     individuo.DatosDestino.Ciudad = txbCiudadDest.Text;
