@@ -45,6 +45,16 @@ namespace AD.Clases
             public static string AS = " AS ";
         }
 
+        /// <summary>
+        /// Texto que va delante de " null" cuando falta el valor: "=" da " is", "<>" o "!=" dan
+        /// " is not", y cualquier otro operador se escribe tal cual.
+        /// </summary>
+        protected static string OperadorNulo(string _operador)
+        {
+            string op = (_operador ?? string.Empty).Trim();
+            return _operador == ECaracter.IGUAL ? " is" : (op == "!=" || op == "<>") ? " is not" : _operador;
+        }
+
         #endregion
 
         #region PROPIEDADES

@@ -1554,8 +1554,7 @@ namespace AD.Clases.Access
                                 // giving "col is null", and "<>" or "!=" becomes " is not". Any other
                                 // operator is kept as given. This path writes no placeholder, so the
                                 // parameter is never referenced in the text.
-                                string op = (this.Operador ?? string.Empty).Trim();
-                                s += this.Operador == ECaracter.IGUAL ? " is" : (op == "!=" || op == "<>") ? " is not" : this.Operador;
+                                s += OperadorNulo(this.Operador);
                                 s += " null";
                             }
                             else

@@ -868,8 +868,7 @@ namespace AD.Clases.Informix{
                             // written as given in front of " null". No "?" is emitted in this branch.
                             if (Parametro.Value == DBNull.Value)
                             {
-                                String op = (Operador ?? String.Empty).Trim();
-                                Resultado += (Operador == ECaracter.IGUAL ?" is" : (op == "!=" || op == "<>") ? " is not" : Operador) + " null";
+                                Resultado += OperadorNulo(Operador) + " null";
                             }
                             else
                             {

@@ -1186,8 +1186,7 @@ namespace AD.Clases.SQLServer
                                 // written as given and followed by " null",
                                 // so the stored operator text must read correctly before the word
                                 // null.
-                                String op = (Operador ?? String.Empty).Trim();
-                                elementoWhere += Operador == ECaracter.IGUAL ? " is" : (op == "!=" || op == "<>") ? " is not" : Operador;                                
+                                elementoWhere += OperadorNulo(Operador);
                                 elementoWhere += " null";
                             }
                         }
