@@ -1099,6 +1099,14 @@ namespace AD.Clases.Access
         #region DateTime
 
         /// <summary>
+        /// La fecha cortada a segundos enteros, que es lo que llega a la consulta.
+        /// </summary>
+        private static DateTime HastaSegundos(DateTime _fecha)
+        {
+            return _fecha.AddTicks(-(_fecha.Ticks % TimeSpan.TicksPerSecond));
+        }
+
+        /// <summary>
         /// Constructor específico: Espera el nombre de la columna y su valor
         /// </summary>
         /// <param name="_nombre">Nombre de la columna que será usada en la consulta</param> 
@@ -1116,7 +1124,7 @@ namespace AD.Clases.Access
                 // The date is passed as a DateTime value cut to whole seconds, matching the
                 // declared type, so no culture is involved in reading it.
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.Value.AddTicks(-(_valor.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                    HastaSegundos(_valor.Value), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1164,7 +1172,7 @@ namespace AD.Clases.Access
                     // List items are sent the same way as single dates: a DateTime cut to whole
                     // seconds with type DateTime.
                     pf = new DbParametro(_nombre.Replace(".", ""),
-                        _elemento.Value.AddTicks(-(_elemento.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                        HastaSegundos(_elemento.Value), DbType.DateTime,
                         ParameterDirection.Input);
                     pf.IsNullable = false;
                 }
@@ -1219,7 +1227,7 @@ namespace AD.Clases.Access
                 else if (_elemento.HasValue)
                 {
                     pf = new DbParametro(_nombre.Replace(".", ""),
-                        _elemento.Value.AddTicks(-(_elemento.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                        HastaSegundos(_elemento.Value), DbType.DateTime,
                         ParameterDirection.Input);
                     pf.IsNullable = false;
                 }
@@ -1252,7 +1260,7 @@ namespace AD.Clases.Access
             if (_valor.HasValue)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.Value.AddTicks(-(_valor.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                    HastaSegundos(_valor.Value), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1288,7 +1296,7 @@ namespace AD.Clases.Access
             if (_valor.HasValue)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.Value.AddTicks(-(_valor.Value.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                    HastaSegundos(_valor.Value), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1321,7 +1329,7 @@ namespace AD.Clases.Access
             if (_esFechaHora)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _valor.AddTicks(-(_valor.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                    HastaSegundos(_valor), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
             }
@@ -1397,12 +1405,12 @@ namespace AD.Clases.Access
             if (_esFechaHora)
             {
                 this.Parametro = new DbParametro(_nombre.Replace(".", ""),
-                    _fechaInicio.AddTicks(-(_fechaInicio.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                    HastaSegundos(_fechaInicio), DbType.DateTime,
                     ParameterDirection.Input);
                 this.Parametro.IsNullable = false;
 
                 this.ParametroFin = new DbParametro(_nombre.Replace(".", "") + "_fin",
-                    _fechaFin.AddTicks(-(_fechaFin.Ticks % TimeSpan.TicksPerSecond)), DbType.DateTime,
+                    HastaSegundos(_fechaFin), DbType.DateTime,
                     ParameterDirection.Input);
                 this.ParametroFin.IsNullable = false;
             }
