@@ -191,14 +191,18 @@ namespace Selrilia.Tests
                 Datos(p);
                 var ind = Ave(p, "S-1", Individuo.ETipoSexo.Macho);
                 var f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
+                Action<int> enfermedad = indice =>
+                {
+                    p.Dialogos.Responder(d =>
+                    {
+                        Pantalla.Control<ComboBox>(d, "cmbEnfermedad").SelectedIndex = indice;
+                        Pantalla.Pulsar(d, "btnAceptar");
+                    });
+                    Pantalla.Pulsar(f, "btnAddEnf");
+                };
                 p.Anadir(f, "btnCuarentena", "txbObservaciones", "Recién llegado");
                 Pestana(f, 3);
-                p.Dialogos.Responder(d =>
-                {
-                    Pantalla.Control<ComboBox>(d, "cmbEnfermedad").SelectedIndex = 1;
-                    Pantalla.Pulsar(d, "btnAceptar");
-                });
-                Pantalla.Pulsar(f, "btnAddEnf");
+                enfermedad(1);
                 p.Pulsar("toolGuardar");
                 var leido = negocio.Obtener(ind.ID);
                 Assert.Equal("Psitacosis", leido.ListaEnfermedades.Single().NombreEnfermedad);
@@ -226,15 +230,8 @@ namespace Selrilia.Tests
                 // Dos enfermedades elegidas a la vez se quitan las dos.
                 f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
                 Pestana(f, 3);
-                foreach (int indice in new[] { 1, 2 })
-                {
-                    p.Dialogos.Responder(d =>
-                    {
-                        Pantalla.Control<ComboBox>(d, "cmbEnfermedad").SelectedIndex = indice;
-                        Pantalla.Pulsar(d, "btnAceptar");
-                    });
-                    Pantalla.Pulsar(f, "btnAddEnf");
-                }
+                enfermedad(1);
+                enfermedad(2);
                 p.Pulsar("toolGuardar");
                 Assert.Equal(2, negocio.Obtener(ind.ID).ListaEnfermedades.Count);
                 f = Abrir(p, ind, AMIndividuo.MODO_MODIFICACIÓN);
