@@ -38,7 +38,7 @@ namespace Selrilia.Clases
 
         /// <summary>
         /// Returns the first match, or -1. ID needs an Int32 key. Text comparison ignores case and
-        /// accents under the invariant culture, and a null property value throws.
+        /// accents under the invariant culture, and a null property value reads as empty.
         /// </summary>
         protected override int FindCore(PropertyDescriptor _prop, Object _key)
         {

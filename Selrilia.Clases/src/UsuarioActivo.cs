@@ -27,7 +27,7 @@ namespace Selrilia.Clases
         /// <summary>
         /// Propiedad Clave
         /// </summary>
-        public static String ClaveDescifrada { get { return Rijndael.Descifrar(Clave); } }
+        public static String ClaveDescifrada { get { return Rijndael.Descifrar(Clave, "USUARIOS"); } }
 
         /// <summary>
         /// Propiedad Nombre

@@ -277,9 +277,8 @@ namespace Selrilia.Datos
                         if (_filtros.RemitidoAnilladoAltaExterno != null)
                         {
                             // When the value is true, this widens the ringing test with
-                            // RemitidoAltaEjemplarExterno inside the same parentheses. The other
-                            // branches compare RemitidoAnillado with _filtros.RemitidoAnillado,
-                            // not with RemitidoAnilladoAltaExterno.
+                            // RemitidoAltaEjemplarExterno inside the same parentheses. When it is
+                            // false, only the plain RemitidoAnillado test is used.
                             if (_filtros.RemitidoAnilladoAltaExterno.Value == true)
                             {
                                 listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery(ElementoQuery.ETipoElemento.PARENTESIS_ABRIR)));
@@ -290,7 +289,7 @@ namespace Selrilia.Datos
                             }
                             else
                             {
-                                listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery("RemitidoAnillado", _filtros.RemitidoAnillado)));
+                                listaFiltros.Add(new FiltroQuery("AND", new ElementoQuery("RemitidoAnillado", _filtros.RemitidoAnilladoAltaExterno)));
                             }
                         }
                         else

@@ -45,6 +45,7 @@ namespace Selrilia.Tests
                 Assert.Equal(ambos, ids(f => f.BuscarEspecies(new List<int> { e1.ID, e2.ID })));
                 Assert.Equal(macho.ID.ToString(), ids(f => f.BuscarPorEstadeBaja(false)));
                 Assert.Equal(hembra.ID.ToString(), ids(f => f.BuscarPorEstadeBaja(true)));
+                Assert.Equal(ambos, ids(f => f.BuscarRemitidoAnilladoAltaExterno(false)));
                 Assert.Equal(macho.ID.ToString(), ids(f => f.BuscarFechaNacimiento(new VentanaFechas { Inicio = new DateTime(2019, 1, 1), Fin = new DateTime(2020, 1, 1) })));
                 Assert.Equal(hembra.ID.ToString(), ids(f => f.BuscarFechaNacimiento(new VentanaFechas { Inicio = new DateTime(2020, 6, 1) })));
             }

@@ -91,9 +91,29 @@ namespace Selrilia.Tests
             Alta(e, "c", DateTime.Today, 4);
             e.ConfirmarTransaccion();
             e.Desconectar();
+            // Otro enlace, de otro proveedor, no cambia el proveedor con el que este se conecta.
+            new EnlaceBDD("System.Data.SqlClient", "Data Source=localhost", EnlaceBDD.TipoBD.SQLSERVER);
             e.Conectar();
             Assert.Equal("4", Cuenta(e));
             e.Desconectar();
+        }
+
+        [Fact]
+        public void RegistroLOPDEnBDDQueFallaNoDejaAbiertaSuConexion()
+        {
+            string lopd = Cadena();
+            var e = new EnlaceBDD("Mono.Data.Sqlite", Cadena(), lopd, EnlaceBDD.TipoBD.SQLSERVER);
+            e.Conectar();
+            // Sin la tabla LOPD el registro falla; con ella, la sentencia siguiente se registra.
+            Assert.Throws<BDExcepcion>(() => e.Ejecutar("CREATE TABLE P (N INT)"));
+            var l = new EnlaceBDD("Mono.Data.Sqlite", lopd, EnlaceBDD.TipoBD.ACCESS);
+            l.Conectar();
+            l.Ejecutar("CREATE TABLE LOPD (Aplicacion, Version, Servidor, BDD, Cliente, IPCliente, IdTransaccion, FechaInicio, FechaFin, " +
+                "TipoSentencia, Entidad, Registros, Resultado, Consulta, CodigoError, MensajeError)");
+            e.Ejecutar("INSERT INTO P VALUES (1)");
+            e.Desconectar();
+            Assert.Equal("INSERT INTO P VALUES (1)", l.SelectCampo("LOPD", Util.SerializarCampos(new[] { "Consulta" })));
+            l.Desconectar();
         }
 
         [Fact]
@@ -102,9 +122,17 @@ namespace Selrilia.Tests
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()) + Path.DirectorySeparatorChar;
             var e = Abrir(new EnlaceBDD("Mono.Data.Sqlite", Cadena(), EnlaceBDD.TipoBD.ACCESS, dir));
             Assert.Throws<BDExcepcion>(() => e.Ejecutar("DELETE FROM NoExiste"));
+            e.ComenzarTransaccion();
+            Alta(e, "t", DateTime.Today, 4);
+            e.ConfirmarTransaccion();
+            Alta(e, "f", DateTime.Today, 5);
             e.Desconectar();
 
             string log = File.ReadAllText(Directory.GetFiles(dir)[0], Encoding.Unicode);
+            // El campo 8 es IdTransaccion: la sentencia de después de confirmar no lleva la transacción.
+            Func<string, string> transaccion = nombre => Array.Find(log.Split('\n'), l => l.Contains("|Nombre=" + nombre + ";")).Split('|')[7];
+            Assert.NotEqual("0", transaccion("t"));
+            Assert.Equal("0", transaccion("f"));
             Assert.Contains("|INSERT|P|1|ExecuteNonQuery(OK)|INSERT INTO P (Nombre,Fecha,N) VALUES(?,?,?)|Nombre=a;", log);
             Assert.Contains("|DELETE|DESCONOCIDO|0|ExecuteNonQuery(ERROR)|DELETE FROM NoExiste|", log);
         }

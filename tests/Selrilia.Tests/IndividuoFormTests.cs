@@ -29,12 +29,14 @@ namespace Selrilia.Tests
         }
 
         /// <summary>
-        /// Un individuo guardado de origen externo (sin nombre de origen la ficha no lo guarda).
+        /// Un individuo guardado de origen externo (sin nombre de origen la ficha no lo guarda),
+        /// con microchip desde el 5/1/2020.
         /// </summary>
         private IndividuoCompleto Ave(Pantalla p, string anilla, Individuo.ETipoSexo sexo, DateTime? anillado = null)
         {
             var i = Alta.Individuo(especie, recinto, anilla, sexo, new DateTime(2020, 1, 1));
             i.FechaAnillamiento = anillado;
+            i.FechaMicrochip = new DateTime(2020, 1, 5);
             i.DatosOrigen = new Origen { Nombre = "Criadero", FechaEntrada = new DateTime(2020, 2, 1), DatosPais = new Item { ID = 1 } };
             negocio.NuevoCompleto(i, p.Coleccion);
             return i;
@@ -180,6 +182,8 @@ namespace Selrilia.Tests
                 var seguimiento = negocio.Obtener(ind.ID).ListaSeguimientos;
                 Assert.Contains(seguimiento, s => s.Datos == "Revisión veterinaria");
                 Assert.Contains(seguimiento, s => s.Datos == "Cambio de anilla: E-1 por E-2");
+                // Sin comunicación del alta externa, la fecha del microchip se conserva.
+                Assert.Equal(new DateTime(2020, 1, 5), negocio.Obtener(ind.ID).FechaMicrochip);
             }
         }
 
@@ -264,6 +268,7 @@ namespace Selrilia.Tests
                 Pantalla.Pulsar(f, "btnAddDocumentacion");
                 p.Pulsar("toolGuardar");
                 Assert.Equal("Certificado", negocio.Obtener(ind.ID).ListaDocumentos.Single().Texto);
+                Assert.Equal(new DateTime(2020, 1, 5), negocio.Obtener(ind.ID).FechaMicrochip);
                 string copia = string.Format(ConfigurationManager.AppSettings["RUTA_Documentos"], Application.StartupPath) + "\\" + Path.GetFileName(fichero);
                 Assert.Equal("CITES", File.ReadAllText(copia));
 

@@ -144,6 +144,38 @@ namespace Selrilia.Tests
         }
 
         [Fact]
+        public void ElPadreQueNoEstaEnLaListaSeConservaOSeEligeConLaBusqueda()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                Individuo otro = Alta.Individuo(p.Coleccion, especie, recinto, "M2", Individuo.ETipoSexo.Macho);
+                Individuo tercero = Alta.Individuo(p.Coleccion, especie, recinto, "M3", Individuo.ETipoSexo.Macho);
+                var puesta = new Puesta { IDPadre = otro.ID, IDMadre = madre.ID, DatosEspecie = especie, DatosRecinto = recinto, DatosSubespecie = null };
+                using (var d = new DatosPuestas()) d.Guardar(puesta, p.Coleccion);
+                var negocio = new NegocioPuestas();
+                // M2 no es pareja de la madre: se muestra como texto y se guarda igual.
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                p.Abrir("Modificar puesta");
+                p.Pulsar("toolGuardar");
+                Assert.Equal(otro.ID, negocio.Obtener(puesta.ID).IDPadre);
+                // El padre elegido con la búsqueda es el que se guarda.
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"), d =>
+                {
+                    var grid = Pantalla.Control<DataGridView>(d, "gridIndividuos");
+                    grid.ClearSelection();
+                    grid.Rows.Cast<DataGridViewRow>().Single(r => ((Individuo)r.DataBoundItem).ID == tercero.ID).Selected = true;
+                    Pantalla.Pulsar(d, "btnAceptar");
+                });
+                Form f = p.Abrir("Modificar puesta");
+                Pantalla.Pulsar(f, "btnBuscaPadre");
+                Assert.Equal("M3", Pantalla.Control<TextBox>(f, "txbPadre").Text);
+                p.Pulsar("toolGuardar");
+                Assert.Equal(tercero.ID, negocio.Obtener(puesta.ID).IDPadre);
+            }
+        }
+
+        [Fact]
         public void UnaPuestaGuardadaSeReabreYSuHuevoEclosionadoDaDeAltaLaCria()
         {
             using (var p = new Pantalla())

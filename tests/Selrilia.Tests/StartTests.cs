@@ -77,6 +77,7 @@ namespace Selrilia.Tests
             try
             {
                 Assert.Equal(1, UsuarioActivo.IDColeccionActiva);
+                Assert.Equal("admin", UsuarioActivo.ClaveDescifrada);
                 // configCopiaSeguridad sin copia hecha: toca el recordatorio.
                 Assert.Equal(new[] { "Recuerde hacer una copia de seguridad de la base de datos." }, avisos);
                 principal.Show();

@@ -76,13 +76,14 @@ namespace AD
             /// </summary>
             private DbTransaction TransaccionBD { get; set; }
             /// <summary>
-            /// Static, so it is shared by every EnlaceBDD in the process. Each constructor and each
-            /// command build overwrites it with the provider of the instance doing the work.
+            /// Static, so it is shared by every EnlaceBDD in the process. Each constructor, each
+            /// connection and each command build overwrites it with the provider of the instance
+            /// doing the work.
             /// </summary>
             internal static DbProviderFactory FactoriaBD { get; set; }
             /// <summary>
-            /// Static like FactoriaBD, so the last instance built in database-audit mode decides
-            /// the factory for all of them.
+            /// Static like FactoriaBD, so each audit connection first takes its own instance's
+            /// provider again.
             /// </summary>
             internal static DbProviderFactory FactoriaBD_LOPD { get; set; }
             /// <summary>
@@ -384,6 +385,7 @@ namespace AD
                             throw new BDExcepcion("Error, la conexión ya se encuentra abierta.");
                     }
                     // Creamos la conexión y la abrimos
+                    FactoriaBD = DbProviderFactories.GetFactory(CadenaProveedor);
                     ConexionBD = FactoriaBD.CreateConnection();
                     // The connection string must be assigned before Open. Changing it on an open
                     // connection is not allowed.
@@ -429,6 +431,7 @@ namespace AD
                             throw new BDExcepcion("Error, la conexión de la LOPD ya se encuentra abierta.");
                     }
                     // Creamos la conexión y la abrimos
+                    FactoriaBD_LOPD = DbProviderFactories.GetFactory(CadenaProveedor_LOPD);
                     ConexionBD_LOPD = FactoriaBD_LOPD.CreateConnection();
                     // Uses the audit connection string given to the third constructor.
                     ConexionBD_LOPD.ConnectionString = CadenaConexion_LOPD;
@@ -573,9 +576,10 @@ namespace AD
 
                 // Undoes every command attached to this transaction.
                 TransaccionBD.Rollback();
-                // The field keeps the disposed object after Dispose. ComenzarTransaccion accepts
-                // it as finished because its Connection is null.
+                // Cleared after Dispose, so later statements are neither attached to it nor
+                // logged with its IdTransaccion.
                 TransaccionBD.Dispose(); 
+                TransaccionBD = null;
 
                 // Guarda los datos de registro de la transacción
                 RegistroTransaccion.FechaFin = DateTime.Now;
@@ -603,8 +607,9 @@ namespace AD
                 // Commit runs before logging. If the audit write then fails, the data stays
                 // committed and the caller still receives an exception.
                 TransaccionBD.Commit();
-                // Disposed but not nulled, the same as after rollback.
+                // Disposed and cleared, the same as after rollback.
                 TransaccionBD.Dispose(); 
+                TransaccionBD = null;
 
                 // Guarda los datos de registro de la transacción
                 RegistroTransaccion.FechaFin = DateTime.Now;
@@ -4449,14 +4454,19 @@ namespace AD
                             // Realiza una conexión de la BDD de LOPD
                             Conectar_LOPD();
 
-                            // Registra el objeto en la BDD.
-                            InsertLOPD(DatosLOPD.RegistrarBDD(AD.Clases.LOPD.LOPD.ObtenerInfoCliente(), _registro));
+                            try
+                            {
+                                // Registra el objeto en la BDD.
+                                InsertLOPD(DatosLOPD.RegistrarBDD(AD.Clases.LOPD.LOPD.ObtenerInfoCliente(), _registro));
+                            }
+                            finally
+                            {
+                                // Desconecta la BDD
+                                Desconectar_LOPD();
+                            }
 
-                            // Desconecta la BDD
-                            Desconectar_LOPD();
-
-                            // The audit connection is closed again before returning, so none stays
-                            // open between records.
+                            // The audit connection is closed again before returning, even when
+                            // the insert fails, so none stays open between records.
                             break;
 
                         // Guarda en un fichero

@@ -709,7 +709,7 @@ namespace Selrilia.Clases_Auxiliares
             {
                 Recinto item = new Recinto();
 
-                if (item.ID > 0)
+                if (this.idRecinto > 0)
                 {
                     return null;
                 }
@@ -899,9 +899,9 @@ namespace Selrilia.Clases_Auxiliares
                 foreach (clsImportador item in listaImportador)
                 {
                     especieCreada = item.GenerarEspecies();
-                    // GenerarEspecies on a row returns null once its species is known, and reading
-                    // Nombre from that null throws.
-                    if (listaCreados.BuscarNombre(especieCreada.Nombre) < 0)
+                    // GenerarEspecies on a row returns null once its species is known, and such a
+                    // row adds nothing.
+                    if (especieCreada != null && listaCreados.BuscarNombre(especieCreada.Nombre) < 0)
                     {
                         listaCreados.Add(especieCreada);
                     }
@@ -925,7 +925,7 @@ namespace Selrilia.Clases_Auxiliares
                     itemCreado = item.GenerarGeneros();
                     // The same applies when a row's genus is already resolved and its row method
                     // returns null.
-                    if (listaCreados.BuscarTexto(itemCreado.Texto) < 0)
+                    if (itemCreado != null && listaCreados.BuscarTexto(itemCreado.Texto) < 0)
                     {
                         listaCreados.Add(itemCreado);
                     }
@@ -948,8 +948,8 @@ namespace Selrilia.Clases_Auxiliares
                 {
                     sub = item.GenerarSubEspecies();
                     // The row's subspecies is compared with the Texto of the subspecies already
-                    // collected, and a row whose subspecies is resolved returns null.
-                    if (listaCreados.Where( it => it.Texto.Equals(sub.Texto) && it.IDrelacionado == sub.IDrelacionado).ToList().Count < 1)
+                    // collected, and a row whose subspecies is resolved returns null and adds nothing.
+                    if (sub != null && listaCreados.Where( it => it.Texto.Equals(sub.Texto) && it.IDrelacionado == sub.IDrelacionado).ToList().Count < 1)
                     {
                         listaCreados.Add(sub);
                     }

@@ -313,9 +313,9 @@ namespace Selrilia.Presentacion.Utilidades
                         if (!string.IsNullOrEmpty(especie_i.Nombre))
                         {
                             negocio_especies.Nueva(especie_i, UsuarioActivo.IDColeccionActiva.Value, especie_i.IDGenero);
+                            especies.Add(especie_i);
                         }
                     }
-                    especies.Add(especie_i);
                 }
 
                 return especies;

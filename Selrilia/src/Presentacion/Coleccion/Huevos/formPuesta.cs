@@ -121,7 +121,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
 
                 }
                 // An absent father is shown as text, with the combo hidden and the search button
-                // shown.
+                // shown. He still joins the hidden combo, which the eggs and the save read.
                 if (puesta.IDPadre.HasValue)
                 {
                     id = Convert.ToInt32(puesta.IDPadre);
@@ -132,6 +132,13 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                     }
                     else
                     {
+                        padre = negocio_individuos.Obtener(id);
+                        if (padre != null)
+                        {
+                            listaPadres.Add(padre);
+                            cmbPadres.DataSource = listaPadres;
+                            cmbPadres.SelectedIndex = listaPadres.Count - 1;
+                        }
                         txbPadre.Text = puesta.Padre;
                         txbPadre.Visible = true;
                         txbPadre.Enabled = false;
@@ -462,6 +469,10 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             this.txbPadre.Text = this.padre.Anilla;
+                            // The chosen father joins the hidden combo, which the eggs and the save read.
+                            listaPadres.Add(this.padre);
+                            cmbPadres.DataSource = listaPadres;
+                            cmbPadres.SelectedIndex = listaPadres.Count - 1;
                         }
                     }
 

@@ -477,7 +477,7 @@ namespace Selrilia.Presentacion.Coleccion.Individuos
                 }
                 else
                 {
-                    individuo.FechaMicrochip = null;
+                    individuo.FechaRemitidoAltaExterno = null;
                 }
 
                 if (dtFechNacimiento.Checked)
