@@ -121,7 +121,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
 
                 }
                 // An absent father is shown as text, with the combo hidden and the search button
-                // shown. He still joins the hidden combo, which the eggs and the save read.
+                // shown.
                 if (puesta.IDPadre.HasValue)
                 {
                     id = Convert.ToInt32(puesta.IDPadre);
@@ -132,12 +132,10 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                     }
                     else
                     {
-                        padre = negocio_individuos.Obtener(id);
-                        if (padre != null)
+                        IndividuoCompleto padreGuardado = negocio_individuos.Obtener(id);
+                        if (padreGuardado != null)
                         {
-                            listaPadres.Add(padre);
-                            cmbPadres.DataSource = listaPadres;
-                            cmbPadres.SelectedIndex = listaPadres.Count - 1;
+                            SeleccionarPadre(padreGuardado);
                         }
                         txbPadre.Text = puesta.Padre;
                         txbPadre.Visible = true;
@@ -469,10 +467,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         if (frm.ShowDialog() == DialogResult.OK)
                         {
                             this.txbPadre.Text = this.padre.Anilla;
-                            // The chosen father joins the hidden combo, which the eggs and the save read.
-                            listaPadres.Add(this.padre);
-                            cmbPadres.DataSource = listaPadres;
-                            cmbPadres.SelectedIndex = listaPadres.Count - 1;
+                            SeleccionarPadre(this.padre);
                         }
                     }
 
@@ -1004,6 +999,17 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
         }
 
 
+
+        /// <summary>
+        /// A father shown as text, absent from the mother's partners, joins the hidden father
+        /// combo, which the eggs and the save read.
+        /// </summary>
+        private void SeleccionarPadre(Individuo _padre)
+        {
+            listaPadres.Add(_padre);
+            cmbPadres.DataSource = listaPadres;
+            cmbPadres.SelectedIndex = listaPadres.Count - 1;
+        }
 
         private void BuscarPareja()
         {
