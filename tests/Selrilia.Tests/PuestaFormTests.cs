@@ -44,13 +44,19 @@ namespace Selrilia.Tests
             return f;
         }
 
-        /// <summary>Configura en fechasPuesta tantos huevos como se pidan, un día aparte, y los genera.</summary>
-        private static void Generar(Pantalla p, Form f, int huevos, DateTime primera)
+        /// <summary>Configura en fechasPuesta tantos huevos como se pidan, un día aparte, y los genera;
+        /// con una fecha de incubación, común a todos.</summary>
+        private static void Generar(Pantalla p, Form f, int huevos, DateTime primera, DateTime? incubacion = null)
         {
             p.Dialogos.Responder(d =>
             {
                 Pantalla.Control<NumericUpDown>(d, "nudHuevos").Value = huevos;
                 Pantalla.Control<DateTimePicker>(d, "dtPuesta").Value = primera;
+                if (incubacion.HasValue)
+                {
+                    Pantalla.Control<RadioButton>(d, "rbFechaComun").Checked = true;
+                    Pantalla.Control<DateTimePicker>(d, "dtIncubacion").Value = incubacion.Value;
+                }
                 Pantalla.Pulsar(d, "btnAceptar");
             });
             Pantalla.Pulsar(f, "btnConfig");
@@ -73,10 +79,74 @@ namespace Selrilia.Tests
                 Assert.Equal(madre.ID, leida.IDMadre);
                 Assert.Equal(padre.ID, leida.IDPadre);
                 Assert.Equal(recinto.ID, leida.DatosRecinto.ID);
+                Assert.Null(leida.DatosSubespecie);
                 Assert.Equal(new[] { 1, 2, 3 }, leida.ListaHuevos.Select(h => h.Numero));
                 Assert.Equal(new[] { 1, 2, 3 }, leida.ListaHuevos.Select(h => h.FechaPuesta.Day));
                 Assert.All(leida.ListaHuevos, h => Assert.Equal(h.FechaPuesta, h.FechaIncubacion));
                 Assert.Equal(new[] { "Recintos", "Configuración de la puesta" }, p.Dialogos.Titulos);
+            }
+        }
+
+        [Fact]
+        public void LaSubespecieEnBlancoNoSeGuardaYElHibridoSinGeneroNoFalla()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                // Otro macho, de una subespecie: la lista lleva la entrada en blanco, elegida, y esa.
+                var parva = new Item { Texto = "parva", Orden = 1, Editable = true };
+                using (var d = new DatosEspecies()) d.GuardarSubespecie(parva, especie.ID);
+                IndividuoCompleto otro = Alta.Individuo(especie, recinto, "M2", Individuo.ETipoSexo.Macho, new DateTime(2020, 1, 1));
+                otro.DatosSubespecie = parva;
+                using (var d = new DatosIndividuos()) d.GuardarCompleto(otro, p.Coleccion);
+                Form f = p.Abrir("Puestas");
+                // Sin género elegido, marcar y desmarcar Híbrido no hace nada.
+                var hibrido = Pantalla.Control<CheckBox>(f, "chHibrido");
+                hibrido.Checked = true;
+                hibrido.Checked = false;
+                p.Dialogos.Responder(d => Pantalla.Pulsar(d, "btnAceptar"));
+                Pantalla.Pulsar(f, "btnBuscaAviario");
+                Generar(p, f, 2, new DateTime(2024, 4, 1), new DateTime(2024, 4, 3));
+                p.Pulsar("toolGuardar");
+                Assert.True(f.IsDisposed);
+                Assert.Equal(new[] { "Recintos", "Configuración de la puesta" }, p.Dialogos.Titulos);
+
+                var negocio = new NegocioPuestas();
+                Puesta leida = negocio.Obtener(negocio.Listar(null, p.Coleccion).Single().ID);
+                Assert.Null(leida.DatosSubespecie);
+                Assert.All(leida.ListaHuevos, h => Assert.Equal(new DateTime(2024, 4, 3), h.FechaIncubacion));
+                Assert.All(leida.ListaHuevos, h => Assert.Null(negocio.ObtenerHuevoCompleto(h.ID).DatosSubespecie));
+            }
+        }
+
+        [Fact]
+        public void EnUnaEspeciePoligamaCadaAveEntraUnaVezEnSuGrupo()
+        {
+            using (var p = new Pantalla())
+            {
+                Pareja(p.Coleccion);
+                especie.Poligama = true;
+                using (var d = new DatosEspecies()) d.Guardar(especie, p.Coleccion, especie.IDGenero);
+                // Otra hembra, emparejada con el mismo macho.
+                IndividuoCompleto otra = Alta.Individuo(especie, recinto, "H2", Individuo.ETipoSexo.Hembra, new DateTime(2020, 1, 1));
+                var pareja = new Emparejamiento { FechaInicio = DateTime.Today.AddDays(-10) };
+                pareja.DatosPareja.ID = padre.ID;
+                otra.ListaEmparejamientos.Add(pareja);
+                using (var d = new DatosIndividuos()) d.GuardarCompleto(otra, p.Coleccion);
+                Form f = Abrir(p);
+                // Las dos hembras traen una vez a su pareja, y elegir después a ese macho no lo repite.
+                Action<Form> todos = d =>
+                {
+                    Pantalla.Control<DataGridView>(d, "gridIndividuos").SelectAll();
+                    Pantalla.Pulsar(d, "btnAceptar");
+                };
+                p.Dialogos.Responder(todos);
+                Pantalla.Pulsar(f, "btnBuscaMadre");
+                p.Dialogos.Responder(todos);
+                Pantalla.Pulsar(f, "btnBuscaPadre");
+                Assert.Equal(2, Pantalla.Control<DataGridView>(f, "gridMadres").Rows.Count);
+                Assert.Equal(1, Pantalla.Control<DataGridView>(f, "gridPadres").Rows.Count);
+                Assert.Equal(new[] { "Recintos", "Individuos", "Individuos" }, p.Dialogos.Titulos);
             }
         }
 

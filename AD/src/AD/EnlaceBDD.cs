@@ -464,8 +464,8 @@ namespace AD
                     // ran.
                     if (ConexionBD != null)
                     {
-                        // ... Si la conexión no está abierta, produce una excepción
-                        if (!ConexionBD.State.Equals(ConnectionState.Open))
+                        // ... Si la conexión no está abierta ni rota, produce una excepción
+                        if (!ConexionBD.State.Equals(ConnectionState.Open) && !ConexionBD.State.Equals(ConnectionState.Broken))
                             throw new BDExcepcion("Error, la conexión no se puede desconectar porque se encuentra haciendo una operación");
 
                         // Close, then Dispose, then null. The null lets Conectar pass its check
@@ -500,11 +500,11 @@ namespace AD
                 // Public, but in the code shown it is called only after an audit insert.
                 try
                 {
-                    // Requires the audit connection to be Open.
+                    // Requires the audit connection to be Open or Broken.
                     if (ConexionBD_LOPD != null)
                     {
-                        // ... Si la conexión no está abierta, produce una excepción
-                        if (!ConexionBD_LOPD.State.Equals(ConnectionState.Open))
+                        // ... Si la conexión no está abierta ni rota, produce una excepción
+                        if (!ConexionBD_LOPD.State.Equals(ConnectionState.Open) && !ConexionBD_LOPD.State.Equals(ConnectionState.Broken))
                             throw new BDExcepcion("Error, la conexión no se puede desconectar porque se encuentra haciendo una operación de registro de LOPD.");
 
                         // The object is kept. Conectar_LOPD replaces it on the next record because

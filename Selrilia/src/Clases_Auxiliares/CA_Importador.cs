@@ -479,8 +479,8 @@ namespace Selrilia.Clases_Auxiliares
 
                     nuevo.DatosDestino.FechaSalida = this.FechaEnvio;
 
-                    // Each path is turned into a Documento named after the last backslash segment.
-                    // For example, "C:\docs\a.pdf" is named "a.pdf".
+                    // Each path is turned into a Documento named after the last backslash segment and
+                    // attached to the bird. For example, "C:\docs\a.pdf" is named "a.pdf".
                     Documento itemDocumeto = new Documento();
 
                     foreach (string rutaDocumento in this.listaRutaArchivos)
@@ -492,6 +492,7 @@ namespace Selrilia.Clases_Auxiliares
                         string[] itemNombreRuta = rutaDocumento.Split('\\');
 
                         itemDocumeto.Nombre = itemNombreRuta[itemNombreRuta.Length - 1];
+                        nuevo.ListaDocumentos.Add(itemDocumeto);
                     }
 
                 }

@@ -331,7 +331,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         huevo.DatosTipo = config.TipoOrigen;
                         huevo.DatosEspecie = Especie;
                         huevo.DatosGenero = genero;
-                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0)
+                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0 && subespecies[cmbSubEspecies.SelectedIndex].ID > 0)
                         {
                             huevo.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];
                         }
@@ -389,7 +389,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         huevo.DatosTipo = config.TipoOrigen;
                         huevo.DatosEspecie = Especie;
                         huevo.DatosGenero = genero;
-                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0)
+                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0 && subespecies[cmbSubEspecies.SelectedIndex].ID > 0)
                         {
                             huevo.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];
                         }
@@ -486,8 +486,8 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         foreach (Individuo item in indis)
                         {
                             int resul = -1;
-                            if (listaMadresPolig.Count>0)
-                            { resul = listaMadresPolig.BuscarID(item.ID); }
+                            if (listaPadresPolig.Count>0)
+                            { resul = listaPadresPolig.BuscarID(item.ID); }
                             if (resul < 0)
                             {
                                 IndividuoCompleto indiComp = negocio_individuos.Obtener(item.ID);
@@ -575,7 +575,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                                 {
                                     if (emp.FechaFin >= DateTime.Today || emp.FechaFin == null)
                                     {
-                                        if (emp.FechaInicio <= DateTime.Today && listaPadres.BuscarID(emp.ID)<0)
+                                        if (emp.FechaInicio <= DateTime.Today && listaPadresPolig.BuscarID(emp.DatosPareja.ID)<0)
                                         {
                                             listaPadresPolig.Add(emp.DatosPareja);
                                         }
@@ -673,10 +673,10 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                 }
                 puesta.DatosEspecie = Especie;
                 puesta.DatosGenero = genero;
-                // The subspecies is set only when one is chosen. Otherwise an edited clutch keeps
-                // the value it already had.
+                // The subspecies is set only when one is chosen, and the blank -1 entry sets none.
+                // Otherwise an edited clutch keeps the value it already had.
                 if(subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex>=0 )
-                	puesta.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];
+                	puesta.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex].ID > 0 ? subespecies[cmbSubEspecies.SelectedIndex] : null;
                 puesta.DatosRecinto = aviario;
 
                 // In edit mode the egg list is sent only if eggs were generated in this session.
@@ -932,7 +932,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                     // Example: with the list {5, -1} and -1 chosen, females of subspecies 5 are
                     // removed.
                     if (subespecies.Count > 1)
-                        if (subespecies[cmbSubEspecies.SelectedIndex].ID == -1)
+                        if (cmbSubEspecies.SelectedIndex > -1 && subespecies[cmbSubEspecies.SelectedIndex].ID == -1)
                         {
                             foreach (Individuo indi in listaMadres)
                             {
@@ -1093,7 +1093,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                             {
                                 foreach (Individuo item in listaPadres)
                                 {
-                                    if (item.ID == individuo.ListaEmparejamientos[0].ID)
+                                    if (item.ID == individuo.ListaEmparejamientos[0].DatosPareja.ID)
                                     {
                                         cmbPadres.SelectedIndex = listaPadres.IndexOf(item);                                        
                                     }
@@ -1325,12 +1325,13 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
         }
 
         /// <summary>
-        /// Toggling reruns the genus selection so the species list switches between collection-wide
-        /// and enclosure-based.
+        /// Toggling reruns the genus selection, once a genus is chosen, so the species list switches
+        /// between collection-wide and enclosure-based.
         /// </summary>
         private void chHibrido_CheckedChanged(object sender, EventArgs e)
         {
-            SeleccionarGenero(genero);
+            if (genero != null)
+                SeleccionarGenero(genero);
         }
 }
 }
