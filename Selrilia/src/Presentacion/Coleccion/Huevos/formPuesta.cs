@@ -269,16 +269,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
 
                         huevo.DatosGenero = genero;
                         huevo.DatosEspecie = Especie;
-                        // Only a subspecies with a positive ID is stored, so the blank -1 entry
-                        // gives an egg with no subspecies.
-                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0 && subespecies[cmbSubEspecies.SelectedIndex].ID > 0)
-                        {
-                            huevo.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];
-                        }
-                        else
-                        {
-                            huevo.DatosSubespecie = null;
-                        }
+                        huevo.DatosSubespecie = SubespecieElegida();
                         huevo.FechaPuesta = fecha;
                         huevo.FechaIncubacion = fecha;
                         huevo.DatosTipo = config.TipoOrigen;
@@ -331,14 +322,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         huevo.DatosTipo = config.TipoOrigen;
                         huevo.DatosEspecie = Especie;
                         huevo.DatosGenero = genero;
-                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0 && subespecies[cmbSubEspecies.SelectedIndex].ID > 0)
-                        {
-                            huevo.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];
-                        }
-                        else
-                        {
-                            huevo.DatosSubespecie = null;
-                        }
+                        huevo.DatosSubespecie = SubespecieElegida();
 
                         if (!Especie.Poligama)
                         {
@@ -389,14 +373,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                         huevo.DatosTipo = config.TipoOrigen;
                         huevo.DatosEspecie = Especie;
                         huevo.DatosGenero = genero;
-                        if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0 && subespecies[cmbSubEspecies.SelectedIndex].ID > 0)
-                        {
-                            huevo.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex];
-                        }
-                        else
-                        {
-                            huevo.DatosSubespecie = null;
-                        }
+                        huevo.DatosSubespecie = SubespecieElegida();
 
                         if (!Especie.Poligama)
                         {
@@ -676,7 +653,7 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
                 // The subspecies is set only when one is chosen, and the blank -1 entry sets none.
                 // Otherwise an edited clutch keeps the value it already had.
                 if(subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex>=0 )
-                	puesta.DatosSubespecie = subespecies[cmbSubEspecies.SelectedIndex].ID > 0 ? subespecies[cmbSubEspecies.SelectedIndex] : null;
+                	puesta.DatosSubespecie = SubespecieElegida();
                 puesta.DatosRecinto = aviario;
 
                 // In edit mode the egg list is sent only if eggs were generated in this session.
@@ -999,6 +976,19 @@ namespace Selrilia.Presentacion.Coleccion.Huevos
         }
 
 
+
+        /// <summary>
+        /// Only a subspecies with a positive ID is chosen, so the blank -1 entry, like no
+        /// selection, gives no subspecies.
+        /// </summary>
+        private Item SubespecieElegida()
+        {
+            if (subespecies != null && subespecies.Count > 0 && cmbSubEspecies.SelectedIndex >= 0 && subespecies[cmbSubEspecies.SelectedIndex].ID > 0)
+            {
+                return subespecies[cmbSubEspecies.SelectedIndex];
+            }
+            return null;
+        }
 
         /// <summary>
         /// A father shown as text, absent from the mother's partners, joins the hidden father
